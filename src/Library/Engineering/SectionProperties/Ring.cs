@@ -1,0 +1,36 @@
+namespace EvleTix.Library.Engineering.SectionProperties
+{
+    internal class Ring
+    {
+        /// <summary>
+        /// r1 is the outer radius and r2 the inner radius. The two circles share a centre, so their
+        /// centroidal values subtract.
+        /// </summary>
+        public static SectionPropertiesResult Calculate(double r1, double r2)
+        {
+            SectionPropertiesResult Result = new();
+
+            // An inner radius equal to or larger than r1 would give a non-positive area.
+            if (r2 >= r1)
+            {
+                Result.Status = SectionPropertiesResultEnum.NotValidParameters;
+                return Result;
+            }
+
+            Result.Xc = r1;
+            Result.Yc = r1;
+
+            var RectA = Circle.Calculate(r1);
+            var RectB = Circle.Calculate(r2);
+
+            Result.Area = RectA.Area - RectB.Area;
+            Result.Ix1 = RectA.Ix1 - RectB.Ix1;
+            Result.Iy1 = Result.Ix1;
+            Result.Ix1y1 = 0;
+
+            Result.Status = SectionPropertiesResultEnum.ResultOK;
+
+            return Result;
+        }
+    }
+}
