@@ -409,6 +409,8 @@ namespace EvleTix
 
 
 			//Others Start
+			groups.AddItem(Resource.String.Nav_Calculator, Resource.Drawable.ic_calculator, MainGroupsEnum.Calculator);
+
 			groups.AddItem(Resource.String.Main_Board_Options, Resource.Drawable.ic_options, MainGroupsEnum.Options);
 			
 			groups.AddItem(Resource.String.Main_Board_About, Resource.Drawable.ic_about, MainGroupsEnum.About);

@@ -4,6 +4,7 @@ using System.Net;
 using System.Security.Cryptography;
 using System.Text;
 using Android.OS;
+using EvleTix.Library;
 
 namespace EvleTix
 {

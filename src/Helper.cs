@@ -14,7 +14,7 @@ using Android.Views.InputMethods;
 using Android.Widget;
 using Java.Interop;
 using Android.Content.Res;
-using EvleTix.Library.Mathematics.Equations.NDegree;
+using static EvleTix.Library.Mathematics.Equations.NDegree;
 
 namespace EvleTix
 {
@@ -251,7 +251,7 @@ namespace EvleTix
 
 			try
 			{
-				ClipboardManager clipboard = (ClipboardManager)context.GetSystemService(Context.ClipboardService);
+				Android.Content.ClipboardManager clipboard = (Android.Content.ClipboardManager)context.GetSystemService(Context.ClipboardService);
 
 				//api_0
 				if ((int)Build.VERSION.SdkInt < (int)BuildVersionCodes.Honeycomb)

@@ -1,6 +1,6 @@
 using Android.App;
 using Android.OS;
-using Android.Support.V7.App;
+using AndroidX.AppCompat.App;
 using Android.Widget;
 
 namespace EvleTix

@@ -16,6 +16,7 @@ using AndroidX.AppCompat.Widget;
 using AndroidX.DrawerLayout.Widget;
 using AndroidX.Fragment.App;
 using AndroidX.Preference;
+using EvleTix.Library;
 using EvleTix.MyClasses.Jobs;
 using EvleTix.MyClasses.Services;
 using EvleTix.Tools;
@@ -200,7 +201,7 @@ namespace EvleTix
 			//trial
 			if (groupId == MainGroupsEnum.TrialPeriod)
 			{
-				MessageHelper.ShowDialogMessage(this, Resource.String.messageInTrialPeriod, Resource.String.headerInfo);
+				MessageHelper.ShowDialogMessage(this, Resource.String.messageInTrialPeriod, Resource.String.headerInfo, Resource.String.Loc_Close, null);
 				// The trial entry shows a notice and then opens the full list.
 				groupId = MainGroupsEnum.All;
 			}
@@ -263,7 +264,7 @@ namespace EvleTix
 			if (!Global.IsProVersion && tool.IsProTool)
 			{
 				if (Options.IsTrialPeriod)
-					MessageHelper.ShowToast(this, Resource.String.messageInTrialPeriod);
+					MessageHelper.ShowToastShort(this, Resource.String.messageInTrialPeriod);
 				else
 				{
 					MessageHelper.ShowProToolMessage(tool.ToolID);

@@ -3,7 +3,6 @@
 namespace EvleTix {
 	
 	
-	[global::System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Android.Build.Tasks", "13.2.2.120")]
 	public partial class Resource {
 		
 		public partial class String {
@@ -172,7 +171,7 @@ namespace EvleTix {
 			
 			public const int ApplicationNameFull = 2131755060;
 			
-			public const int ArcLength = 2131755061;
+			public const int geometry_arclength = 2131755061;
 			
 			public const int Area = 2131755062;
 			
@@ -196,11 +195,11 @@ namespace EvleTix {
 			
 			public const int BarsWeight = 2131755073;
 			
-			public const int BaseArea = 2131755074;
+			public const int LabelBaseArea = 2131755074;
 			
-			public const int BaseAreaBottom = 2131755075;
+			public const int geometry_basearea_bottom = 2131755075;
 			
-			public const int BaseAreaTop = 2131755076;
+			public const int geometry_basearea_top = 2131755076;
 			
 			public const int BaseShear = 2131755077;
 			
@@ -214,7 +213,7 @@ namespace EvleTix {
 			
 			public const int BearingCapacity = 2131755082;
 			
-			public const int BMDApprox = 2131755066;
+			public const int BMD = 2131755066;
 			
 			public const int BothEndsContinuous = 2131755083;
 			
@@ -252,7 +251,7 @@ namespace EvleTix {
 			
 			public const int Cantilever = 2131755087;
 			
-			public const int CapArea = 2131755088;
+			public const int LabelCapArea = 2131755088;
 			
 			public const int CementType = 2131755089;
 			
@@ -268,7 +267,7 @@ namespace EvleTix {
 			
 			public const int CheckOK = 2131755092;
 			
-			public const int CircleInfo = 2131755093;
+			public const int circle = 2131755093;
 			
 			public const int CircularSection = 2131755094;
 			
@@ -342,7 +341,7 @@ namespace EvleTix {
 			
 			public const int EmptyFavouriteList = 2131755127;
 			
-			public const int EmptyList = 2131755128;
+			public const int TextToolsNotAvailable = 2131755128;
 			
 			public const int EquationDegree = 2131755129;
 			
@@ -460,9 +459,9 @@ namespace EvleTix {
 			
 			public const int Km = 2131755176;
 			
-			public const int LanguageCode = 2131755179;
+			public const int Language = 2131755179;
 			
-			public const int LateralArea = 2131755180;
+			public const int LabelLateralArea = 2131755180;
 			
 			public const int LCM = 2131755177;
 			
@@ -474,7 +473,7 @@ namespace EvleTix {
 			
 			public const int Level = 2131755184;
 			
-			public const int LineInfo = 2131755185;
+			public const int line = 2131755185;
 			
 			public const int LL = 2131755178;
 			
@@ -588,7 +587,7 @@ namespace EvleTix {
 			
 			public const int MinimumThickness = 2131755202;
 			
-			public const int mm = 2131755745;
+			public const int Units_StandardMillimitre = 2131755745;
 			
 			public const int ModulusOfElasticity = 2131755203;
 			
@@ -630,15 +629,15 @@ namespace EvleTix {
 			
 			public const int Msg_BendingSectionType = 2131755222;
 			
-			public const int Msg_CoincidentCircles = 2131755223;
+			public const int circlesAreCoincident = 2131755223;
 			
-			public const int Msg_CoincidentLines = 2131755224;
+			public const int linesAreCoincident = 2131755224;
 			
 			public const int Msg_ColumnAssumes = 2131755225;
 			
-			public const int Msg_ColumnBuckled = 2131755226;
+			public const int msg_buckling_due = 2131755226;
 			
-			public const int Msg_CompressionMoreThanTension = 2131755227;
+			public const int result_status_CompressionMoreThanTension = 2131755227;
 			
 			public const int Msg_CorbelAhValue = 2131755228;
 			
@@ -654,13 +653,13 @@ namespace EvleTix {
 			
 			public const int Msg_DeactivationWrongInfo = 2131755234;
 			
-			public const int Msg_DivideByZero = 2131755235;
+			public const int LabelStatusDivByZero = 2131755235;
 			
 			public const int Msg_DropBeamLikeHidden = 2131755236;
 			
 			public const int Msg_EnterLongestSpan = 2131755237;
 			
-			public const int Msg_FootingCheck = 2131755238;
+			public const int Msg_IsolatedFooting_ResultText = 2131755238;
 			
 			public const int Msg_GetGiftAlreadyActivated = 2131755239;
 			
@@ -674,15 +673,15 @@ namespace EvleTix {
 			
 			public const int Msg_GiftActivatedByOldVersion = 2131755244;
 			
-			public const int Msg_GiftExist = 2131755245;
+			public const int headerNewGiftAvailable = 2131755245;
 			
-			public const int Msg_IntersectionInside = 2131755246;
+			public const int intersectionInside = 2131755246;
 			
-			public const int Msg_IntersectionOnePoint = 2131755247;
+			public const int onePointsIntersection = 2131755247;
 			
-			public const int Msg_IntersectionOutside = 2131755248;
+			public const int intersectionOutside = 2131755248;
 			
-			public const int Msg_IntersectionTwoPoints = 2131755249;
+			public const int twoPointsIntersection = 2131755249;
 			
 			public const int Msg_QUAVEBEXBeamMoreInfo = 2131755250;
 			
@@ -700,77 +699,77 @@ namespace EvleTix {
 			
 			public const int Msg_MissingValues = 2131755257;
 			
-			public const int Msg_NegativeValueOrZero = 2131755258;
+			public const int LabelStatusCheckValues = 2131755258;
 			
-			public const int Msg_NewVersionReleased = 2131755259;
+			public const int AppUpdateMessage = 2131755259;
 			
-			public const int Msg_NoIntersection = 2131755260;
+			public const int noIntersection = 2131755260;
 			
 			public const int Msg_NoUniqueSolution = 2131755261;
 			
-			public const int Msg_NotCorbel = 2131755262;
+			public const int Msg_ED_Corbel_NotCorbel = 2131755262;
 			
-			public const int Msg_NotReady = 2131755263;
+			public const int messageToolComingSoon = 2131755263;
 			
-			public const int Msg_NotValidBetaValue = 2131755264;
+			public const int msg_not_valid_beta = 2131755264;
 			
-			public const int Msg_NotValidCorbelForces = 2131755265;
+			public const int Msg_ED_NotValidForces = 2131755265;
 			
 			public const int Msg_NotValidDim = 2131755266;
 			
-			public const int Msg_NotValidLoadFactor = 2131755267;
+			public const int Msg_ED_InvalidLoadFactor = 2131755267;
 			
-			public const int Msg_NotValidLoads = 2131755268;
+			public const int errContinuousBeamValidLoads = 2131755268;
 			
-			public const int Msg_NotValidParameters = 2131755269;
+			public const int LabelStatusNotValidParams = 2131755269;
 			
-			public const int Msg_NotValidSpanLengths = 2131755270;
+			public const int errContinuousBeamNotValidLength = 2131755270;
 			
-			public const int Msg_NotValidValues = 2131755271;
+			public const int Messages_ValueIsNotValid = 2131755271;
 			
-			public const int Msg_OutOfRange = 2131755272;
+			public const int LabelStatusOutOfRange = 2131755272;
 			
-			public const int Msg_Overflow = 2131755273;
+			public const int LabelStatusOverflow = 2131755273;
 			
-			public const int Msg_ParallelLines = 2131755274;
+			public const int linesAreParallel = 2131755274;
 			
-			public const int Msg_ProFeature = 2131755275;
+			public const int Loc_ProFeature_Message = 2131755275;
 			
 			public const int Msg_ProTool = 2131755276;
 			
 			public const int Msg_ProblemSolved = 2131755277;
 			
-			public const int Msg_ShareWithFriends = 2131755278;
+			public const int messageShareMessage = 2131755278;
 			
 			public const int Msg_ShortColumnTool = 2131755279;
 			
 			public const int Msg_SlabOnDropBeam = 2131755280;
 			
-			public const int Msg_SmallSection = 2131755281;
+			public const int InfoSmallSection = 2131755281;
 			
 			public const int Msg_SmallSectionBending = 2131755282;
 			
-			public const int Msg_SteelLessThanMinimum = 2131755283;
+			public const int Message_Steel_Less_Than_Minimum = 2131755283;
 			
 			public const int Msg_SteelMoreThanMaximum = 2131755284;
 			
-			public const int Msg_TestPeriodExpired = 2131755285;
+			public const int TestVersionExpiredTitle = 2131755285;
 			
-			public const int Msg_TestVersion = 2131755286;
+			public const int messageTestVersion = 2131755286;
 			
-			public const int Msg_TrialPeriodExist = 2131755287;
+			public const int messageInTrialPeriod = 2131755287;
 			
-			public const int Msg_UnknownCase = 2131755288;
+			public const int LabelStatusUnknownCase = 2131755288;
 			
-			public const int Msg_UpdateAvailable = 2131755289;
+			public const int AppUpdateMessageTitle = 2131755289;
 			
 			public const int Msg_UseKe = 2131755290;
 			
-			public const int Msg_ValueCopied = 2131755291;
+			public const int msgTextCopied = 2131755291;
 			
-			public const int Msg_VeryTallColumn = 2131755292;
+			public const int msg_very_tall_column = 2131755292;
 			
-			public const int Msg_WrongParamCount = 2131755293;
+			public const int LabelStatusWrongParamCount = 2131755293;
 			
 			public const int mtrl_badge_numberless_content_description = 2131755746;
 			
@@ -896,65 +895,65 @@ namespace EvleTix {
 			
 			public const int mtrl_timepicker_confirm = 2131755807;
 			
-			public const int Nav_About = 2131755294;
+			public const int Main_Board_About = 2131755294;
 			
-			public const int Nav_All = 2131755295;
+			public const int Main_Board_All = 2131755295;
 			
 			public const int Nav_Calculator = 2131755296;
 			
-			public const int Nav_Eng_Analysis = 2131755297;
+			public const int Main_Board_Eng_Analysis = 2131755297;
 			
-			public const int Nav_Eng_ElementDesigner = 2131755298;
+			public const int Main_Board_Eng_ElementDesigner = 2131755298;
 			
-			public const int Nav_Eng_EstimateDimensions = 2131755299;
+			public const int Main_Board_Eng_Dimensions = 2131755299;
 			
-			public const int Nav_Eng_FixedEndForces = 2131755300;
+			public const int Main_Board_Eng_FixedEndForces = 2131755300;
 			
-			public const int Nav_Eng_Others = 2131755301;
+			public const int Main_Board_Eng_Others = 2131755301;
 			
-			public const int Nav_Eng_SectionDesigner = 2131755302;
+			public const int Main_Board_Eng_SectionDesigner = 2131755302;
 			
-			public const int Nav_Eng_SectionProperties = 2131755303;
+			public const int Main_Board_Eng_SectionProperties = 2131755303;
 			
-			public const int Nav_Eng_SteelBars = 2131755304;
+			public const int Main_Board_Eng_SteelBars = 2131755304;
 			
-			public const int Nav_Eng_StructuralEngineering = 2131755305;
+			public const int Main_Board_Engineering = 2131755305;
 			
-			public const int Nav_Favourite = 2131755306;
+			public const int Main_Board_Favorite = 2131755306;
 			
-			public const int Nav_Gift = 2131755307;
+			public const int Main_Board_Gift = 2131755307;
 			
-			public const int Nav_Math_Algebra = 2131755308;
+			public const int Main_Board_Math_Algebra = 2131755308;
 			
-			public const int Nav_Math_AnalyticGeometry = 2131755309;
+			public const int Main_Board_Math_AnalyticGeometry = 2131755309;
 			
-			public const int Nav_Math_Equations = 2131755310;
+			public const int Main_Board_Math_Equations = 2131755310;
 			
-			public const int Nav_Math_Geometry = 2131755311;
+			public const int Main_Board_Math_Geometry = 2131755311;
 			
-			public const int Nav_Math_Geometry3D = 2131755312;
+			public const int Main_Board_Math_Geometry3D = 2131755312;
 			
-			public const int Nav_Math_Mathematics = 2131755313;
+			public const int Main_Board_Math = 2131755313;
 			
-			public const int Nav_Purchase = 2131755314;
+			public const int Main_Board_Purchase = 2131755314;
 			
-			public const int Nav_Recent = 2131755315;
+			public const int Main_Board_Recent = 2131755315;
 			
-			public const int Nav_Settings = 2131755316;
+			public const int Main_Board_Options = 2131755316;
 			
-			public const int Nav_Share = 2131755317;
+			public const int Main_Board_Share = 2131755317;
 			
-			public const int Nav_Trial_Period = 2131755318;
+			public const int Main_Board_App_Trial = 2131755318;
 			
-			public const int Nav_Units_Common = 2131755319;
+			public const int Main_Board_Units_Common = 2131755319;
 			
-			public const int Nav_Units_Engineering = 2131755320;
+			public const int Main_Board_Units_Engineering = 2131755320;
 			
-			public const int Nav_Units_Motion = 2131755321;
+			public const int Main_Board_Units_Motion = 2131755321;
 			
-			public const int Nav_Units_Units = 2131755322;
+			public const int Main_Board_Units = 2131755322;
 			
-			public const int Nav_Vote = 2131755323;
+			public const int Main_Board_Vote = 2131755323;
 			
 			public const int NearSourceFactor = 2131755324;
 			
@@ -1026,23 +1025,23 @@ namespace EvleTix {
 			
 			public const int Pref_Units = 2131755351;
 			
-			public const int Pref_Units_Choose = 2131755352;
+			public const int pref_msg_dialogTitle = 2131755352;
 			
-			public const int Pref_Units_Force = 2131755353;
+			public const int pref_title_force = 2131755353;
 			
-			public const int Pref_Units_Length = 2131755354;
+			public const int pref_title_length = 2131755354;
 			
 			public const int Pref_Units_Moment = 2131755355;
 			
-			public const int Pref_Units_Reinforcement = 2131755356;
+			public const int pref_title_reinforcement = 2131755356;
 			
-			public const int Pref_Units_SectionDim = 2131755357;
+			public const int pref_title_sectional = 2131755357;
 			
-			public const int Pref_Units_Stress = 2131755358;
+			public const int pref_title_stress = 2131755358;
 			
-			public const int Pref_Units_VolumeWeight = 2131755359;
+			public const int pref_title_volumeweight = 2131755359;
 			
-			public const int Pref_Units_Weight = 2131755360;
+			public const int pref_title_weight = 2131755360;
 			
 			public const int Pro = 2131755361;
 			
@@ -1052,7 +1051,7 @@ namespace EvleTix {
 			
 			public const int Ratio = 2131755364;
 			
-			public const int ReactionsApprox = 2131755365;
+			public const int Reactions = 2131755365;
 			
 			public const int RectangleSection = 2131755366;
 			
@@ -1084,11 +1083,11 @@ namespace EvleTix {
 			
 			public const int SeismicZone = 2131755377;
 			
-			public const int SFDApprox = 2131755373;
+			public const int SFD = 2131755373;
 			
 			public const int Shape = 2131755378;
 			
-			public const int ShareVia = 2131755379;
+			public const int Loc_Share = 2131755379;
 			
 			public const int Shear = 2131755380;
 			
@@ -1098,7 +1097,7 @@ namespace EvleTix {
 			
 			public const int ShearWallSection = 2131755383;
 			
-			public const int Sides = 2131755384;
+			public const int CommonSides = 2131755384;
 			
 			public const int side_sheet_accessibility_pane_title = 2131755819;
 			
@@ -1122,7 +1121,7 @@ namespace EvleTix {
 			
 			public const int SlabWidth = 2131755393;
 			
-			public const int Slender = 2131755394;
+			public const int msg_slender_column = 2131755394;
 			
 			public const int SlendernessRatio = 2131755395;
 			
@@ -1180,15 +1179,15 @@ namespace EvleTix {
 			
 			public const int summary_collapsed_preference_list = 2131755822;
 			
-			public const int SupportTypeCantilever = 2131755421;
+			public const int eng_BeamSupportType_Cantilever = 2131755421;
 			
-			public const int SupportTypeFixedOneEnd = 2131755422;
+			public const int eng_BeamSupportType_FixedOneEnd = 2131755422;
 			
-			public const int SupportTypeFixedTwoEnds = 2131755423;
+			public const int eng_BeamSupportType_FixedTwoEnds = 2131755423;
 			
 			public const int SupportTypes = 2131755425;
 			
-			public const int SupportTypeSimplySupported = 2131755424;
+			public const int eng_BeamSupportType_SimplySupported = 2131755424;
 			
 			public const int SystemSize = 2131755426;
 			
@@ -1232,7 +1231,7 @@ namespace EvleTix {
 			
 			public const int Tool_Eng_Analysis_SeismicForce = 2131755433;
 			
-			public const int Tool_Eng_Dimensions_Beam = 2131755434;
+			public const int Tool_Eng_Dimensions_Beams = 2131755434;
 			
 			public const int Tool_Eng_Dimensions_OneWaySlab = 2131755435;
 			
@@ -1324,7 +1323,7 @@ namespace EvleTix {
 			
 			public const int Tool_Eng_SectionProperties_Ring = 2131755479;
 			
-			public const int Tool_Eng_SectionProperties_Semicircle = 2131755480;
+			public const int Tool_Eng_SectionProperties_SemiCircle = 2131755480;
 			
 			public const int Tool_Eng_SectionProperties_Trapezoid = 2131755482;
 			
@@ -1470,21 +1469,21 @@ namespace EvleTix {
 			
 			public const int Undefined = 2131755565;
 			
-			public const int Unit = 2131755566;
+			public const int CommonUnitCm = 2131755566;
 			
-			public const int Unit2 = 2131755567;
+			public const int CommonUnitCm2 = 2131755567;
 			
-			public const int Unit3 = 2131755568;
+			public const int CommonUnitCm3 = 2131755568;
 			
-			public const int Unit4 = 2131755569;
+			public const int CommonUnitDegrees = 2131755569;
 			
 			public const int Unit_Angstrom = 2131755570;
 			
 			public const int Unit_Are = 2131755571;
 			
-			public const int Unit_BTU = 2131755572;
+			public const int Unit_British_Thermal_Unit = 2131755572;
 			
-			public const int Unit_BTUPerHour = 2131755573;
+			public const int Unit_British_Thermal_Unit_Per_Hour = 2131755573;
 			
 			public const int Unit_Bar = 2131755574;
 			
@@ -1496,17 +1495,17 @@ namespace EvleTix {
 			
 			public const int Unit_Centimeter = 2131755578;
 			
-			public const int Unit_Days = 2131755579;
+			public const int Unit_Day = 2131755579;
 			
 			public const int Unit_Decameter = 2131755580;
 			
 			public const int Unit_Decimeter = 2131755581;
 			
-			public const int Unit_Degrees = 2131755582;
+			public const int Unit_Degree = 2131755582;
 			
 			public const int Unit_Foot = 2131755583;
 			
-			public const int Unit_Grads = 2131755584;
+			public const int Unit_Gradian = 2131755584;
 			
 			public const int Unit_Gram = 2131755585;
 			
@@ -1520,9 +1519,9 @@ namespace EvleTix {
 			
 			public const int Unit_Horsepower = 2131755590;
 			
-			public const int Unit_Hours = 2131755591;
+			public const int Unit_Hour = 2131755591;
 			
-			public const int Unit_Imperial = 2131755592;
+			public const int Unit_InchPoundSystem = 2131755592;
 			
 			public const int Unit_Inch = 2131755593;
 			
@@ -1548,9 +1547,9 @@ namespace EvleTix {
 			
 			public const int Unit_Kilowatt = 2131755604;
 			
-			public const int Unit_KilowattHour = 2131755605;
+			public const int Unit_Kilowatt_Hour = 2131755605;
 			
-			public const int Unit_LightVelocity = 2131755606;
+			public const int Unit_Speed_Of_Light = 2131755606;
 			
 			public const int Unit_LightYear = 2131755607;
 			
@@ -1564,7 +1563,7 @@ namespace EvleTix {
 			
 			public const int Unit_Meter = 2131755612;
 			
-			public const int Unit_Metric = 2131755613;
+			public const int Unit_MetricSystem = 2131755613;
 			
 			public const int Unit_Micrometer = 2131755614;
 			
@@ -1576,13 +1575,13 @@ namespace EvleTix {
 			
 			public const int Unit_Millimeter = 2131755618;
 			
-			public const int Unit_Milliwatt = 2131755619;
+			public const int Unit_Miliwatt = 2131755619;
 			
-			public const int Unit_Minutes = 2131755620;
+			public const int Unit_Minute = 2131755620;
 			
 			public const int Unit_Months28d = 2131755621;
 			
-			public const int Unit_Months30d = 2131755622;
+			public const int Unit_Month = 2131755622;
 			
 			public const int Unit_Nanometer = 2131755623;
 			
@@ -1590,7 +1589,7 @@ namespace EvleTix {
 			
 			public const int Unit_Newton = 2131755625;
 			
-			public const int Unit_Other = 2131755626;
+			public const int Unit_Others = 2131755626;
 			
 			public const int Unit_Ounce = 2131755627;
 			
@@ -1598,15 +1597,15 @@ namespace EvleTix {
 			
 			public const int Unit_Pound = 2131755629;
 			
-			public const int Unit_PoundForce = 2131755630;
+			public const int Unit_Poundforce = 2131755630;
 			
-			public const int Unit_PoundForceFoot = 2131755631;
+			public const int Unit_Pound_Foot = 2131755631;
 			
-			public const int Unit_PoundForceFootPerHour = 2131755632;
+			public const int Unit_Pound_Foot_Per_Hour = 2131755632;
 			
-			public const int Unit_Radians = 2131755633;
+			public const int Unit_Radian = 2131755633;
 			
-			public const int Unit_Seconds = 2131755634;
+			public const int Unit_Second = 2131755634;
 			
 			public const int Unit_Standard = 2131755635;
 			
@@ -1618,15 +1617,15 @@ namespace EvleTix {
 			
 			public const int Unit_Watt = 2131755639;
 			
-			public const int Unit_WattHour = 2131755640;
+			public const int Unit_Watt_Hour = 2131755640;
 			
-			public const int Unit_Weeks = 2131755641;
+			public const int Unit_Week = 2131755641;
 			
 			public const int Unit_Yard = 2131755642;
 			
 			public const int Unit_Years360d = 2131755643;
 			
-			public const int Unit_Years365d = 2131755644;
+			public const int Unit_Year = 2131755644;
 			
 			public const int UseTwoDiameters = 2131755645;
 			

@@ -4,7 +4,6 @@ namespace EvleTix
 {
 	// Aapt auto-generated file. Changes to this file may cause incorrect behavior and will be lost if the
 	// code is regenerated.
-	[System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Android.Build.Tasks", "13.2.2.120")]
 	public partial class Resource
 	{
 		public partial class String

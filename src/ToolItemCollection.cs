@@ -17,6 +17,14 @@ namespace EvleTix
         {
         }
 
+        /// <summary>
+        /// A unit converter: it has no fragment type of its own, as every converter opens UnitsFragment.
+        /// </summary>
+        internal ToolItem AddItem(int titleID, int imageID, ToolsEnum toolID)
+        {
+            return AddItem(titleID, imageID, toolID, null);
+        }
+
         internal ToolItem AddItem(int titleID, int imageID, ToolsEnum toolID, Type fragmentType)
         {
             return AddItem(titleID, imageID, toolID, fragmentType, false);
@@ -25,9 +33,9 @@ namespace EvleTix
         /// <summary>
         /// Tools are appended in call order, which is the order they are listed in.
         /// </summary>
-        internal ToolItem AddItem(int titleID, int imageID, ToolsEnum toolID, Type fragmentType, bool isProTool)
+        internal ToolItem AddItem(int titleID, int imageID, ToolsEnum toolID, Type fragmentType, bool isHidden)
         {
-            ToolItem item = new ToolItem(titleID, imageID, toolID, isProTool, CurrentGroup, fragmentType);
+            ToolItem item = new ToolItem(titleID, imageID, toolID, isHidden, CurrentGroup, fragmentType);
             Add(item);
             return item;
         }

@@ -6,6 +6,7 @@ using AndroidX.Fragment.App;
 using SmartAssembly.Attributes;
 using System.Linq;
 using Android.Runtime;
+using SearchView = AndroidX.AppCompat.Widget.SearchView;
 
 namespace EvleTix
 {

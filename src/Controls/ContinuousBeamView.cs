@@ -10,8 +10,8 @@ using Android.Util;
 using Android.Views;
 using Android.Widget;
 
-using EvleTix.Library.Concrete.SyrianCode.Analysis.ContinuousBeam;
-using EvleTix.Library.Units;
+using static EvleTix.Library.Concrete.SyrianCode.Analysis.ContinuousBeam;
+using static EvleTix.Library.Units;
 
 namespace EvleTix.Controls
 {

@@ -18,7 +18,7 @@ using static Android.Widget.TextView;
 
 
 using EvleTix.Library.Concrete.BarCalculator;
-using EvleTix.Library.Units;
+using static EvleTix.Library.Units;
 
 namespace EvleTix.Controls
 {

@@ -300,9 +300,9 @@ namespace EvleTix.Controls
         {
             var units = Global.Units;
             if (units == null) return;
-            lblHeight.Text = lblHeight.Tag + " (" + units.GetCurrentUnitName(Library.Units.UnitTypes.Length, showFullName: false) + ")";
-            lblWeight.Text = lblWeight.Tag + " (" + units.GetCurrentUnitName(Library.Units.UnitTypes.Force, showFullName: false) + ")";
-            lblLevel.Text = lblLevel.Tag + " (" + units.GetCurrentUnitName(Library.Units.UnitTypes.Length, showFullName: false) + ")";
+            lblHeight.Text = lblHeight.Tag + " (" + units.GetCurrentUnitName(Library.Units.UnitTypes.Length, false) + ")";
+            lblWeight.Text = lblWeight.Tag + " (" + units.GetCurrentUnitName(Library.Units.UnitTypes.Force, false) + ")";
+            lblLevel.Text = lblLevel.Tag + " (" + units.GetCurrentUnitName(Library.Units.UnitTypes.Length, false) + ")";
         }
 
         public void ResetUnits()

@@ -70,7 +70,7 @@ namespace EvleTix.Controls
             // Without the attribute, the width from the inflated layout is kept.
             TitleWidth = (int)styles.GetDimension(Resource.Styleable.TitledSpinner_titleWidth, TitleWidth);
             TitleWeight = styles.GetFloat(Resource.Styleable.TitledSpinner_titleWeight, 0);
-            ValueWeight = styles.GetFloat(Resource.Styleable.TitledSpinner_titleWeight, 100);
+            ValueWeight = styles.GetFloat(Resource.Styleable.TitledSpinner_valueWeight, 100);
             ValueAutosize = styles.GetBoolean(Resource.Styleable.TitledSpinner_valueAutospace, false);
             styles.Dispose();
         }

@@ -1,6 +1,5 @@
 using Android.Content;
 using Android.App;
-using Android.Bluetooth;
 using SQLite;
 using System;
 using System.IO;

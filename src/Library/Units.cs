@@ -265,7 +265,8 @@ namespace EvleTix.Library
             Angle,
             SectionStaticalMoment,
             SectionVolume,
-            QuantityVolume
+            QuantityVolume,
+            Currency
         }
 
         /// <summary>
@@ -294,6 +295,7 @@ namespace EvleTix.Library
             switch (UnitType)
             {
                 case UnitTypes.None:
+                case UnitTypes.Currency:
                     {
                         result = Value;
                         break;
@@ -443,6 +445,8 @@ namespace EvleTix.Library
                 return result;
             }
         }
+
+        public double ConvertUnit(UnitTypes UnitType, double Value, bool roundValue = true) => ConvertUnit(UnitType, Value, false, roundValue);
 
         /// <summary>
         /// A fixed culture keeps the decimal point as '.' no matter which locale the device uses.
@@ -652,7 +656,7 @@ namespace EvleTix.Library
             }
         }
 
-        public string GetCurrentUnitName(Units.UnitTypes UnitType, bool PerMeter)
+        public string GetCurrentUnitName(Units.UnitTypes UnitType, bool PerMeter = false)
         {
             return GetCurrentUnitName(UnitType, DefaultLanguage, PerMeter);
         }

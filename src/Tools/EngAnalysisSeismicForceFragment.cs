@@ -297,7 +297,7 @@ namespace EvleTix.Tools
                 cmbZone.SelectedPosition = value;
                 // Zone 4 needs the near-source distance inputs, so they are shown only for that
                 // zone.
-                grpZone4.Visibility = (value == (int)ZoneAreaEnum.Zone4) ? Android.Views.ViewStates.Visible : Android.Views.ViewStates.Gone;
+                grpZone4.Visibility = (value == (int)ZoneAreaEnum._4) ? Android.Views.ViewStates.Visible : Android.Views.ViewStates.Gone;
             }
         }
         #endregion
@@ -356,15 +356,15 @@ namespace EvleTix.Tools
             else
                 numR.Value = 5;
             cmbZone.SelectedPosition = 3;
-            cmbSoilProfile.SelectedPosition = (int)SoilProfilesEnum.TypeC;
+            cmbSoilProfile.SelectedPosition = (int)SoilProfilesEnum.Sc;
             cmbCt.SelectedPosition = 2;
-            cmbSourceType.SelectedPosition = (int)SourceTypesEnum.TypeA;
+            cmbSourceType.SelectedPosition = (int)SourceTypesEnum.A;
             numDistance.Value = 15;
             cmbSiteClass.SelectedPosition = cmbSoilProfile.SelectedPosition;
             cmbCity.SelectedPosition = 0;
             numSS.Value = 1.191;
             numS1.Value = 0.347;
-            cmbStructureType.SelectedPosition = (int)StructureTypesEnum.BearingWallAnySystem;
+            cmbStructureType.SelectedPosition = (int)StructureTypesEnum.AllOtherStructuralSystems;
 
             IgnoreTextChanged = oldIgnoreTextChanged;
 
@@ -392,11 +392,11 @@ namespace EvleTix.Tools
             numI.ValueString = prefs.GetString("I", "1");
             numR.ValueString = prefs.GetString("R", "5");
             cmbZone.SelectedPosition = prefs.GetInt("Zone", 3);
-            cmbSoilProfile.SelectedPosition = prefs.GetInt("SoilProfile", (int)SoilProfilesEnum.TypeC);
-            cmbSourceType.SelectedPosition = prefs.GetInt("SourceType", (int)SourceTypesEnum.TypeA);
+            cmbSoilProfile.SelectedPosition = prefs.GetInt("SoilProfile", (int)SoilProfilesEnum.Sc);
+            cmbSourceType.SelectedPosition = prefs.GetInt("SourceType", (int)SourceTypesEnum.A);
             numDistance.ValueString = prefs.GetString("DistanceKM", "15");
-            cmbCt.SelectedPosition = prefs.GetInt("CtUBC97", (int)CtUBC97Enum.RCDF);
-            cmbSiteClass.SelectedPosition = prefs.GetInt("SiteClass", (int)SoilProfilesEnum.TypeC);
+            cmbCt.SelectedPosition = prefs.GetInt("CtUBC97", (int)CtUBC97Enum._0731);
+            cmbSiteClass.SelectedPosition = prefs.GetInt("SiteClass", (int)SoilProfilesEnum.Sc);
             cmbCity.SelectedPosition = prefs.GetInt("City", 0);
             // Saved Ss/S1 are restored only for manual entry. For a city, they come from the city
             // table through the selection handler.
@@ -405,7 +405,7 @@ namespace EvleTix.Tools
                 numSS.ValueString = prefs.GetString("Ss", "1.191");
                 numS1.ValueString = prefs.GetString("S1", "0.347");
             }
-            cmbStructureType.SelectedPosition = prefs.GetInt("StructureType", (int)StructureTypesEnum.BearingWallAnySystem);
+            cmbStructureType.SelectedPosition = prefs.GetInt("StructureType", (int)StructureTypesEnum.AllOtherStructuralSystems);
 
             // -1 loads every saved story. Without the pro version, loading stops at
             // LITE_STORY_COUNT.
@@ -577,7 +577,7 @@ namespace EvleTix.Tools
             if (DesignMethod == MethodEnum.UBC97)
             {
                 // Distance is required only for UBC97 in Zone 4. IBC2009 needs Ss and S1 instead.
-                if ((int)ZoneAreaEnum.Zone4 == Zone)
+                if ((int)ZoneAreaEnum._4 == Zone)
                     rslt &= (numDistance.IsValidValue);
             }
             else

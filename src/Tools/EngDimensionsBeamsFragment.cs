@@ -151,8 +151,8 @@ namespace EvleTix.Tools
         {
             // Label shows the 20 stress threshold in the current unit, so it is rebuilt on every
             // unit change.
-            string temp = Global.Units.ConvertUnit(Library.Units.UnitTypes.Stress, 20, conv: false, round: false).ToString();
-            temp += " " + Global.Units.GetCurrentUnitName(Library.Units.UnitTypes.Stress, withExtension: false);
+            string temp = Global.Units.ConvertUnit(Library.Units.UnitTypes.Stress, 20, false, false).ToString();
+            temp += " " + Global.Units.GetCurrentUnitName(Library.Units.UnitTypes.Stress, false);
             // Tag keeps the original format string from layout; overwriting Text alone would lose
             // the placeholder after the first change.
             chkFcValue.Text = string.Format((string)chkFcValue.Tag, temp);

@@ -154,7 +154,7 @@ namespace EvleTix.Tools
 
             // The support type is stored by enum integer, so reordering the enum changes what
             // saved settings mean.
-            cmbSupportType.SelectedPosition = prefs.GetInt("SupportType", (int)RibbedSlab.SupportTypesEnum.SimplySupported);
+            cmbSupportType.SelectedPosition = prefs.GetInt("SupportType", (int)RibbedSlab.SupportTypesEnum.Wall);
 
             numSimple.Value = prefs.GetFloat("SimplySupported", 4000);
             numOneEnd.Value = prefs.GetFloat("OneEndContinuous", 4500);

@@ -95,10 +95,10 @@ namespace EvleTix.Tools
             cmbSupportType.SetDataSource(Resource.Array.FloorSlab_SupportType);
             cmbSupportType.ItemSelected += (o, e) =>
             {
-                // Edge continuity only matters for the SimplyCenter support type, so the
+                // Edge continuity only matters for the Wall support type, so the
                 // continuity card is hidden for the others. The checkbox values are still passed
                 // to the calculation while the card is hidden.
-                cardContinuity.Visibility = (SupportType == TwoWayRibbedSlab.SupportTypesEnum.SimplyCenter) ? ViewStates.Visible : ViewStates.Gone;
+                cardContinuity.Visibility = (SupportType == TwoWayRibbedSlab.SupportTypesEnum.Wall) ? ViewStates.Visible : ViewStates.Gone;
                 // The drop-panel option applies only to the HiddenBeam support type. The checked
                 // state is kept and passed to the calculation even when the checkbox is hidden.
                 chkDropPanel.Visibility = (SupportType == TwoWayRibbedSlab.SupportTypesEnum.HiddenBeam) ? ViewStates.Visible : ViewStates.Gone;
@@ -233,8 +233,8 @@ namespace EvleTix.Tools
 
             // The keys read here must match the ones written in SaveData. The defaults apply only
             // when a key has never been saved.
-            cmbAxesDistance.SelectedPosition = prefs.GetInt("AxesDistance", (int)TwoWayRibbedSlab.AxesDistanceEnum.Equal);
-            cmbSupportType.SelectedPosition = prefs.GetInt("SupportType", (int)TwoWayRibbedSlab.SupportTypesEnum.SimplyCenter);
+            cmbAxesDistance.SelectedPosition = prefs.GetInt("AxesDistance", (int)TwoWayRibbedSlab.AxesDistanceEnum.OneMeterOrLess);
+            cmbSupportType.SelectedPosition = prefs.GetInt("SupportType", (int)TwoWayRibbedSlab.SupportTypesEnum.Wall);
             chkDropPanel.Checked = prefs.GetBoolean("DropPanelsExist", false);
 
             numLengthX.Value = prefs.GetFloat("LengthX", 4500);

@@ -9,7 +9,7 @@ using Android.Widget;
 using EvleTix.Library.Concrete.SyrianCode;
 using EvleTix.Library.Concrete.SyrianCode.ElementDesign;
 using static EvleTix.Library.Concrete.SyrianCode.ElementDesign.Corbel;
-using EvleTix.Library.Units;
+using static EvleTix.Library.Units;
 using EvleTix.Controls;
 using EvleTix.Tools;
 

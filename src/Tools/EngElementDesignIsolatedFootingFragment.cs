@@ -7,7 +7,7 @@ using System.Collections.Generic;
 
 using EvleTix.Library.Concrete.SyrianCode.ElementDesign;
 using static EvleTix.Library.Concrete.SyrianCode.ElementDesign.IsolatedFooting;
-using EvleTix.Library.Units;
+using static EvleTix.Library.Units;
 using EvleTix.Controls;
 using EvleTix.Tools;
 

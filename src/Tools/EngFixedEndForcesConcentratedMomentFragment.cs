@@ -1,6 +1,6 @@
 using EvleTix.Controls;
 using EvleTix.Library;
-using EvleTix.Library.Engineering;
+using FixedEndForces = EvleTix.Library.Engineering.FixedEndForces;
 
 namespace EvleTix.Tools
 {

@@ -5,8 +5,7 @@ using Android.Views;
 using Android.Widget;
 using EvleTix.Controls;
 using EvleTix.Library.Concrete.SyrianCode;
-using EvleTix.Library.Other;
-using EvleTix.Library.Units;
+using static EvleTix.Library.Units;
 
 namespace EvleTix.Tools
 {

@@ -7,7 +7,7 @@ using Android.Views;
 using Android.Widget;
 using AndroidX.AppCompat.Widget;
 using EvleTix.Database;
-using EvleTix.Library.Units;
+using static EvleTix.Library.Units;
 using SmartAssembly.Attributes;
 using SearchView = AndroidX.AppCompat.Widget.SearchView;
 

@@ -8,7 +8,7 @@ using AndroidX.Fragment.App;
 using EvleTix.Controls;
 using EvleTix.Library.Concrete;
 using EvleTix.Library.Concrete.SyrianCode.SectionDesign;
-using EvleTix.Library.Units;
+using static EvleTix.Library.Units;
 using SmartAssembly.Attributes;
 using System;
 using System.Collections.Generic;

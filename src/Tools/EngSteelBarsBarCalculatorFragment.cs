@@ -5,7 +5,7 @@ using Android.Views;
 using Android.Widget;
 using EvleTix.Controls;
 using EvleTix.Library.Concrete.BarCalculator;
-using EvleTix.Library.Units;
+using static EvleTix.Library.Units;
 using SmartAssembly.Attributes;
 using System;
 using System.Collections.Generic;

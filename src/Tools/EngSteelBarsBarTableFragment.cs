@@ -3,7 +3,7 @@ using Android.OS;
 using Android.Views;
 using Android.Webkit;
 using EvleTix.Library.Concrete.BarCalculator;
-using EvleTix.Library.Units;
+using static EvleTix.Library.Units;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -3,7 +3,6 @@ using Android.OS;
 using Android.Util;
 using Android.Views;
 using Android.Widget;
-using EvleTix.Common;
 using EvleTix.Library.Concrete.BarCalculator;
 using SmartAssembly.Attributes;
 using System;

@@ -185,7 +185,7 @@ namespace EvleTix.Tools
             SectionPropertiesResult res = DoCalculations();
 
             SetInfoMessage(res.Status);
-            if (res.Status != SectionPropertiesResultEnum.OK) { ClearResult(); return; }
+            if (res.Status != SectionPropertiesResultEnum.ResultOK) { ClearResult(); return; }
 
             numXc.Value = res.Xc;
             numYc.Value = res.Yc;
@@ -224,7 +224,7 @@ namespace EvleTix.Tools
         /// </summary>
         private void SetInfoMessage(SectionPropertiesResultEnum status)
         {
-            if (status == SectionPropertiesResultEnum.OK)
+            if (status == SectionPropertiesResultEnum.ResultOK)
             {
                 ctlStatus.SetTextAndStatus(Resource.String.Messages_Waiting, ResultStatus.StatusEnum.OK);
                 return;

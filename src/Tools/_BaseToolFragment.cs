@@ -4,7 +4,6 @@ using Android.Text;
 using Android.Views;
 using Android.Widget;
 using EvleTix.Controls;
-using EvleTix.Graph;
 using AppCompatToolbar = AndroidX.AppCompat.Widget.Toolbar;
 using AndroidX.Fragment.App;
 using SmartAssembly.Attributes;
@@ -229,14 +228,14 @@ namespace EvleTix.Tools
             return layout;
         }
 
-        protected LinearLayout AddCardViewWithLinearLayout(ViewGroup parent, Orientation orientation, int paddingDP)
+        protected LinearLayout AddCardViewWithLinearLayout(ViewGroup parent, Orientation orientation = Orientation.Vertical, int paddingDP = 0)
         {
             CardView cv = AddCardViewTo(parent);
 
             return AddLinearLayoutTo(cv, orientation, paddingDP);
         }
 
-        protected TextView AddTextViewTo(ViewGroup parent, object text, int width, bool title)
+        protected TextView AddTextViewTo(ViewGroup parent, object text, int width = ViewGroup.LayoutParams.MatchParent, bool isTitle = false)
         {
             TextView tv = new TextView(Activity);
             tv.LayoutParameters = new ViewGroup.LayoutParams(width, LinearLayout.LayoutParams.WrapContent);
@@ -250,7 +249,7 @@ namespace EvleTix.Tools
                 tv.TextFormatted = (ISpanned)text;
             }
 
-            if (title)
+            if (isTitle)
             {
                 Helper.SetTextAppearance(tv, Resource.Style.CardViewTitleAppearance, Context);
             }

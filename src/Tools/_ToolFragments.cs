@@ -3,7 +3,7 @@ using Android.OS;
 using Android.Views;
 using Android.Widget;
 using EvleTix.Controls;
-using static EvleTix.Library.Mathematics.Geometry;
+using EvleTix.Library.Mathematics.Geometry;
 using GeometryNS = EvleTix.Library.Mathematics;
 using System.Collections.Generic;
 using System.Linq;
@@ -376,7 +376,7 @@ namespace EvleTix.Tools
         /// The Tag doubles as the SharedPreferences key prefix; a null or empty Tag excludes the
         /// row from saving and loading.
         /// </summary>
-        protected CheckedNumeric AddCheckedNumeric(string Title, string Unit, bool Checkable, string Tag)
+        protected CheckedNumeric AddCheckedNumeric(string Title, string Unit, bool Checkable = false, string Tag = null)
         {
             CheckedNumeric ctl = new CheckedNumeric(Context);
             ctl.LayoutParameters = new LinearLayout.LayoutParams(LinearLayout.LayoutParams.MatchParent, LinearLayout.LayoutParams.WrapContent);
@@ -487,7 +487,7 @@ namespace EvleTix.Tools
 
             GeometryResultEnum retVal = DoCalculations();
             SetInfoMessage(retVal);
-            if (retVal != GeometryResultEnum.OK)
+            if (retVal != GeometryResultEnum.ResultOK)
             {
                 ClearUncheckedControls();
             }
@@ -497,7 +497,7 @@ namespace EvleTix.Tools
 
         private void SetInfoMessage(GeometryResultEnum status)
         {
-            if (status == GeometryResultEnum.OK)
+            if (status == GeometryResultEnum.ResultOK)
             {
                 ctlStatus.SetTextAndStatus(Resource.String.LabelStatusOK, ResultStatus.StatusEnum.OK);
             }

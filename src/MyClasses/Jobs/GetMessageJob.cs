@@ -103,7 +103,7 @@ namespace EvleTix.MyClasses.Jobs
                                     String Message = Helper.IsArabicLanguage(CurrentLocaleRes) ? Options.MessageArabic : Options.MessageEnglish;
 
                                     MessageHelper.ShowNotification(CurrentLocaleRes.GetString(Resource.String.AppImportantMessage),
-                                        Message, major, mID, intent: intent);
+                                        Message, major, mID, pendingIntent: intent);
 
                                     Options.MessageShownCount++;
                                     Options.MessageLastShownDate = DateTime.Today;

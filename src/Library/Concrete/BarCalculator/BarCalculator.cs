@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using EvleTix.Library.Abstract.Helpers;
 
 namespace EvleTix.Library.Concrete.BarCalculator
 {

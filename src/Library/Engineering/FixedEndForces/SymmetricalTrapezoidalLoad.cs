@@ -63,7 +63,7 @@ namespace EvleTix.Library.Engineering.FixedEndForces
                 }
                 else if (x > a + 2 * b + d)
                 {
-                    M -= q * (b + d) * (x - a - 2 * b - d);
+                    M -= q * (b + d) * (x - a - b - d / 2);
                 }
                 return M;
             };

@@ -58,7 +58,7 @@ namespace EvleTix.Library.Mathematics.Geometry
 		/// <param name="b">Side length</param>
 		/// <param name="c">Side length</param>
 		/// <returns>Triangle result</returns>
-		internal Result Calculate(double? a, double? b, double? c, double? alpha, double? beta, double? gamma)
+		internal Result Calculate(double? a, double? b, double? c, double? alpha = null, double? beta = null, double? gamma = null)
 		{
 			Result result = new Result();
 			

@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using EvleTix.Library.Abstract.Helpers;
 
 namespace EvleTix.Library.Concrete.SyrianCode.Analysis
 {
@@ -363,8 +362,8 @@ namespace EvleTix.Library.Concrete.SyrianCode.Analysis
 			var R = para.R / para.I;
 			result.Vmax = Sds / R * result.Weight;
 			result.Vmin = Math.Max(0.044 * Sds * para.I, 0.01) * result.Weight;
-			// The 0.5·S1 lower bound applies only from this S1 threshold.
-			if (para.S1 >= 5.886)
+			// The 0.5·S1 lower bound applies only from S1 = 0.6 g.
+			if (para.S1 >= 0.6)
 			{
 				result.Vmin = Math.Max(result.Vmin, 0.5 * para.S1 / R * result.Weight);
 			}

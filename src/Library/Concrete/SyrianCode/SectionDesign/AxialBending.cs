@@ -203,7 +203,7 @@ namespace EvleTix.Library.Concrete.SyrianCode.SectionDesign
                 iter++;
 
                 es = 0.003 * (dhat - c) / c;
-                esh = 0.003 * (c - a) / c;
+                esh = 0.003 * (c - d) / c;
                 fs = TrimFs(E * es, fy);
                 fssh = TrimFs(E * esh, fy);
 

@@ -1,0 +1,4 @@
+namespace EvleTix.Library.Mathematics.AnalyticGeometry
+{
+    public record struct Circle(Point Center, double Radius);
+}
