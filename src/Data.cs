@@ -469,7 +469,7 @@ namespace EvleTix
 			// inch-pound rows for force, moment, stress and volume weight all derive from it.
 			double kgFToLbf = 1 / 4.4482216152605;
 			// About 2.20462, the reciprocal of the exact pound-mass-in-kilograms figure. Every
-			// pound and dram row for mass, density and moment of inertia starts from this value.
+			// pound and ounce row for mass, density and moment of inertia starts from this value.
 			double lbmToKg = 1 / 0.45359237;
 
 			// Only the Units_* tool ids have a case. Calculator tool ids fall through and get an
@@ -481,11 +481,11 @@ namespace EvleTix
 					data.AddGroup(res.GetString(Resource.String.Unit_MetricSystem));
 					data.AddUnitItem(res.GetString(Resource.String.Unit_Meter), 1);
 					data.AddUnitItem(res.GetString(Resource.String.Unit_Centimeter), 100);
-					data.AddUnitItem(res.GetString(Resource.String.Unit_Kilometer), 1000);
+					data.AddUnitItem(res.GetString(Resource.String.Unit_Millimeter), 1000);
 					data.AddUnitItem(res.GetString(Resource.String.Unit_Decimeter), 10);
-					data.AddUnitItem(res.GetString(Resource.String.Unit_Millimeter), 0.001);
-					data.AddUnitItem(res.GetString(Resource.String.Unit_Decimillimeter), 0.01);
-					data.AddUnitItem(res.GetString(Resource.String.Unit_Centimillimeter), 0.1);
+					data.AddUnitItem(res.GetString(Resource.String.Unit_Kilometer), 0.001);
+					data.AddUnitItem(res.GetString(Resource.String.Unit_Hectometer), 0.01);
+					data.AddUnitItem(res.GetString(Resource.String.Unit_Decameter), 0.1);
 					data.AddUnitItem(res.GetString(Resource.String.Unit_Micrometer), 1e6);
 					data.AddUnitItem(res.GetString(Resource.String.Unit_Nanometer), 1e9);
 
@@ -497,11 +497,11 @@ namespace EvleTix
 					data.AddUnitItem(res.GetString(Resource.String.Unit_Yard), mToInch / 36);
 					// 63360 inches make one mile, so this is about 0.000621371 miles per metre.
 					data.AddUnitItem(res.GetString(Resource.String.Unit_Mile), mToInch / 63360);
-					data.AddUnitItem(res.GetString(Resource.String.Unit_Astronomical_Units), 0.0005399568034557236);
+					data.AddUnitItem(res.GetString(Resource.String.Unit_NauticalMile), 0.0005399568034557236);
 
 					data.AddGroup(res.GetString(Resource.String.Unit_Others));
-					data.AddUnitItem(res.GetString(Resource.String.Unit_Gigameter), 1e10);
-					data.AddUnitItem(res.GetString(Resource.String.Unit_Angstrom), 1.0570008340246154e-16);
+					data.AddUnitItem(res.GetString(Resource.String.Unit_Angstrom), 1e10);
+					data.AddUnitItem(res.GetString(Resource.String.Unit_LightYear), 1.0570008340246154e-16);
 
 					break;
 				case ToolsEnum.Units_Common_Area: // area
@@ -512,24 +512,24 @@ namespace EvleTix
 					// exponent changes.
 					data.AddUnitItem(res.GetString(Resource.String.Unit_Meter), 1, 2);
 					data.AddUnitItem(res.GetString(Resource.String.Unit_Centimeter), 100, 2);
-					data.AddUnitItem(res.GetString(Resource.String.Unit_Kilometer), 1000, 2);
+					data.AddUnitItem(res.GetString(Resource.String.Unit_Millimeter), 1000, 2);
 					data.AddUnitItem(res.GetString(Resource.String.Unit_Decimeter), 10, 2);
-					data.AddUnitItem(res.GetString(Resource.String.Unit_Millimeter), 0.001, 2);
-					data.AddUnitItem(res.GetString(Resource.String.Unit_Decimillimeter), 0.01, 2);
-					data.AddUnitItem(res.GetString(Resource.String.Unit_Centimillimeter), 0.1, 2);
+					data.AddUnitItem(res.GetString(Resource.String.Unit_Kilometer), 0.001, 2);
+					data.AddUnitItem(res.GetString(Resource.String.Unit_Hectometer), 0.01, 2);
+					data.AddUnitItem(res.GetString(Resource.String.Unit_Decameter), 0.1, 2);
 
 					data.AddGroup(res.GetString(Resource.String.Unit_InchPoundSystem));
 					data.AddUnitItem(res.GetString(Resource.String.Unit_Inch), mToInch, 2);
 					data.AddUnitItem(res.GetString(Resource.String.Unit_Foot), mToInch / 12, 2);
 					data.AddUnitItem(res.GetString(Resource.String.Unit_Yard), mToInch / 36, 2);
 					data.AddUnitItem(res.GetString(Resource.String.Unit_Mile), mToInch / 63360, 2);
-					data.AddUnitItem(res.GetString(Resource.String.Unit_Astronomical_Units), 0.0005399568034557236, 2);
+					data.AddUnitItem(res.GetString(Resource.String.Unit_NauticalMile), 0.0005399568034557236, 2);
 
 					data.AddGroup(res.GetString(Resource.String.Unit_Others));
 					// No exponent is passed here, so this factor is taken as it stands and is not
 					// raised to a power the way the length-derived rows above are.
-					data.AddUnitItem(res.GetString(Resource.String.Unit_Hectare), 0.01);
-					data.AddUnitItem(res.GetString(Resource.String.Unit_Acre), 0.0001);
+					data.AddUnitItem(res.GetString(Resource.String.Unit_Are), 0.01);
+					data.AddUnitItem(res.GetString(Resource.String.Unit_Hectare), 0.0001);
 
 					break;
 				case ToolsEnum.Units_Common_Volume: // volume
@@ -539,11 +539,11 @@ namespace EvleTix
 					// therefore stands for a cubic relation, not a linear one.
 					data.AddUnitItem(res.GetString(Resource.String.Unit_Meter), 1, 3);
 					data.AddUnitItem(res.GetString(Resource.String.Unit_Centimeter), 100, 3);
-					data.AddUnitItem(res.GetString(Resource.String.Unit_Kilometer), 1000, 3);
+					data.AddUnitItem(res.GetString(Resource.String.Unit_Millimeter), 1000, 3);
 					data.AddUnitItem(res.GetString(Resource.String.Unit_Decimeter), 10, 3);
-					data.AddUnitItem(res.GetString(Resource.String.Unit_Millimeter), 0.001, 3);
-					data.AddUnitItem(res.GetString(Resource.String.Unit_Decimillimeter), 0.01, 3);
-					data.AddUnitItem(res.GetString(Resource.String.Unit_Centimillimeter), 0.1, 3);
+					data.AddUnitItem(res.GetString(Resource.String.Unit_Kilometer), 0.001, 3);
+					data.AddUnitItem(res.GetString(Resource.String.Unit_Hectometer), 0.01, 3);
+					data.AddUnitItem(res.GetString(Resource.String.Unit_Decameter), 0.1, 3);
 
 					data.AddGroup(res.GetString(Resource.String.Unit_InchPoundSystem));
 					data.AddUnitItem(res.GetString(Resource.String.Unit_Inch), mToInch, 3);
@@ -555,7 +555,7 @@ namespace EvleTix
 					// Litre rows carry no exponent, so their factors are written out in full
 					// rather than derived from a length factor.
 					data.AddUnitItem(res.GetString(Resource.String.Unit_Liter), 1000);
-					data.AddUnitItem(res.GetString(Resource.String.Unit_Deciliter), 100000);
+					data.AddUnitItem(res.GetString(Resource.String.Unit_Centiliter), 100000);
 					data.AddUnitItem(res.GetString(Resource.String.Unit_Milliliter), 1000000);
 
 					break;
@@ -566,7 +566,7 @@ namespace EvleTix
 					// volume but follows the same linear factors.
 					data.AddUnitItem(res.GetString(Resource.String.Unit_Meter), 1, 4);
 					data.AddUnitItem(res.GetString(Resource.String.Unit_Centimeter), 100, 4);
-					data.AddUnitItem(res.GetString(Resource.String.Unit_Kilometer), 1000, 4);
+					data.AddUnitItem(res.GetString(Resource.String.Unit_Millimeter), 1000, 4);
 
 					data.AddGroup(res.GetString(Resource.String.Unit_InchPoundSystem));
 					data.AddUnitItem(res.GetString(Resource.String.Unit_Inch), mToInch, 4);
@@ -595,10 +595,10 @@ namespace EvleTix
 					// the factor becomes 0.
 					data.AddUnitItem(res.GetString(Resource.String.Unit_Day), 1d/24);
 					data.AddUnitItem(res.GetString(Resource.String.Unit_Week), 1d/168);
-					data.AddUnitItem(res.GetString(Resource.String.Unit_Month), 1d/672);
-					data.AddUnitItem(res.GetString(Resource.String.Unit_Year), 1d/720);
-					data.AddUnitItem(res.GetString(Resource.String.Unit_Decade), 1d / 8640);
-					data.AddUnitItem(res.GetString(Resource.String.Unit_Centennial), 1d / 8760);
+					data.AddUnitItem(res.GetString(Resource.String.Unit_Months28d), 1d/672);
+					data.AddUnitItem(res.GetString(Resource.String.Unit_Month), 1d/720);
+					data.AddUnitItem(res.GetString(Resource.String.Unit_Years360d), 1d / 8640);
+					data.AddUnitItem(res.GetString(Resource.String.Unit_Year), 1d / 8760);
 
 					break;
 				case ToolsEnum.Units_Engineering_Force: // force
@@ -606,25 +606,25 @@ namespace EvleTix
 					// Force factors are relative to the newton row, which has factor 1.
 					data.AddGroup(res.GetString(Resource.String.Unit_MetricSystem));
 					data.AddUnitItem(res.GetString(Resource.String.Unit_Newton), 1);
-					data.AddUnitItem(res.GetString(Resource.String.Unit_Milinewton), 0.001);
+					data.AddUnitItem(res.GetString(Resource.String.Unit_Kilonewton), 0.001);
 
 					data.AddGroup(res.GetString(Resource.String.Unit_SIExtensions));
-					data.AddUnitItem(res.GetString(Resource.String.Unit_Decanewton), 0.1);
-					data.AddUnitItem(res.GetString(Resource.String.Unit_Decinewton), 0.0001);
-					data.AddUnitItem(res.GetString(Resource.String.Unit_Hectonewton), 100);
+					data.AddUnitItem(res.GetString(Resource.String.Unit_Kilogram), 0.1);
+					data.AddUnitItem(res.GetString(Resource.String.Unit_Ton), 0.0001);
+					data.AddUnitItem(res.GetString(Resource.String.Unit_Gram), 100);
 
 					// In this group the kilogram-force factor is about 0.101972, and the
 					// neighbouring rows are that value divided or multiplied by 1000, about
 					// 0.000101972 and 101.972.
 					data.AddGroup(res.GetString(Resource.String.Unit_MetricSystemGF));
-					data.AddUnitItem(res.GetString(Resource.String.Unit_Decanewton), kgFToN);
-					data.AddUnitItem(res.GetString(Resource.String.Unit_Decinewton), (kgFToN / 1000));
-					data.AddUnitItem(res.GetString(Resource.String.Unit_Hectonewton), (kgFToN * 1000));
+					data.AddUnitItem(res.GetString(Resource.String.Unit_KilogramForce), kgFToN);
+					data.AddUnitItem(res.GetString(Resource.String.Unit_TonForce), (kgFToN / 1000));
+					data.AddUnitItem(res.GetString(Resource.String.Unit_GramForce), (kgFToN * 1000));
 
 					data.AddGroup(res.GetString(Resource.String.Unit_InchPoundSystem));
 					// About 0.224809 pound-force per newton.
 					data.AddUnitItem(res.GetString(Resource.String.Unit_Poundforce), kgFToLbf);
-					data.AddUnitItem(res.GetString(Resource.String.Unit_Poundal), kgFToLbf / 1000);
+					data.AddUnitItem(res.GetString(Resource.String.Unit_KilopoundForce), kgFToLbf / 1000);
 
 					break;
 				case ToolsEnum.Units_Engineering_UniformForce: // uniform-force
@@ -634,29 +634,29 @@ namespace EvleTix
 					// factor and exponent, then how the two are combined. Divide gives a
 					// per-length unit such as force per metre.
 					data.AddUnitItem(res.GetString(Resource.String.Unit_Newton), 1, 1, res.GetString(Resource.String.Unit_Meter), 1, 1, UnitItem.UnitMergeEnum.Divide);
-					data.AddUnitItem(res.GetString(Resource.String.Unit_Newton), 1, 1, res.GetString(Resource.String.Unit_Kilometer), 1000, 1, UnitItem.UnitMergeEnum.Divide);
-					data.AddUnitItem(res.GetString(Resource.String.Unit_Milinewton), 0.001, 1, res.GetString(Resource.String.Unit_Meter), 1, 1, UnitItem.UnitMergeEnum.Divide);
-					data.AddUnitItem(res.GetString(Resource.String.Unit_Milinewton), 0.001, 1, res.GetString(Resource.String.Unit_Kilometer), 1000, 1, UnitItem.UnitMergeEnum.Divide);
+					data.AddUnitItem(res.GetString(Resource.String.Unit_Newton), 1, 1, res.GetString(Resource.String.Unit_Millimeter), 1000, 1, UnitItem.UnitMergeEnum.Divide);
+					data.AddUnitItem(res.GetString(Resource.String.Unit_Kilonewton), 0.001, 1, res.GetString(Resource.String.Unit_Meter), 1, 1, UnitItem.UnitMergeEnum.Divide);
+					data.AddUnitItem(res.GetString(Resource.String.Unit_Kilonewton), 0.001, 1, res.GetString(Resource.String.Unit_Millimeter), 1000, 1, UnitItem.UnitMergeEnum.Divide);
 
 					data.AddGroup(res.GetString(Resource.String.Unit_SIExtensions));
-					data.AddUnitItem(res.GetString(Resource.String.Unit_Decanewton), 0.1, 1, res.GetString(Resource.String.Unit_Meter), 1, 1, UnitItem.UnitMergeEnum.Divide);
+					data.AddUnitItem(res.GetString(Resource.String.Unit_Kilogram), 0.1, 1, res.GetString(Resource.String.Unit_Meter), 1, 1, UnitItem.UnitMergeEnum.Divide);
 					// A centimetre with factor 100 and exponent 1 places the length in the
 					// denominator of a force-per-length unit.
-					data.AddUnitItem(res.GetString(Resource.String.Unit_Decanewton), 0.1, 1, res.GetString(Resource.String.Unit_Centimeter), 100, 1, UnitItem.UnitMergeEnum.Divide);
-					data.AddUnitItem(res.GetString(Resource.String.Unit_Decinewton), 0.0001, 1, res.GetString(Resource.String.Unit_Meter), 1, 1, UnitItem.UnitMergeEnum.Divide);
-					data.AddUnitItem(res.GetString(Resource.String.Unit_Decinewton), 0.0001, 1, res.GetString(Resource.String.Unit_Centimeter), 100, 1, UnitItem.UnitMergeEnum.Divide);
-					data.AddUnitItem(res.GetString(Resource.String.Unit_Hectonewton), 100, 1, res.GetString(Resource.String.Unit_Meter), 1, 1, UnitItem.UnitMergeEnum.Divide);
-					data.AddUnitItem(res.GetString(Resource.String.Unit_Hectonewton), 100, 1, res.GetString(Resource.String.Unit_Centimeter), 100, 1, UnitItem.UnitMergeEnum.Divide);
+					data.AddUnitItem(res.GetString(Resource.String.Unit_Kilogram), 0.1, 1, res.GetString(Resource.String.Unit_Centimeter), 100, 1, UnitItem.UnitMergeEnum.Divide);
+					data.AddUnitItem(res.GetString(Resource.String.Unit_Ton), 0.0001, 1, res.GetString(Resource.String.Unit_Meter), 1, 1, UnitItem.UnitMergeEnum.Divide);
+					data.AddUnitItem(res.GetString(Resource.String.Unit_Ton), 0.0001, 1, res.GetString(Resource.String.Unit_Centimeter), 100, 1, UnitItem.UnitMergeEnum.Divide);
+					data.AddUnitItem(res.GetString(Resource.String.Unit_Gram), 100, 1, res.GetString(Resource.String.Unit_Meter), 1, 1, UnitItem.UnitMergeEnum.Divide);
+					data.AddUnitItem(res.GetString(Resource.String.Unit_Gram), 100, 1, res.GetString(Resource.String.Unit_Centimeter), 100, 1, UnitItem.UnitMergeEnum.Divide);
 
 					data.AddGroup(res.GetString(Resource.String.Unit_MetricSystemGF));
 					// Gravity-based force per length reuses the same kilogram-force factor as the
 					// plain force list, so a change to kgFToN moves every such row together.
-					data.AddUnitItem(res.GetString(Resource.String.Unit_Decanewton), kgFToN, 1, res.GetString(Resource.String.Unit_Meter), 1, 1, UnitItem.UnitMergeEnum.Divide);
-					data.AddUnitItem(res.GetString(Resource.String.Unit_Decanewton), kgFToN, 1, res.GetString(Resource.String.Unit_Centimeter), 100, 1, UnitItem.UnitMergeEnum.Divide);
-					data.AddUnitItem(res.GetString(Resource.String.Unit_Decinewton), (kgFToN / 1000), 1, res.GetString(Resource.String.Unit_Meter), 1, 1, UnitItem.UnitMergeEnum.Divide);
-					data.AddUnitItem(res.GetString(Resource.String.Unit_Decinewton), (kgFToN / 1000), 1, res.GetString(Resource.String.Unit_Centimeter), 100, 1, UnitItem.UnitMergeEnum.Divide);
-					data.AddUnitItem(res.GetString(Resource.String.Unit_Hectonewton), (kgFToN * 1000), 1, res.GetString(Resource.String.Unit_Meter), 1, 1, UnitItem.UnitMergeEnum.Divide);
-					data.AddUnitItem(res.GetString(Resource.String.Unit_Hectonewton), (kgFToN * 1000), 1, res.GetString(Resource.String.Unit_Centimeter), 100, 1, UnitItem.UnitMergeEnum.Divide);
+					data.AddUnitItem(res.GetString(Resource.String.Unit_KilogramForce), kgFToN, 1, res.GetString(Resource.String.Unit_Meter), 1, 1, UnitItem.UnitMergeEnum.Divide);
+					data.AddUnitItem(res.GetString(Resource.String.Unit_KilogramForce), kgFToN, 1, res.GetString(Resource.String.Unit_Centimeter), 100, 1, UnitItem.UnitMergeEnum.Divide);
+					data.AddUnitItem(res.GetString(Resource.String.Unit_TonForce), (kgFToN / 1000), 1, res.GetString(Resource.String.Unit_Meter), 1, 1, UnitItem.UnitMergeEnum.Divide);
+					data.AddUnitItem(res.GetString(Resource.String.Unit_TonForce), (kgFToN / 1000), 1, res.GetString(Resource.String.Unit_Centimeter), 100, 1, UnitItem.UnitMergeEnum.Divide);
+					data.AddUnitItem(res.GetString(Resource.String.Unit_GramForce), (kgFToN * 1000), 1, res.GetString(Resource.String.Unit_Meter), 1, 1, UnitItem.UnitMergeEnum.Divide);
+					data.AddUnitItem(res.GetString(Resource.String.Unit_GramForce), (kgFToN * 1000), 1, res.GetString(Resource.String.Unit_Centimeter), 100, 1, UnitItem.UnitMergeEnum.Divide);
 
 					data.AddGroup(res.GetString(Resource.String.Unit_InchPoundSystem));
 					// Inch-pound force per length pairs the pound-force factor with the yard, foot
@@ -673,25 +673,25 @@ namespace EvleTix
 					// pairs are the same as in the uniform-force list, and only the merge mode
 					// differs.
 					data.AddUnitItem(res.GetString(Resource.String.Unit_Newton), 1, 1, res.GetString(Resource.String.Unit_Meter), 1, 1, UnitItem.UnitMergeEnum.Multiply);
-					data.AddUnitItem(res.GetString(Resource.String.Unit_Newton), 1, 1, res.GetString(Resource.String.Unit_Kilometer), 1000, 1, UnitItem.UnitMergeEnum.Multiply);
-					data.AddUnitItem(res.GetString(Resource.String.Unit_Milinewton), 0.001, 1, res.GetString(Resource.String.Unit_Meter), 1, 1, UnitItem.UnitMergeEnum.Multiply);
-					data.AddUnitItem(res.GetString(Resource.String.Unit_Milinewton), 0.001, 1, res.GetString(Resource.String.Unit_Kilometer), 1000, 1, UnitItem.UnitMergeEnum.Multiply);
+					data.AddUnitItem(res.GetString(Resource.String.Unit_Newton), 1, 1, res.GetString(Resource.String.Unit_Millimeter), 1000, 1, UnitItem.UnitMergeEnum.Multiply);
+					data.AddUnitItem(res.GetString(Resource.String.Unit_Kilonewton), 0.001, 1, res.GetString(Resource.String.Unit_Meter), 1, 1, UnitItem.UnitMergeEnum.Multiply);
+					data.AddUnitItem(res.GetString(Resource.String.Unit_Kilonewton), 0.001, 1, res.GetString(Resource.String.Unit_Millimeter), 1000, 1, UnitItem.UnitMergeEnum.Multiply);
 
 					data.AddGroup(res.GetString(Resource.String.Unit_SIExtensions));
-					data.AddUnitItem(res.GetString(Resource.String.Unit_Decanewton), 0.1, 1, res.GetString(Resource.String.Unit_Meter), 1, 1, UnitItem.UnitMergeEnum.Multiply);
-					data.AddUnitItem(res.GetString(Resource.String.Unit_Decanewton), 0.1, 1, res.GetString(Resource.String.Unit_Centimeter), 100, 1, UnitItem.UnitMergeEnum.Multiply);
-					data.AddUnitItem(res.GetString(Resource.String.Unit_Decinewton), 0.0001, 1, res.GetString(Resource.String.Unit_Meter), 1, 1, UnitItem.UnitMergeEnum.Multiply);
-					data.AddUnitItem(res.GetString(Resource.String.Unit_Decinewton), 0.0001, 1, res.GetString(Resource.String.Unit_Centimeter), 100, 1, UnitItem.UnitMergeEnum.Multiply);
-					data.AddUnitItem(res.GetString(Resource.String.Unit_Hectonewton), 100, 1, res.GetString(Resource.String.Unit_Meter), 1, 1, UnitItem.UnitMergeEnum.Multiply);
-					data.AddUnitItem(res.GetString(Resource.String.Unit_Hectonewton), 100, 1, res.GetString(Resource.String.Unit_Centimeter), 100, 1, UnitItem.UnitMergeEnum.Multiply);
+					data.AddUnitItem(res.GetString(Resource.String.Unit_Kilogram), 0.1, 1, res.GetString(Resource.String.Unit_Meter), 1, 1, UnitItem.UnitMergeEnum.Multiply);
+					data.AddUnitItem(res.GetString(Resource.String.Unit_Kilogram), 0.1, 1, res.GetString(Resource.String.Unit_Centimeter), 100, 1, UnitItem.UnitMergeEnum.Multiply);
+					data.AddUnitItem(res.GetString(Resource.String.Unit_Ton), 0.0001, 1, res.GetString(Resource.String.Unit_Meter), 1, 1, UnitItem.UnitMergeEnum.Multiply);
+					data.AddUnitItem(res.GetString(Resource.String.Unit_Ton), 0.0001, 1, res.GetString(Resource.String.Unit_Centimeter), 100, 1, UnitItem.UnitMergeEnum.Multiply);
+					data.AddUnitItem(res.GetString(Resource.String.Unit_Gram), 100, 1, res.GetString(Resource.String.Unit_Meter), 1, 1, UnitItem.UnitMergeEnum.Multiply);
+					data.AddUnitItem(res.GetString(Resource.String.Unit_Gram), 100, 1, res.GetString(Resource.String.Unit_Centimeter), 100, 1, UnitItem.UnitMergeEnum.Multiply);
 
 					data.AddGroup(res.GetString(Resource.String.Unit_MetricSystemGF));
-					data.AddUnitItem(res.GetString(Resource.String.Unit_Decanewton), kgFToN, 1, res.GetString(Resource.String.Unit_Meter), 1, 1, UnitItem.UnitMergeEnum.Multiply);
-					data.AddUnitItem(res.GetString(Resource.String.Unit_Decanewton), kgFToN, 1, res.GetString(Resource.String.Unit_Centimeter), 100, 1, UnitItem.UnitMergeEnum.Multiply);
-					data.AddUnitItem(res.GetString(Resource.String.Unit_Decinewton), (kgFToN / 1000), 1, res.GetString(Resource.String.Unit_Meter), 1, 1, UnitItem.UnitMergeEnum.Multiply);
-					data.AddUnitItem(res.GetString(Resource.String.Unit_Decinewton), (kgFToN / 1000), 1, res.GetString(Resource.String.Unit_Centimeter), 100, 1, UnitItem.UnitMergeEnum.Multiply);
-					data.AddUnitItem(res.GetString(Resource.String.Unit_Hectonewton), (kgFToN * 1000), 1, res.GetString(Resource.String.Unit_Meter), 1, 1, UnitItem.UnitMergeEnum.Multiply);
-					data.AddUnitItem(res.GetString(Resource.String.Unit_Hectonewton), (kgFToN * 1000), 1, res.GetString(Resource.String.Unit_Centimeter), 100, 1, UnitItem.UnitMergeEnum.Multiply);
+					data.AddUnitItem(res.GetString(Resource.String.Unit_KilogramForce), kgFToN, 1, res.GetString(Resource.String.Unit_Meter), 1, 1, UnitItem.UnitMergeEnum.Multiply);
+					data.AddUnitItem(res.GetString(Resource.String.Unit_KilogramForce), kgFToN, 1, res.GetString(Resource.String.Unit_Centimeter), 100, 1, UnitItem.UnitMergeEnum.Multiply);
+					data.AddUnitItem(res.GetString(Resource.String.Unit_TonForce), (kgFToN / 1000), 1, res.GetString(Resource.String.Unit_Meter), 1, 1, UnitItem.UnitMergeEnum.Multiply);
+					data.AddUnitItem(res.GetString(Resource.String.Unit_TonForce), (kgFToN / 1000), 1, res.GetString(Resource.String.Unit_Centimeter), 100, 1, UnitItem.UnitMergeEnum.Multiply);
+					data.AddUnitItem(res.GetString(Resource.String.Unit_GramForce), (kgFToN * 1000), 1, res.GetString(Resource.String.Unit_Meter), 1, 1, UnitItem.UnitMergeEnum.Multiply);
+					data.AddUnitItem(res.GetString(Resource.String.Unit_GramForce), (kgFToN * 1000), 1, res.GetString(Resource.String.Unit_Centimeter), 100, 1, UnitItem.UnitMergeEnum.Multiply);
 
 					data.AddGroup(res.GetString(Resource.String.Unit_InchPoundSystem));
 					// The inch-pound moment rows follow the pattern of the uniform-force rows with
@@ -713,25 +713,25 @@ namespace EvleTix
 					data.AddUnitItem(res.GetString(Resource.String.Unit_Newton), 1, 1, res.GetString(Resource.String.Unit_Centimeter), 100, 2, UnitItem.UnitMergeEnum.Divide);
 
 					data.AddGroup(res.GetString(Resource.String.Unit_SIExtensions));
-					data.AddUnitItem(res.GetString(Resource.String.Unit_Decanewton), 0.1, 1, res.GetString(Resource.String.Unit_Centimeter), 100, 2, UnitItem.UnitMergeEnum.Divide);
-					data.AddUnitItem(res.GetString(Resource.String.Unit_Decanewton), 0.1, 1, res.GetString(Resource.String.Unit_Meter), 1, 2, UnitItem.UnitMergeEnum.Divide);
-					data.AddUnitItem(res.GetString(Resource.String.Unit_Decanewton), 0.1, 1, res.GetString(Resource.String.Unit_Kilometer), 1000, 2, UnitItem.UnitMergeEnum.Divide);
-					data.AddUnitItem(res.GetString(Resource.String.Unit_Decinewton), 0.0001, 1, res.GetString(Resource.String.Unit_Meter), 1, 2, UnitItem.UnitMergeEnum.Divide);
+					data.AddUnitItem(res.GetString(Resource.String.Unit_Kilogram), 0.1, 1, res.GetString(Resource.String.Unit_Centimeter), 100, 2, UnitItem.UnitMergeEnum.Divide);
+					data.AddUnitItem(res.GetString(Resource.String.Unit_Kilogram), 0.1, 1, res.GetString(Resource.String.Unit_Meter), 1, 2, UnitItem.UnitMergeEnum.Divide);
+					data.AddUnitItem(res.GetString(Resource.String.Unit_Kilogram), 0.1, 1, res.GetString(Resource.String.Unit_Millimeter), 1000, 2, UnitItem.UnitMergeEnum.Divide);
+					data.AddUnitItem(res.GetString(Resource.String.Unit_Ton), 0.0001, 1, res.GetString(Resource.String.Unit_Meter), 1, 2, UnitItem.UnitMergeEnum.Divide);
 
 					data.AddGroup(res.GetString(Resource.String.Unit_MetricSystemGF));
 					// Kilogram-force over a squared length, using the same gravity reciprocal as
 					// the force list.
-					data.AddUnitItem(res.GetString(Resource.String.Unit_Decanewton), kgFToN, 1, res.GetString(Resource.String.Unit_Centimeter), 100, 2, UnitItem.UnitMergeEnum.Divide);
-					data.AddUnitItem(res.GetString(Resource.String.Unit_Decanewton), kgFToN, 1, res.GetString(Resource.String.Unit_Meter), 1, 2, UnitItem.UnitMergeEnum.Divide);
-					data.AddUnitItem(res.GetString(Resource.String.Unit_Decanewton), kgFToN, 1, res.GetString(Resource.String.Unit_Kilometer), 1000, 2, UnitItem.UnitMergeEnum.Divide);
-					data.AddUnitItem(res.GetString(Resource.String.Unit_Decinewton), (kgFToN / 1000), 1, res.GetString(Resource.String.Unit_Meter), 1, 2, UnitItem.UnitMergeEnum.Divide);
+					data.AddUnitItem(res.GetString(Resource.String.Unit_KilogramForce), kgFToN, 1, res.GetString(Resource.String.Unit_Centimeter), 100, 2, UnitItem.UnitMergeEnum.Divide);
+					data.AddUnitItem(res.GetString(Resource.String.Unit_KilogramForce), kgFToN, 1, res.GetString(Resource.String.Unit_Meter), 1, 2, UnitItem.UnitMergeEnum.Divide);
+					data.AddUnitItem(res.GetString(Resource.String.Unit_KilogramForce), kgFToN, 1, res.GetString(Resource.String.Unit_Millimeter), 1000, 2, UnitItem.UnitMergeEnum.Divide);
+					data.AddUnitItem(res.GetString(Resource.String.Unit_TonForce), (kgFToN / 1000), 1, res.GetString(Resource.String.Unit_Meter), 1, 2, UnitItem.UnitMergeEnum.Divide);
 
 					data.AddGroup(res.GetString(Resource.String.Unit_InchPoundSystem));
 					// Pound-force over a squared foot or inch. The exponent 2 applies to the
 					// length factor, about 3.28084 or 39.3701.
 					data.AddUnitItem(res.GetString(Resource.String.Unit_Poundforce), kgFToLbf, 1, res.GetString(Resource.String.Unit_Foot), mToInch / 12, 2, UnitItem.UnitMergeEnum.Divide);
 					data.AddUnitItem(res.GetString(Resource.String.Unit_Poundforce), kgFToLbf, 1, res.GetString(Resource.String.Unit_Inch), mToInch, 2, UnitItem.UnitMergeEnum.Divide);
-					data.AddUnitItem(res.GetString(Resource.String.Unit_Poundal), (kgFToLbf / 1000), 1, res.GetString(Resource.String.Unit_Inch), mToInch, 2, UnitItem.UnitMergeEnum.Divide);
+					data.AddUnitItem(res.GetString(Resource.String.Unit_KilopoundForce), (kgFToLbf / 1000), 1, res.GetString(Resource.String.Unit_Inch), mToInch, 2, UnitItem.UnitMergeEnum.Divide);
 
 					data.AddGroup(res.GetString(Resource.String.Unit_Others));
 					// 1 bar is 100000 Pa, so one pascal is 0.00001 bar.
@@ -744,14 +744,14 @@ namespace EvleTix
 					// Mass factors are relative to the kilogram row.
 					data.AddUnitItem(res.GetString(Resource.String.Unit_Kilogram), 1);
 					data.AddUnitItem(res.GetString(Resource.String.Unit_Gram), 1000);
-					data.AddUnitItem(res.GetString(Resource.String.Unit_Milligram), 0.001);
-					data.AddUnitItem(res.GetString(Resource.String.Unit_Microgram), 1000000);
+					data.AddUnitItem(res.GetString(Resource.String.Unit_Ton), 0.001);
+					data.AddUnitItem(res.GetString(Resource.String.Unit_Milligram), 1000000);
 
 					data.AddGroup(res.GetString(Resource.String.Unit_InchPoundSystem));
 					// About 2.20462 pounds per kilogram.
 					data.AddUnitItem(res.GetString(Resource.String.Unit_Pound), lbmToKg);
-					data.AddUnitItem(res.GetString(Resource.String.Unit_Ounce), lbmToKg / 1000);
-					data.AddUnitItem(res.GetString(Resource.String.Unit_Dram), lbmToKg * 16);
+					data.AddUnitItem(res.GetString(Resource.String.Unit_Kilopound), lbmToKg / 1000);
+					data.AddUnitItem(res.GetString(Resource.String.Unit_Ounce), lbmToKg * 16);
 
 					break;
 				case ToolsEnum.Units_Engineering_VolumeWeight: // volume-weight
@@ -761,28 +761,28 @@ namespace EvleTix
 					// exponent 3 on the length part.
 					data.AddUnitItem(res.GetString(Resource.String.Unit_Newton), 1, 1, res.GetString(Resource.String.Unit_Meter), 1, 3, UnitItem.UnitMergeEnum.Divide);
 					data.AddUnitItem(res.GetString(Resource.String.Unit_Newton), 1, 1, res.GetString(Resource.String.Unit_Centimeter), 100, 3, UnitItem.UnitMergeEnum.Divide);
-					data.AddUnitItem(res.GetString(Resource.String.Unit_Newton), 1, 1, res.GetString(Resource.String.Unit_Kilometer), 1000, 3, UnitItem.UnitMergeEnum.Divide);
-					data.AddUnitItem(res.GetString(Resource.String.Unit_Milinewton), 0.001, 1, res.GetString(Resource.String.Unit_Meter), 1, 3, UnitItem.UnitMergeEnum.Divide);
-					data.AddUnitItem(res.GetString(Resource.String.Unit_Milinewton), 0.001, 1, res.GetString(Resource.String.Unit_Centimeter), 100, 3, UnitItem.UnitMergeEnum.Divide);
-					data.AddUnitItem(res.GetString(Resource.String.Unit_Milinewton), 0.001, 1, res.GetString(Resource.String.Unit_Kilometer), 1000, 3, UnitItem.UnitMergeEnum.Divide);
+					data.AddUnitItem(res.GetString(Resource.String.Unit_Newton), 1, 1, res.GetString(Resource.String.Unit_Millimeter), 1000, 3, UnitItem.UnitMergeEnum.Divide);
+					data.AddUnitItem(res.GetString(Resource.String.Unit_Kilonewton), 0.001, 1, res.GetString(Resource.String.Unit_Meter), 1, 3, UnitItem.UnitMergeEnum.Divide);
+					data.AddUnitItem(res.GetString(Resource.String.Unit_Kilonewton), 0.001, 1, res.GetString(Resource.String.Unit_Centimeter), 100, 3, UnitItem.UnitMergeEnum.Divide);
+					data.AddUnitItem(res.GetString(Resource.String.Unit_Kilonewton), 0.001, 1, res.GetString(Resource.String.Unit_Millimeter), 1000, 3, UnitItem.UnitMergeEnum.Divide);
 
 					data.AddGroup(res.GetString(Resource.String.Unit_SIExtensions));
-					data.AddUnitItem(res.GetString(Resource.String.Unit_Decanewton), 0.1, 1, res.GetString(Resource.String.Unit_Meter), 1, 3, UnitItem.UnitMergeEnum.Divide);
-					data.AddUnitItem(res.GetString(Resource.String.Unit_Decanewton), 0.1, 1, res.GetString(Resource.String.Unit_Centimeter), 100, 3, UnitItem.UnitMergeEnum.Divide);
-					data.AddUnitItem(res.GetString(Resource.String.Unit_Decinewton), 0.0001, 1, res.GetString(Resource.String.Unit_Meter), 1, 3, UnitItem.UnitMergeEnum.Divide);
-					data.AddUnitItem(res.GetString(Resource.String.Unit_Decinewton), 0.0001, 1, res.GetString(Resource.String.Unit_Centimeter), 100, 3, UnitItem.UnitMergeEnum.Divide);
-					data.AddUnitItem(res.GetString(Resource.String.Unit_Hectonewton), 100, 1, res.GetString(Resource.String.Unit_Meter), 1, 3, UnitItem.UnitMergeEnum.Divide);
-					data.AddUnitItem(res.GetString(Resource.String.Unit_Hectonewton), 100, 1, res.GetString(Resource.String.Unit_Centimeter), 100, 3, UnitItem.UnitMergeEnum.Divide);
+					data.AddUnitItem(res.GetString(Resource.String.Unit_Kilogram), 0.1, 1, res.GetString(Resource.String.Unit_Meter), 1, 3, UnitItem.UnitMergeEnum.Divide);
+					data.AddUnitItem(res.GetString(Resource.String.Unit_Kilogram), 0.1, 1, res.GetString(Resource.String.Unit_Centimeter), 100, 3, UnitItem.UnitMergeEnum.Divide);
+					data.AddUnitItem(res.GetString(Resource.String.Unit_Ton), 0.0001, 1, res.GetString(Resource.String.Unit_Meter), 1, 3, UnitItem.UnitMergeEnum.Divide);
+					data.AddUnitItem(res.GetString(Resource.String.Unit_Ton), 0.0001, 1, res.GetString(Resource.String.Unit_Centimeter), 100, 3, UnitItem.UnitMergeEnum.Divide);
+					data.AddUnitItem(res.GetString(Resource.String.Unit_Gram), 100, 1, res.GetString(Resource.String.Unit_Meter), 1, 3, UnitItem.UnitMergeEnum.Divide);
+					data.AddUnitItem(res.GetString(Resource.String.Unit_Gram), 100, 1, res.GetString(Resource.String.Unit_Centimeter), 100, 3, UnitItem.UnitMergeEnum.Divide);
 
 					data.AddGroup(res.GetString(Resource.String.Unit_MetricSystemGF));
 					// Gravity-based volume weight shares kgFToN with the force, moment and stress
 					// lists.
-					data.AddUnitItem(res.GetString(Resource.String.Unit_Decanewton), kgFToN, 1, res.GetString(Resource.String.Unit_Meter), 1, 3, UnitItem.UnitMergeEnum.Divide);
-					data.AddUnitItem(res.GetString(Resource.String.Unit_Decanewton), kgFToN, 1, res.GetString(Resource.String.Unit_Centimeter), 100, 3, UnitItem.UnitMergeEnum.Divide);
-					data.AddUnitItem(res.GetString(Resource.String.Unit_Decinewton), (kgFToN / 1000), 1, res.GetString(Resource.String.Unit_Meter), 1, 3, UnitItem.UnitMergeEnum.Divide);
-					data.AddUnitItem(res.GetString(Resource.String.Unit_Decinewton), (kgFToN / 1000), 1, res.GetString(Resource.String.Unit_Centimeter), 100, 3, UnitItem.UnitMergeEnum.Divide);
-					data.AddUnitItem(res.GetString(Resource.String.Unit_Hectonewton), (kgFToN * 1000), 1, res.GetString(Resource.String.Unit_Meter), 1, 3, UnitItem.UnitMergeEnum.Divide);
-					data.AddUnitItem(res.GetString(Resource.String.Unit_Hectonewton), (kgFToN * 1000), 1, res.GetString(Resource.String.Unit_Centimeter), 100, 3, UnitItem.UnitMergeEnum.Divide);
+					data.AddUnitItem(res.GetString(Resource.String.Unit_KilogramForce), kgFToN, 1, res.GetString(Resource.String.Unit_Meter), 1, 3, UnitItem.UnitMergeEnum.Divide);
+					data.AddUnitItem(res.GetString(Resource.String.Unit_KilogramForce), kgFToN, 1, res.GetString(Resource.String.Unit_Centimeter), 100, 3, UnitItem.UnitMergeEnum.Divide);
+					data.AddUnitItem(res.GetString(Resource.String.Unit_TonForce), (kgFToN / 1000), 1, res.GetString(Resource.String.Unit_Meter), 1, 3, UnitItem.UnitMergeEnum.Divide);
+					data.AddUnitItem(res.GetString(Resource.String.Unit_TonForce), (kgFToN / 1000), 1, res.GetString(Resource.String.Unit_Centimeter), 100, 3, UnitItem.UnitMergeEnum.Divide);
+					data.AddUnitItem(res.GetString(Resource.String.Unit_GramForce), (kgFToN * 1000), 1, res.GetString(Resource.String.Unit_Meter), 1, 3, UnitItem.UnitMergeEnum.Divide);
+					data.AddUnitItem(res.GetString(Resource.String.Unit_GramForce), (kgFToN * 1000), 1, res.GetString(Resource.String.Unit_Centimeter), 100, 3, UnitItem.UnitMergeEnum.Divide);
 
 					data.AddGroup(res.GetString(Resource.String.Unit_InchPoundSystem));
 					// Inch-pound volume weight pairs pound-force with the cubed yard, foot or
@@ -799,17 +799,17 @@ namespace EvleTix
 					// the reference row.
 					data.AddUnitItem(res.GetString(Resource.String.Unit_Kilogram), 1, 1, res.GetString(Resource.String.Unit_Meter), 1, 3, UnitItem.UnitMergeEnum.Divide);
 					data.AddUnitItem(res.GetString(Resource.String.Unit_Gram), 1000, 1, res.GetString(Resource.String.Unit_Meter), 1, 3, UnitItem.UnitMergeEnum.Divide);
-					data.AddUnitItem(res.GetString(Resource.String.Unit_Microgram), 1000000, 1, res.GetString(Resource.String.Unit_Meter), 1, 3, UnitItem.UnitMergeEnum.Divide);
+					data.AddUnitItem(res.GetString(Resource.String.Unit_Milligram), 1000000, 1, res.GetString(Resource.String.Unit_Meter), 1, 3, UnitItem.UnitMergeEnum.Divide);
 					data.AddUnitItem(res.GetString(Resource.String.Unit_Kilogram), 1, 1, res.GetString(Resource.String.Unit_Centimeter), 100, 3, UnitItem.UnitMergeEnum.Divide);
 					data.AddUnitItem(res.GetString(Resource.String.Unit_Gram), 1000, 1, res.GetString(Resource.String.Unit_Centimeter), 100, 3, UnitItem.UnitMergeEnum.Divide);
-					data.AddUnitItem(res.GetString(Resource.String.Unit_Microgram), 1000000, 1, res.GetString(Resource.String.Unit_Centimeter), 100, 3, UnitItem.UnitMergeEnum.Divide);
-					data.AddUnitItem(res.GetString(Resource.String.Unit_Milligram), 0.001, 1, res.GetString(Resource.String.Unit_Meter), 1, 3, UnitItem.UnitMergeEnum.Divide);
-					data.AddUnitItem(res.GetString(Resource.String.Unit_Kilogram), 1, 1, res.GetString(Resource.String.Unit_Kilometer), 1000, 3, UnitItem.UnitMergeEnum.Divide);
+					data.AddUnitItem(res.GetString(Resource.String.Unit_Milligram), 1000000, 1, res.GetString(Resource.String.Unit_Centimeter), 100, 3, UnitItem.UnitMergeEnum.Divide);
+					data.AddUnitItem(res.GetString(Resource.String.Unit_Ton), 0.001, 1, res.GetString(Resource.String.Unit_Meter), 1, 3, UnitItem.UnitMergeEnum.Divide);
+					data.AddUnitItem(res.GetString(Resource.String.Unit_Kilogram), 1, 1, res.GetString(Resource.String.Unit_Millimeter), 1000, 3, UnitItem.UnitMergeEnum.Divide);
 					// A litre with factor 1000 and exponent 1 serves as the volume denominator in
 					// place of a cubed length.
 					data.AddUnitItem(res.GetString(Resource.String.Unit_Kilogram), 1, 1, res.GetString(Resource.String.Unit_Liter), 1000, 1, UnitItem.UnitMergeEnum.Divide);
 					data.AddUnitItem(res.GetString(Resource.String.Unit_Gram), 1000, 1, res.GetString(Resource.String.Unit_Liter), 1000, 1, UnitItem.UnitMergeEnum.Divide);
-					data.AddUnitItem(res.GetString(Resource.String.Unit_Microgram), 1000000, 1, res.GetString(Resource.String.Unit_Liter), 1000, 1, UnitItem.UnitMergeEnum.Divide);
+					data.AddUnitItem(res.GetString(Resource.String.Unit_Milligram), 1000000, 1, res.GetString(Resource.String.Unit_Liter), 1000, 1, UnitItem.UnitMergeEnum.Divide);
 
 					data.AddGroup(res.GetString(Resource.String.Unit_InchPoundSystem));
 					// Inch-pound density pairs the pound-mass factor, about 2.20462, with the
@@ -817,8 +817,8 @@ namespace EvleTix
 					data.AddUnitItem(res.GetString(Resource.String.Unit_Pound), lbmToKg, 1, res.GetString(Resource.String.Unit_Inch), mToInch, 3, UnitItem.UnitMergeEnum.Divide);
 					data.AddUnitItem(res.GetString(Resource.String.Unit_Pound), lbmToKg, 1, res.GetString(Resource.String.Unit_Foot), mToInch / 12, 3, UnitItem.UnitMergeEnum.Divide);
 					data.AddUnitItem(res.GetString(Resource.String.Unit_Pound), lbmToKg, 1, res.GetString(Resource.String.Unit_Yard), mToInch / 36, 3, UnitItem.UnitMergeEnum.Divide);
-					data.AddUnitItem(res.GetString(Resource.String.Unit_Dram), lbmToKg * 16, 1, res.GetString(Resource.String.Unit_Inch), mToInch, 3, UnitItem.UnitMergeEnum.Divide);
-					data.AddUnitItem(res.GetString(Resource.String.Unit_Dram), lbmToKg * 16, 1, res.GetString(Resource.String.Unit_Foot), mToInch / 12, 3, UnitItem.UnitMergeEnum.Divide);
+					data.AddUnitItem(res.GetString(Resource.String.Unit_Ounce), lbmToKg * 16, 1, res.GetString(Resource.String.Unit_Inch), mToInch, 3, UnitItem.UnitMergeEnum.Divide);
+					data.AddUnitItem(res.GetString(Resource.String.Unit_Ounce), lbmToKg * 16, 1, res.GetString(Resource.String.Unit_Foot), mToInch / 12, 3, UnitItem.UnitMergeEnum.Divide);
 
 					break;
 				case ToolsEnum.Units_Engineering_MomentOfInertia: // moment-of-inertia
@@ -828,15 +828,15 @@ namespace EvleTix
 					// the length part.
 					data.AddUnitItem(res.GetString(Resource.String.Unit_Kilogram), 1, 1, res.GetString(Resource.String.Unit_Meter), 1, 2, UnitItem.UnitMergeEnum.Multiply);
 					data.AddUnitItem(res.GetString(Resource.String.Unit_Kilogram), 1, 1, res.GetString(Resource.String.Unit_Centimeter), 100, 2, UnitItem.UnitMergeEnum.Multiply);
-					data.AddUnitItem(res.GetString(Resource.String.Unit_Kilogram), 1, 1, res.GetString(Resource.String.Unit_Kilometer), 1000, 2, UnitItem.UnitMergeEnum.Multiply);
+					data.AddUnitItem(res.GetString(Resource.String.Unit_Kilogram), 1, 1, res.GetString(Resource.String.Unit_Millimeter), 1000, 2, UnitItem.UnitMergeEnum.Multiply);
 					data.AddUnitItem(res.GetString(Resource.String.Unit_Gram), 1000, 1, res.GetString(Resource.String.Unit_Centimeter), 100, 2, UnitItem.UnitMergeEnum.Multiply);
-					data.AddUnitItem(res.GetString(Resource.String.Unit_Gram), 1000, 1, res.GetString(Resource.String.Unit_Kilometer), 1000, 2, UnitItem.UnitMergeEnum.Multiply);
+					data.AddUnitItem(res.GetString(Resource.String.Unit_Gram), 1000, 1, res.GetString(Resource.String.Unit_Millimeter), 1000, 2, UnitItem.UnitMergeEnum.Multiply);
 
 					data.AddGroup(res.GetString(Resource.String.Unit_InchPoundSystem));
 					// The pound-mass factor combined with the foot or inch factor squared.
 					data.AddUnitItem(res.GetString(Resource.String.Unit_Pound), lbmToKg, 1, res.GetString(Resource.String.Unit_Foot), mToInch / 12, 2, UnitItem.UnitMergeEnum.Multiply);
 					data.AddUnitItem(res.GetString(Resource.String.Unit_Pound), lbmToKg, 1, res.GetString(Resource.String.Unit_Inch), mToInch, 2, UnitItem.UnitMergeEnum.Multiply);
-					data.AddUnitItem(res.GetString(Resource.String.Unit_Dram), lbmToKg * 16, 1, res.GetString(Resource.String.Unit_Inch), mToInch, 2, UnitItem.UnitMergeEnum.Multiply);
+					data.AddUnitItem(res.GetString(Resource.String.Unit_Ounce), lbmToKg * 16, 1, res.GetString(Resource.String.Unit_Inch), mToInch, 2, UnitItem.UnitMergeEnum.Multiply);
 
 					break;
 				case ToolsEnum.Units_Engineering_Energy: // energy
@@ -845,20 +845,19 @@ namespace EvleTix
 					// has no system groups.
 					data.AddUnitItem(res.GetString(Resource.String.Unit_Joule), 1);
 					data.AddUnitItem(res.GetString(Resource.String.Unit_Kilojoule), 0.001);
-					data.AddUnitItem(res.GetString(Resource.String.Unit_Mirojoule), 0.000001);
-					// 1 Wh is 3600 J, so one joule is 1/3600 Wh, about 2.7778e-7.
-					data.AddUnitItem(res.GetString(Resource.String.Unit_Watt_Hour), 2.77777777777777777777777777777778e-7);
-					// 1 kWh is 3.6e6 J. The factor shown is one joule expressed in the next unit
-					// up from the row before it.
-					data.AddUnitItem(res.GetString(Resource.String.Unit_Kilowatt_Hour), 0.000277777777777778);
+					data.AddUnitItem(res.GetString(Resource.String.Unit_Megajoule), 0.000001);
+					// 1 kWh is 3.6e6 J, so one joule is about 2.7778e-7 kWh.
+					data.AddUnitItem(res.GetString(Resource.String.Unit_Kilowatt_Hour), 2.77777777777777777777777777777778e-7);
+					// 1 Wh is 3600 J, so one joule is 1/3600 Wh.
+					data.AddUnitItem(res.GetString(Resource.String.Unit_Watt_Hour), 0.000277777777777778);
 					// Kilopond-metre per joule uses the same gravity reciprocal as the
 					// kilogram-force rows, about 0.101972.
-					data.AddUnitItem(res.GetString(Resource.String.Unit_Kilopond_Meter), kgFToN);
+					data.AddUnitItem(res.GetString(Resource.String.Unit_KilogramForceMeter), kgFToN);
 					// Pound-force times foot: about 0.224809 × 3.28084, or about 0.737562
 					// foot-pounds per joule.
 					data.AddUnitItem(res.GetString(Resource.String.Unit_Pound_Foot), kgFToLbf * mToInch / 12);
-					// Kilocalories per joule.
-					data.AddUnitItem(res.GetString(Resource.String.Unit_Kilocalorie), 0.2388458966274959579710514865921);
+					// Calories per joule.
+					data.AddUnitItem(res.GetString(Resource.String.Unit_Calorie), 0.2388458966274959579710514865921);
 					// British thermal units per joule.
 					data.AddUnitItem(res.GetString(Resource.String.Unit_British_Thermal_Unit), 0.00094781712031331726643780381840313);
 
@@ -870,14 +869,14 @@ namespace EvleTix
 					data.AddUnitItem(res.GetString(Resource.String.Unit_Kilowatt), 0.001);
 					data.AddUnitItem(res.GetString(Resource.String.Unit_Megawatt), 0.000001);
 					data.AddUnitItem(res.GetString(Resource.String.Unit_Miliwatt), 1000);
-					// A watt-hour per hour is a watt, and the factor 3600 is stored as written.
-					data.AddUnitItem(res.GetString(Resource.String.Unit_Watt_Hour_Per_Hour), 3600);
+					// One watt is 3600 joules per hour.
+					data.AddUnitItem(res.GetString(Resource.String.Unit_JoulePerHour), 3600);
 					// Mechanical horsepower per watt.
 					data.AddUnitItem(res.GetString(Resource.String.Unit_Horsepower), 0.001341022088843807607502711834920617);
 					// British thermal units per hour in one watt, about 3.41214.
 					data.AddUnitItem(res.GetString(Resource.String.Unit_British_Thermal_Unit_Per_Hour), 3.4121416331279424259495599691141);
-					// Kilocalories per hour in one watt, about 859.845.
-					data.AddUnitItem(res.GetString(Resource.String.Unit_Kilocalorie_Per_Hour), 859.84522785898538412388276269689);
+					// Calories per hour in one watt, about 859.845.
+					data.AddUnitItem(res.GetString(Resource.String.Unit_CaloriePerHour), 859.84522785898538412388276269689);
 					// The foot-pound factor per joule, about 0.737562, multiplied by 3600 to
 					// change seconds to hours, giving about 2655.22.
 					data.AddUnitItem(res.GetString(Resource.String.Unit_Pound_Foot_Per_Hour), kgFToLbf * mToInch / 12 * 3600);
@@ -892,9 +891,9 @@ namespace EvleTix
 					data.AddUnitItem(res.GetString(Resource.String.Unit_Meter), 1, 1, res.GetString(Resource.String.Unit_Second), 3600, 1, UnitItem.UnitMergeEnum.Divide);
 					data.AddUnitItem(res.GetString(Resource.String.Unit_Meter), 1, 1, res.GetString(Resource.String.Unit_Minute), 60, 1, UnitItem.UnitMergeEnum.Divide);
 					data.AddUnitItem(res.GetString(Resource.String.Unit_Meter), 1, 1, res.GetString(Resource.String.Unit_Hour), 1, 1, UnitItem.UnitMergeEnum.Divide);
-					data.AddUnitItem(res.GetString(Resource.String.Unit_Millimeter), 0.001, 1, res.GetString(Resource.String.Unit_Second), 3600, 1, UnitItem.UnitMergeEnum.Divide);
-					data.AddUnitItem(res.GetString(Resource.String.Unit_Millimeter), 0.001, 1, res.GetString(Resource.String.Unit_Minute), 60, 1, UnitItem.UnitMergeEnum.Divide);
-					data.AddUnitItem(res.GetString(Resource.String.Unit_Millimeter), 0.001, 1, res.GetString(Resource.String.Unit_Hour), 1, 1, UnitItem.UnitMergeEnum.Divide);
+					data.AddUnitItem(res.GetString(Resource.String.Unit_Kilometer), 0.001, 1, res.GetString(Resource.String.Unit_Second), 3600, 1, UnitItem.UnitMergeEnum.Divide);
+					data.AddUnitItem(res.GetString(Resource.String.Unit_Kilometer), 0.001, 1, res.GetString(Resource.String.Unit_Minute), 60, 1, UnitItem.UnitMergeEnum.Divide);
+					data.AddUnitItem(res.GetString(Resource.String.Unit_Kilometer), 0.001, 1, res.GetString(Resource.String.Unit_Hour), 1, 1, UnitItem.UnitMergeEnum.Divide);
 
 					data.AddGroup(res.GetString(Resource.String.Unit_InchPoundSystem));
 					// Feet per unit time, using about 3.28084 feet per metre against the same time
@@ -930,7 +929,7 @@ namespace EvleTix
 					// The denominator 12960000 is 3600², the squared seconds-per-hour factor used
 					// by the rows above, multiplied by standard gravity, so this row is tied to
 					// the same hour-based reference.
-					data.AddUnitItem(res.GetString(Resource.String.Unit_Seismic_Intensity), 1d / (12960000 * gravity));
+					data.AddUnitItem(res.GetString(Resource.String.Unit_Gravity), 1d / (12960000 * gravity));
 
 					break;
 			}

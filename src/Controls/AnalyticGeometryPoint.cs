@@ -49,7 +49,6 @@ namespace EvleTix.Controls
 
         public string Title
         {
-            get => lblTitle.Text;
             set => lblTitle.Text = value;
         }
 

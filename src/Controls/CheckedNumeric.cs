@@ -63,19 +63,15 @@ namespace EvleTix.Controls
 
         public string Title
         {
-            get => lblTitle.Text;
             set => lblTitle.Text = value;
         }
-        /// <summary>
-        /// Shown as HTML, so "cm<2>" reads cm².
-        /// </summary>
+        // Shown through Helper.FromHtml, so the "<2>" of "cm<2>" is a superscript.
         public string Unit
         {
             set => lblUnit.TextFormatted = Helper.FromHtml(value, true);
         }
         public GravityFlags TextGravity
         {
-            get => txtValue.Gravity;
             set => txtValue.Gravity = value;
         }
         internal string TagString { get; set; }

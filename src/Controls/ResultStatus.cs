@@ -12,8 +12,6 @@ namespace EvleTix.Controls
     {
         public enum StatusEnum { OK, Error }
 
-        StatusEnum status;
-
         public ResultStatus(Context context) : this(context, null) { }
         public ResultStatus(Context context, IAttributeSet attrs) : base(context, attrs)
         {
@@ -22,12 +20,7 @@ namespace EvleTix.Controls
 
         public StatusEnum Status
         {
-            get => status;
-            set
-            {
-                status = value;
-                SetTextColor(value == StatusEnum.OK ? Color.DarkGreen : Color.Red);
-            }
+            set => SetTextColor(value == StatusEnum.OK ? Color.DarkGreen : Color.Red);
         }
 
         public void SetTextID(int stringRes)

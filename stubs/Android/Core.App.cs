@@ -22,10 +22,7 @@ namespace Android.App
         public string Label { get; set; }
         public string Icon { get; set; }
         public string Theme { get; set; }
-        public string Name { get; set; }
         public bool MainLauncher { get; set; }
-        public bool Exported { get; set; }
-        public bool NoHistory { get; set; }
         public ScreenOrientation ScreenOrientation { get; set; }
     }
 
@@ -51,32 +48,24 @@ namespace Android.App
         public Activity() { Content = new FrameLayout(this) { Id = 16908290 }; }
         public Intent Intent { get; set; }
         public Application Application => Application.Instance;
-        public virtual View CurrentFocus => null;
+        public virtual View CurrentFocus => Content.FindFocus();
         public virtual LayoutInflater LayoutInflater => LayoutInflater.From(this);
         public virtual MenuInflater MenuInflater => new MenuInflater(this);
-        public bool IsFinishing => Finished;
-        public bool IsDestroyed => State < 0;
         public virtual string Title { get => title ??= Host.ActivityLabel(GetType()); set { title = value; OnTitleChanged(value); } }
-        public void SetTitle(int titleId) => Title = Resources.GetString(titleId);
         internal virtual void OnTitleChanged(string value) { }
         public override Android.Content.Context ApplicationContext => Application;
         public T FindViewById<T>(int id) where T : View => Content.FindViewById<T>(id);
         public View FindViewById(int id) => Content.FindViewById(id);
         public virtual void SetContentView(int layoutResID) { Content.RemoveAllViews(); LayoutInflater.Inflate(layoutResID, Content, true); }
-        public virtual void SetContentView(View view) { Content.RemoveAllViews(); Content.AddView(view, new FrameLayout.LayoutParams(-1, -1)); }
         protected virtual void OnCreate(Bundle savedInstanceState) { }
         protected virtual void OnStart() { }
-        protected virtual void OnRestart() { }
         protected virtual void OnResume() { }
-        protected virtual void OnPostResume() { }
         protected virtual void OnPause() { }
         protected virtual void OnStop() { }
         protected virtual void OnDestroy() { }
         protected virtual void OnSaveInstanceState(Bundle outState) { }
         protected virtual void OnActivityResult(int requestCode, [GeneratedEnum] Result resultCode, Intent data) { }
         public virtual void OnBackPressed() => Host.Finish(this);
-        public virtual bool OnCreateOptionsMenu(IMenu menu) => true;
-        public virtual bool OnPrepareOptionsMenu(IMenu menu) => true;
         public virtual bool OnOptionsItemSelected(IMenuItem item) => false;
         public virtual void InvalidateOptionsMenu() => Host.Post(() => { if (State > 0) Host.BuildMenu(this); });
         public virtual void OnRequestPermissionsResult(int requestCode, string[] permissions, [GeneratedEnum] Permission[] grantResults) { }
@@ -93,8 +82,7 @@ namespace Android.App
 
         internal void HostCreate(Bundle b) => OnCreate(b);
         internal void HostStart() => OnStart();
-        internal void HostRestart() => OnRestart();
-        internal void HostResume() { OnResume(); OnPostResume(); }
+        internal void HostResume() => OnResume();
         internal void HostPause() => OnPause();
         internal void HostStop() => OnStop();
         internal void HostDestroy() => OnDestroy();
@@ -114,14 +102,12 @@ namespace Android.App
         public bool IsShowing { get; private set; }
         public event EventHandler DismissEvent;
         public event EventHandler CancelEvent;
-        public event EventHandler ShowEvent;
         public T FindViewById<T>(int id) where T : View => Content.FindViewById<T>(id);
         public virtual void SetContentView(int layoutResID) { Content.RemoveAllViews(); LayoutInflater.From(Context).Inflate(layoutResID, Content, true); }
         public virtual void SetContentView(View view) { Content.RemoveAllViews(); Content.AddView(view); }
         public virtual void SetTitle(string title) => TitleText = title;
         public virtual void SetTitle(int titleId) => TitleText = Context.Resources.GetString(titleId);
         public virtual void SetCancelable(bool flag) => Cancelable = flag;
-        public virtual void SetCanceledOnTouchOutside(bool cancel) { }
         protected virtual void OnCreate(Bundle savedInstanceState) { }
         protected virtual void OnStart() { }
         protected virtual void OnStop() { }
@@ -131,7 +117,6 @@ namespace Android.App
             Create();
             if (IsShowing) return;
             IsShowing = true; Host.Dialogs.Add(this); OnStart();
-            ShowEvent?.Invoke(this, EventArgs.Empty);
         }
         public virtual void Dismiss()
         {
@@ -141,7 +126,6 @@ namespace Android.App
         }
         public virtual void Cancel() { CancelEvent?.Invoke(this, EventArgs.Empty); Dismiss(); }
         public virtual void OnBackPressed() { if (Cancelable) Cancel(); }
-        public virtual void Hide() { }
     }
 }
 
@@ -160,13 +144,12 @@ namespace AndroidX.Core.Content
     public class ContextCompat : Java.Lang.Object
     {
         public static int GetColor(Context context, int id) => context.Resources.ColorValue(id);
-        public static Permission CheckSelfPermission(Context context, string permission) => context.CheckSelfPermission(permission);
     }
 }
 
 namespace AndroidX.Core.View
 {
-    public sealed class GravityCompat : Java.Lang.Object { public const int Start = 8388611; public const int End = 8388613; }
+    public sealed class GravityCompat : Java.Lang.Object { public const int Start = 8388611; }
 }
 
 namespace AndroidX.Activity
@@ -228,21 +211,15 @@ namespace AndroidX.AppCompat.App
     public abstract class ActionBar : Java.Lang.Object
     {
         public virtual string Title { get; set; }
-        public virtual string Subtitle { get; set; }
         public virtual void SetTitle(int resId) { }
         public virtual void SetDisplayHomeAsUpEnabled(bool showHomeAsUp) { }
         public virtual void SetHomeAsUpIndicator(int resId) { }
-        public virtual void SetHomeButtonEnabled(bool enabled) { }
-        public virtual void Show() { }
-        public virtual void Hide() { }
         internal sealed class Impl : ActionBar
         {
             readonly AppCompatActivity activity;
             internal Impl(AppCompatActivity activity) { this.activity = activity; }
-            internal bool HomeAsUp;
             public override string Title { get => activity.Title; set => activity.Title = value; }
             public override void SetTitle(int resId) => Title = activity.Resources.GetString(resId);
-            public override void SetDisplayHomeAsUpEnabled(bool showHomeAsUp) => HomeAsUp = showHomeAsUp;
         }
     }
 
@@ -296,19 +273,13 @@ namespace AndroidX.AppCompat.App
             public virtual Builder SetTitle(int titleId) => SetTitle(Str(titleId));
             public virtual Builder SetMessage(string message) { dialog.Message = message; return this; }
             public virtual Builder SetMessage(int messageId) => SetMessage(Str(messageId));
-            public virtual Builder SetIcon(int iconId) => this;
-            public virtual Builder SetCancelable(bool cancelable) { dialog.Cancelable = cancelable; return this; }
             Builder Button(string text, int which, EventHandler<DialogClickEventArgs> handler) { dialog.Buttons.RemoveAll(b => b.Which == which); dialog.Buttons.Add((text, which, handler)); return this; }
             public virtual Builder SetPositiveButton(string text, EventHandler<DialogClickEventArgs> handler) => Button(text, -1, handler);
             public virtual Builder SetPositiveButton(int textId, EventHandler<DialogClickEventArgs> handler) => Button(Str(textId), -1, handler);
             public virtual Builder SetNegativeButton(string text, EventHandler<DialogClickEventArgs> handler) => Button(text, -2, handler);
             public virtual Builder SetNegativeButton(int textId, EventHandler<DialogClickEventArgs> handler) => Button(Str(textId), -2, handler);
-            public virtual Builder SetNeutralButton(string text, EventHandler<DialogClickEventArgs> handler) => Button(text, -3, handler);
-            public virtual Builder SetNeutralButton(int textId, EventHandler<DialogClickEventArgs> handler) => Button(Str(textId), -3, handler);
-            public virtual Builder SetItems(string[] items, EventHandler<DialogClickEventArgs> handler) { dialog.Items = items; dialog.ItemHandler = handler; return this; }
             public virtual Builder SetSingleChoiceItems(string[] items, int checkedItem, EventHandler<DialogClickEventArgs> handler) { dialog.Items = items; dialog.CheckedItem = checkedItem; dialog.SingleChoice = true; dialog.ItemHandler = handler; return this; }
             public virtual Builder SetView(View view) { dialog.SetContentView(view); return this; }
-            public virtual Builder SetView(int layoutResId) { dialog.SetContentView(layoutResId); return this; }
             public virtual AlertDialog Create() => dialog;
             public virtual AlertDialog Show() { dialog.Show(); return dialog; }
         }
@@ -328,20 +299,14 @@ namespace AndroidX.AppCompat.Widget
         public SearchView(Context context) : base(context) { Focusable = true; }
         public SearchView(Context context, IAttributeSet attrs) : base(context, attrs) { Focusable = true; }
         public virtual string Query => query;
-        public virtual string QueryHint { get; set; }
-        public virtual bool Iconified { get; set; } = true;
-        public virtual void SetIconifiedByDefault(bool iconified) => Iconified = iconified;
         public virtual void SetQuery(string query, bool submit)
         {
             query ??= "";
             if (query != this.query) { this.query = query; QueryTextChange?.Invoke(this, new QueryTextChangeEventArgs(false, query)); }
-            if (submit) QueryTextSubmit?.Invoke(this, new QueryTextSubmitEventArgs(false, query));
         }
         public event EventHandler<QueryTextChangeEventArgs> QueryTextChange;
-        public event EventHandler<QueryTextSubmitEventArgs> QueryTextSubmit;
         internal override string ScreenText => query;
         public class QueryTextChangeEventArgs : EventArgs { public QueryTextChangeEventArgs(bool handled, string newText) { Handled = handled; NewText = newText; } public bool Handled { get; set; } public string NewText { get; } }
-        public class QueryTextSubmitEventArgs : EventArgs { public QueryTextSubmitEventArgs(bool handled, string query) { Handled = handled; Query = query; } public bool Handled { get; set; } public string Query { get; } }
     }
     public class Toolbar : ViewGroup
     {
@@ -349,7 +314,6 @@ namespace AndroidX.AppCompat.Widget
         public Toolbar(Context context, IAttributeSet attrs) : base(context, attrs) { if (attrs is AttributeSet a && a.Get("title", true) is string t) Title = context.Resources.Resolve(t); }
         public Toolbar(Context context, IAttributeSet attrs, int defStyleAttr) : this(context, attrs) { }
         public virtual string Title { get; set; }
-        public virtual string Subtitle { get; set; }
         internal override string ScreenText => Title;
     }
 }
@@ -363,9 +327,6 @@ namespace AndroidX.CardView.Widget
         public CardView(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs) { }
         public virtual void SetContentPadding(int left, int top, int right, int bottom) { }
         public virtual bool UseCompatPadding { get; set; }
-        public virtual float Radius { get; set; }
-        public virtual float CardElevation { get; set; }
-        public virtual void SetCardBackgroundColor(Android.Graphics.Color color) { }
     }
 }
 
@@ -378,13 +339,10 @@ namespace AndroidX.DrawerLayout.Widget
         public DrawerLayout(Context context, IAttributeSet attrs) : base(context, attrs) { }
         public DrawerLayout(Context context, IAttributeSet attrs, int defStyle) : base(context, attrs) { }
         public bool IsDrawerOpen(int gravity) => open;
-        public void OpenDrawer(int gravity) { if (open) return; open = true; var d = GetChildAt(1); DrawerOpened?.Invoke(this, new DrawerOpenedEventArgs(d)); }
-        public void CloseDrawer(int gravity) => CloseDrawers();
+        public void OpenDrawer(int gravity) => open = true;
         public void CloseDrawers() { if (!open) return; open = false; var d = GetChildAt(1); DrawerClosed?.Invoke(this, new DrawerClosedEventArgs(d)); }
         internal override IEnumerable<View> ScreenChildren => open ? Children.Skip(1) : Children.Take(1);
-        public event EventHandler<DrawerOpenedEventArgs> DrawerOpened;
         public event EventHandler<DrawerClosedEventArgs> DrawerClosed;
-        public class DrawerOpenedEventArgs : EventArgs { public DrawerOpenedEventArgs(View drawerView) { DrawerView = drawerView; } public View DrawerView { get; } }
         public class DrawerClosedEventArgs : EventArgs { public DrawerClosedEventArgs(View drawerView) { DrawerView = drawerView; } public View DrawerView { get; } }
     }
 }

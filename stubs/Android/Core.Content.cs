@@ -12,7 +12,7 @@ using Android.Util;
 
 namespace Android.Content
 {
-    public enum FileCreationMode { Private = 0, WorldReadable = 1, WorldWriteable = 2, Append = 32768, MultiProcess = 4 }
+    public enum FileCreationMode { Private = 0 }
 
     public abstract class Context : Java.Lang.Object
     {
@@ -20,7 +20,6 @@ namespace Android.Content
         public const string InputMethodService = "input_method";
         public const string JobSchedulerService = "jobscheduler";
         public const string NotificationService = "notification";
-        public const string ConnectivityService = "connectivity";
         public const string TelephonyService = "phone";
         public abstract Permission CheckSelfPermission(string permission);
         public abstract Context CreateConfigurationContext(Configuration overrideConfiguration);
@@ -34,7 +33,6 @@ namespace Android.Content
         public abstract Context ApplicationContext { get; }
         public abstract ContentResolver ContentResolver { get; }
         public string GetString(int resId) => Resources.GetString(resId);
-        public string GetString(int resId, params Java.Lang.Object[] formatArgs) => Resources.GetString(resId, formatArgs);
         public TypedArray ObtainStyledAttributes(IAttributeSet set, int[] attrs) => new TypedArray(Resources, set, attrs);
         public TypedArray ObtainStyledAttributes(IAttributeSet set, int[] attrs, int defStyleAttr, int defStyleRes) => new TypedArray(Resources, set, attrs);
     }
@@ -78,7 +76,6 @@ namespace Android.Content
         public const string ActionChooser = "android.intent.action.CHOOSER";
         public const string CategoryLauncher = "android.intent.category.LAUNCHER";
         public const string ExtraText = "android.intent.extra.TEXT";
-        public const string ExtraSubject = "android.intent.extra.SUBJECT";
         public const string ExtraIntent = "android.intent.extra.INTENT";
         public const string ExtraTitle = "android.intent.extra.TITLE";
         public Intent() { }
@@ -92,27 +89,19 @@ namespace Android.Content
         public string Type { get; set; }
         public IList<string> Categories { get; } = new List<string>();
         public Bundle Extras { get; } = new Bundle();
-        public ActivityFlags Flags { get; set; }
         public virtual Intent AddCategory(string category) { Categories.Add(category); return this; }
-        public virtual Intent AddFlags(ActivityFlags flags) { Flags |= flags; return this; }
-        public virtual Intent SetFlags(ActivityFlags flags) { Flags = flags; return this; }
         public static Intent CreateChooser(Intent target, string title) { var i = new Intent(ActionChooser); i.Extras.Map[ExtraIntent] = target; i.Extras.Map[ExtraTitle] = title; return i; }
         public virtual Intent PutExtra(string name, double value) { Extras.Map[name] = value; return this; }
         public virtual Intent PutExtra(string name, int value) { Extras.Map[name] = value; return this; }
-        public virtual Intent PutExtra(string name, bool value) { Extras.Map[name] = value; return this; }
         public virtual Intent PutExtra(string name, string value) { Extras.Map[name] = value; return this; }
-        public virtual string GetStringExtra(string name) => Extras.GetString(name);
         public virtual int GetIntExtra(string name, int defaultValue) => Extras.GetInt(name, defaultValue);
         public virtual double GetDoubleExtra(string name, double defaultValue) => Extras.Map.TryGetValue(name, out var v) && v is double d ? d : defaultValue;
-        public virtual bool GetBooleanExtra(string name, bool defaultValue) => Extras.Map.TryGetValue(name, out var v) && v is bool b ? b : defaultValue;
-        public virtual bool HasExtra(string name) => Extras.Map.ContainsKey(name);
         public virtual ComponentName ResolveActivity(PackageManager pm) => Host.Resolve(this);
         public virtual Intent SetAction(string action) { Action = action; return this; }
         public virtual Intent SetComponent(ComponentName component) { Component = component; return this; }
         public virtual Intent SetData(Android.Net.Uri data) { Data = data; return this; }
         public virtual Intent SetPackage(string packageName) { Package = packageName; return this; }
         public virtual Intent SetType(string type) { Type = type; return this; }
-        public virtual Intent SetClass(Context packageContext, Type cls) { Component = new ComponentName(packageContext, cls); return this; }
         public override string ToString()
         {
             var s = new System.Text.StringBuilder("Intent {");
@@ -127,8 +116,6 @@ namespace Android.Content
         }
     }
 
-    [Flags] public enum ActivityFlags { NewTask = 268435456, ClearTop = 67108864, ClearTask = 32768, NoHistory = 1073741824, SingleTop = 536870912 }
-
     public class ActivityNotFoundException : Java.Lang.RuntimeException { public ActivityNotFoundException() { } public ActivityNotFoundException(string message) : base(message) { } }
 
     public interface IDialogInterface : IJavaObject { void Cancel(); void Dismiss(); }
@@ -138,7 +125,6 @@ namespace Android.Content
     {
         bool Contains(string key);
         ISharedPreferencesEditor Edit();
-        IDictionary<string, object> All { get; }
         bool GetBoolean(string key, bool defValue);
         float GetFloat(string key, float defValue);
         int GetInt(string key, int defValue);
@@ -150,7 +136,6 @@ namespace Android.Content
     public interface ISharedPreferencesEditor : IJavaObject
     {
         void Apply();
-        ISharedPreferencesEditor Clear();
         bool Commit();
         ISharedPreferencesEditor PutBoolean(string key, bool value);
         ISharedPreferencesEditor PutFloat(string key, float value);
@@ -173,8 +158,6 @@ namespace Android.Content.Res
         public Configuration() { }
         public Configuration(Configuration o) { Language = o?.Language ?? "en"; }
         public void SetLocale(Java.Util.Locale loc) { Language = loc.Language; }
-        public Java.Util.Locale Locale { get => new Java.Util.Locale(Language); set => SetLocale(value); }
-        public void SetLayoutDirection(Java.Util.Locale loc) { }
     }
 
     public sealed class AssetManager : Java.Lang.Object
@@ -186,6 +169,5 @@ namespace Android.Content.Res
             if (!File.Exists(path)) throw new FileNotFoundException(fileName);
             return File.OpenRead(path);
         }
-        public string[] List(string path) => Directory.Exists(Path.Combine(Host.AppFolder, "Assets", path)) ? Array.ConvertAll(Directory.GetFiles(Path.Combine(Host.AppFolder, "Assets", path)), Path.GetFileName) : new string[0];
     }
 }

@@ -27,14 +27,6 @@ namespace AndroidX.Fragment.App
         public int Id { get; internal set; }
         public string Tag { get; internal set; }
         public bool IsAdded => Manager != null && Manager.Added.Contains(this);
-        public bool IsVisible => IsAdded && View != null;
-        public bool IsResumed => State == 4;
-        public FragmentManager FragmentManager => Manager;
-        public FragmentManager ParentFragmentManager => Manager ?? throw new Java.Lang.IllegalStateException("Fragment not associated with a fragment manager.");
-        public FragmentActivity RequireActivity() => Activity ?? throw new Java.Lang.IllegalStateException("Fragment not attached to an activity.");
-        public Context RequireContext() => RequireActivity();
-        public string GetString(int resId) => Resources.GetString(resId);
-        public void StartActivity(Intent intent) => RequireActivity().StartActivity(intent);
         public virtual void OnAttach(Context context) { }
         public virtual void OnCreate(Bundle savedInstanceState) { }
         public virtual View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState) => null;
@@ -50,7 +42,6 @@ namespace AndroidX.Fragment.App
         public virtual void OnDetach() { }
         public virtual void OnSaveInstanceState(Bundle outState) { }
         public virtual void OnCreateOptionsMenu(IMenu menu, MenuInflater inflater) { }
-        public virtual void OnPrepareOptionsMenu(IMenu menu) { }
         public virtual bool OnOptionsItemSelected(IMenuItem item) => false;
         internal virtual void HostViewCreated(Bundle saved) { }
         internal virtual void HostStarted() { }
@@ -62,10 +53,7 @@ namespace AndroidX.Fragment.App
         bool dismissed;
         public DialogFragment() { }
         public Android.App.Dialog Dialog { get; private set; }
-        public bool Cancelable { get; set; } = true;
         public virtual int Show(FragmentTransaction transaction, string tag) { dismissed = false; transaction.Add(this, tag); return transaction.Commit(); }
-        public virtual void Show(FragmentManager manager, string tag) => Show(manager.BeginTransaction(), tag);
-        public virtual void Dismiss() { if (Dialog != null && Dialog.IsShowing) Dialog.Dismiss(); else Remove(); }
         public virtual Android.App.Dialog OnCreateDialog(Bundle savedInstanceState) => new Android.App.Dialog(Activity);
         public virtual void OnDismiss(IDialogInterface dialog) => Remove();
         public virtual void OnCancel(IDialogInterface dialog) { }
@@ -74,7 +62,6 @@ namespace AndroidX.Fragment.App
         {
             Dialog = OnCreateDialog(saved);
             if (View != null) Dialog.SetContentView(View);
-            Dialog.SetCancelable(Cancelable);
             Dialog.DismissEvent += Dismissed;
             Dialog.CancelEvent += Canceled;
         }
@@ -120,8 +107,6 @@ namespace AndroidX.Fragment.App
 
         public virtual FragmentTransaction BeginTransaction() => new FragmentTransaction.Record(this);
         public virtual Fragment FindFragmentById(int id) => Added.LastOrDefault(f => f.Id == id);
-        public virtual Fragment FindFragmentByTag(string tag) => Added.LastOrDefault(f => f.Tag == tag);
-        public virtual IList<Fragment> Fragments => Added.ToList();
         public virtual int BackStackEntryCount => BackStack.Count;
         public virtual bool PopBackStackImmediate()
         {
@@ -132,7 +117,6 @@ namespace AndroidX.Fragment.App
             Activity.InvalidateOptionsMenu();
             return true;
         }
-        public virtual void PopBackStack() => Host.Post(() => PopBackStackImmediate());
         public virtual bool ExecutePendingTransactions()
         {
             bool any = false;
@@ -240,16 +224,12 @@ namespace AndroidX.Fragment.App
         bool toBackStack, committed;
         readonly FragmentManager manager;
         internal FragmentTransaction(FragmentManager manager) { this.manager = manager; }
-        public virtual FragmentTransaction Add(int containerViewId, Fragment fragment) => Add(containerViewId, fragment, null);
-        public virtual FragmentTransaction Add(int containerViewId, Fragment fragment, string tag) { Ops.Add(new Op(OpKind.Add, containerViewId, fragment) { Tag = tag }); return this; }
-        public virtual FragmentTransaction Add(Fragment fragment, string tag) => Add(0, fragment, tag);
-        public virtual FragmentTransaction Replace(int containerViewId, Fragment fragment) => Replace(containerViewId, fragment, null);
-        public virtual FragmentTransaction Replace(int containerViewId, Fragment fragment, string tag) { Ops.Add(new Op(OpKind.Replace, containerViewId, fragment) { Tag = tag }); return this; }
+        public virtual FragmentTransaction Add(Fragment fragment, string tag) { Ops.Add(new Op(OpKind.Add, 0, fragment) { Tag = tag }); return this; }
+        public virtual FragmentTransaction Replace(int containerViewId, Fragment fragment) { Ops.Add(new Op(OpKind.Replace, containerViewId, fragment)); return this; }
         public virtual FragmentTransaction Remove(Fragment fragment) { Ops.Add(new Op(OpKind.Remove, fragment.Id, fragment)); return this; }
         public virtual FragmentTransaction AddToBackStack(string name) { toBackStack = true; return this; }
         public abstract int Commit();
         public abstract int CommitAllowingStateLoss();
-        public abstract void CommitNow();
 
         internal sealed class Record : FragmentTransaction
         {
@@ -262,7 +242,6 @@ namespace AndroidX.Fragment.App
                 return toBackStack ? manager.BackStack.Count : -1;
             }
             public override int CommitAllowingStateLoss() => Commit();
-            public override void CommitNow() { committed = true; Execute(); manager.Activity.InvalidateOptionsMenu(); }
             internal void Execute()
             {
                 foreach (var op in Ops)

@@ -32,15 +32,11 @@ namespace Java.Lang
         public override int GetHashCode() => Value?.GetHashCode() ?? base.GetHashCode();
         public static implicit operator Object(string value) => value == null ? null : new String(value);
         public static implicit operator Object(int value) => new Object(value);
-        public static implicit operator Object(long value) => new Object(value);
         public static implicit operator Object(double value) => new Object(value);
-        public static implicit operator Object(float value) => new Object(value);
         public static implicit operator Object(bool value) => new Object(value);
         public static explicit operator string(Object value) => value?.ToString();
         public static explicit operator int(Object value) => Convert.ToInt32(value.Value);
-        public static explicit operator long(Object value) => Convert.ToInt64(value.Value);
         public static explicit operator double(Object value) => Convert.ToDouble(value.Value);
-        public static explicit operator float(Object value) => Convert.ToSingle(value.Value);
         public static explicit operator bool(Object value) => Convert.ToBoolean(value.Value);
     }
     public interface ICharSequence : IJavaObject, IEnumerable<char> { int Length(); char CharAt(int index); }

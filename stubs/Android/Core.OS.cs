@@ -7,7 +7,7 @@ namespace Android
 {
     public sealed class Manifest
     {
-        public sealed class Permission { public const string PostNotifications = "android.permission.POST_NOTIFICATIONS"; public const string Internet = "android.permission.INTERNET"; }
+        public sealed class Permission { public const string PostNotifications = "android.permission.POST_NOTIFICATIONS"; }
     }
     public sealed class Resource
     {
@@ -21,7 +21,6 @@ namespace Android.OS
     public class BaseBundle : Java.Lang.Object
     {
         internal readonly Dictionary<string, object> Map = new();
-        public bool ContainsKey(string key) => Map.ContainsKey(key);
         public int GetInt(string key) => GetInt(key, 0);
         public int GetInt(string key, int defaultValue) => Map.TryGetValue(key, out var v) && v is int i ? i : defaultValue;
         public string GetString(string key) => Map.TryGetValue(key, out var v) ? v as string : null;
@@ -30,31 +29,22 @@ namespace Android.OS
     }
     public interface IParcelable : IJavaObject { }
     public interface IBinder : IJavaObject { }
-    public sealed class Bundle : BaseBundle, IParcelable
-    {
-        public Bundle() { }
-        public IParcelable GetParcelable(string key) => Map.TryGetValue(key, out var v) ? v as IParcelable : null;
-        public void PutParcelable(string key, IParcelable value) => Map[key] = value;
-    }
-    public enum BuildVersionCodes { Base = 1, Honeycomb = 11, M = 23, N = 24, O = 26, P = 28, Q = 29, R = 30, S = 31, Tiramisu = 33 }
+    public sealed class Bundle : BaseBundle, IParcelable { public Bundle() { } }
+    public enum BuildVersionCodes { Honeycomb = 11, M = 23, N = 24, Q = 29, Tiramisu = 33 }
     public class Build : Java.Lang.Object
     {
-        public class VERSION : Java.Lang.Object { public static BuildVersionCodes SdkInt => BuildVersionCodes.Tiramisu; public static string Release => "13"; }
+        public class VERSION : Java.Lang.Object { public static BuildVersionCodes SdkInt => BuildVersionCodes.Tiramisu; }
         public static string Model => "StandIn";
         public static string Serial => "unknown";
-        public static string Manufacturer => "EvleTix";
     }
     public sealed class Looper : Java.Lang.Object
     {
         public static Looper MainLooper { get; } = new Looper();
-        public static Looper MyLooper() => MainLooper;
     }
     public class Handler : Java.Lang.Object
     {
-        public Handler() { }
         public Handler(Looper looper) { }
         public bool Post(Action action) { Android.StandIn.Host.Post(action); return true; }
-        public bool PostDelayed(Action action, long delayMillis) { Android.StandIn.Host.Post(action); return true; }
     }
 }
 
@@ -70,23 +60,14 @@ namespace Android.Util
     public class DisplayMetrics : Java.Lang.Object
     {
         public float Density { get; set; } = 1f;
-        public float ScaledDensity { get; set; } = 1f;
-        public int WidthPixels { get; set; } = 1080;
-        public int HeightPixels { get; set; } = 1920;
     }
-    public enum ComplexUnitType { Px = 0, Dip = 1, Sp = 2, Pt = 3, In = 4, Mm = 5 }
+    public enum ComplexUnitType { Px = 0, Dip = 1, Sp = 2 }
     public class TypedValue : Java.Lang.Object
     {
-        public static float ApplyDimension(ComplexUnitType unit, float value, DisplayMetrics metrics) => unit switch
-        {
-            ComplexUnitType.Dip => value * metrics.Density, ComplexUnitType.Sp => value * metrics.ScaledDensity,
-            ComplexUnitType.Pt => value * 160f / 72f, ComplexUnitType.In => value * 160f, ComplexUnitType.Mm => value * 160f / 25.4f, _ => value
-        };
+        public static float ApplyDimension(ComplexUnitType unit, float value, DisplayMetrics metrics) => unit == ComplexUnitType.Px ? value : value * metrics.Density;
     }
     public sealed class Log
     {
-        public static int Debug(string tag, string msg) { Android.StandIn.Host.Logs.Add(tag + ": " + msg); return 0; }
-        public static int Error(string tag, string msg) => Debug(tag, msg);
-        public static int Info(string tag, string msg) => Debug(tag, msg);
+        public static int Debug(string tag, string msg) { lock (Android.StandIn.Host.Logs) Android.StandIn.Host.Logs.Add(tag + ": " + msg); return 0; }
     }
 }

@@ -33,15 +33,10 @@ namespace Android.Content.Res
             return v ?? throw new NotFoundException("Resource ID #0x" + id.ToString("x") + (n == null ? "" : " (" + n + ")"));
         }
         public virtual string GetString(int id) => Resolve((string)Value(id, "string"));
-        public virtual string GetString(int id, params Java.Lang.Object[] formatArgs) => JavaFormat(GetString(id), formatArgs);
-        public virtual string GetText(int id) => GetString(id);
         public virtual string[] GetStringArray(int id) => ((string[])Value(id, "array")).Select(Resolve).ToArray();
         public virtual bool GetBoolean(int id) => bool.Parse(Resolve((string)Value(id, "bool")));
-        public virtual int GetInteger(int id) => int.Parse(Resolve((string)Value(id, "integer")), CultureInfo.InvariantCulture);
         public virtual float GetDimension(int id) => Dimension(Resolve((string)Value(id, "dimen")));
-        public virtual int GetDimensionPixelSize(int id) => (int)Math.Round(GetDimension(id));
-        public virtual Color GetColor(int id) => new Color(ColorValue(id));
-        public virtual Color GetColor(int id, Theme theme) => GetColor(id);
+        public virtual Color GetColor(int id, Theme theme) => new Color(ColorValue(id));
         internal int ColorValue(int id) => ParseColor(Resolve((string)Value(id, "color")));
 
         internal string Resolve(string v)
@@ -55,10 +50,10 @@ namespace Android.Content.Res
         internal float Dimension(string v)
         {
             v = Resolve(v);
-            var m = Regex.Match(v ?? "", @"^(-?[\d.]+)\s*(dp|dip|sp|px|pt|in|mm)?$");
+            var m = Regex.Match(v ?? "", @"^(-?[\d.]+)\s*(dp|dip|sp|px)?$");
             if (!m.Success) return 0;
             var f = float.Parse(m.Groups[1].Value, CultureInfo.InvariantCulture);
-            return TypedValue.ApplyDimension(m.Groups[2].Value switch { "dp" or "dip" => ComplexUnitType.Dip, "sp" => ComplexUnitType.Sp, "pt" => ComplexUnitType.Pt, "in" => ComplexUnitType.In, "mm" => ComplexUnitType.Mm, _ => ComplexUnitType.Px }, f, DisplayMetrics);
+            return TypedValue.ApplyDimension(m.Groups[2].Value is "" or "px" ? ComplexUnitType.Px : ComplexUnitType.Dip, f, DisplayMetrics);
         }
         internal static int ParseColor(string v)
         {
@@ -67,24 +62,6 @@ namespace Android.Content.Res
             if (v.Length == 6) v = "FF" + v;
             return unchecked((int)uint.Parse(v, NumberStyles.HexNumber));
         }
-        internal static string JavaFormat(string format, object[] args)
-        {
-            int next = 0;
-            return Regex.Replace(format, @"%(?:(\d+)\$)?([-#+ 0,(]*)(\d+)?(?:\.(\d+))?([sdfx%n])", m =>
-            {
-                if (m.Groups[5].Value == "%") return "%";
-                if (m.Groups[5].Value == "n") return "\n";
-                var i = m.Groups[1].Success ? int.Parse(m.Groups[1].Value) - 1 : next++;
-                object a = args[i] is Java.Lang.Object o && o.Value != null ? o.Value : args[i];
-                return m.Groups[5].Value switch
-                {
-                    "f" => Convert.ToDouble(a).ToString("F" + (m.Groups[4].Success ? m.Groups[4].Value : "6"), CultureInfo.InvariantCulture),
-                    "x" => Convert.ToInt64(a).ToString("x"),
-                    _ => a?.ToString() ?? "null"
-                };
-            });
-        }
-
         public sealed class Theme : Java.Lang.Object { }
         public class NotFoundException : Java.Lang.RuntimeException { public NotFoundException(string message) : base(message) { } }
     }
@@ -99,23 +76,16 @@ namespace Android.Content.Res
             names = attrs.Select(id => Host.ResourceName(id) is string n ? n[(n.IndexOf('/') + 1)..] : null).ToArray();
             values = names.Select(n => n == null ? null : (set as AttributeSet)?.Get(n, true)).ToArray();
         }
-        public int Length() => values.Length;
-        public bool HasValue(int index) => values[index] != null;
         public string GetString(int index) => values[index] == null ? null : res.Resolve(values[index]);
-        public string GetText(int index) => GetString(index);
         public bool GetBoolean(int index, bool defValue) => values[index] == null ? defValue : bool.Parse(res.Resolve(values[index]));
         public float GetFloat(int index, float defValue) => values[index] == null ? defValue : float.Parse(res.Resolve(values[index]), CultureInfo.InvariantCulture);
         public float GetDimension(int index, float defValue) => values[index] == null ? defValue : res.Dimension(values[index]);
-        public int GetDimensionPixelSize(int index, int defValue) => values[index] == null ? defValue : (int)Math.Round(res.Dimension(values[index]));
         public int GetInt(int index, int defValue) => values[index] == null ? defValue : AttrValues.Parse(names[index], res.Resolve(values[index]));
-        public int GetInteger(int index, int defValue) => GetInt(index, defValue);
-        public int GetColor(int index, int defValue) => values[index] == null ? defValue : Resources.ParseColor(res.Resolve(values[index]));
         public int GetResourceId(int index, int defValue)
         {
             var m = values[index] == null ? null : Regex.Match(values[index], @"^@\+?(\w+)/(.+)$");
             return m == null || !m.Success ? defValue : Host.ResourceId(m.Groups[1].Value, m.Groups[2].Value);
         }
-        public void Recycle() { }
     }
 }
 

@@ -39,7 +39,6 @@ namespace Android.Views
     public sealed class ViewTreeObserver : Java.Lang.Object
     {
         public event EventHandler ScrollChanged;
-        public event EventHandler GlobalLayout;
     }
 
     public class View : Java.Lang.Object
@@ -57,7 +56,6 @@ namespace Android.Views
             if (a.Android("enabled") is string en) Enabled = en == "true";
             if (a.Android("focusable") is string fo) Focusable = fo == "true";
             if (a.Android("focusableInTouchMode") is string ft) FocusableInTouchMode = ft == "true";
-            if (a.Android("clickable") is string cl) Clickable = cl == "true";
             if (a.Android("tag") is string tag) Tag = context.Resources.Resolve(tag);
             if (a.Android("layoutDirection") is string ld) layoutDirection = ld == "rtl" ? LayoutDirection.Rtl : ld == "ltr" ? LayoutDirection.Ltr : LayoutDirection.Inherit;
             if (a.Android("textDirection") is string td) TextDirection = Enum.TryParse<TextDirection>(td.Replace("_", ""), true, out var t) ? t : TextDirection.Inherit;
@@ -74,8 +72,6 @@ namespace Android.Views
         public virtual bool Enabled { get; set; } = true;
         public virtual bool Focusable { get; set; }
         public virtual bool FocusableInTouchMode { get; set; }
-        public virtual bool Clickable { get; set; }
-        public virtual bool LongClickable { get; set; }
         public virtual ViewGroup.LayoutParams LayoutParameters { get; set; }
         public IViewParent Parent { get; internal set; }
         public int Width => LayoutParameters is { Width: > 0 } lp ? lp.Width : (Parent as View)?.Width ?? 1080;
@@ -86,7 +82,6 @@ namespace Android.Views
         public virtual TextDirection TextDirection { get; set; }
         public ViewTreeObserver ViewTreeObserver => observer ??= new ViewTreeObserver();
         public IBinder WindowToken => null;
-        public virtual float Alpha { get; set; } = 1f;
         internal int BackgroundResource;
 
         public event EventHandler Click;
@@ -101,39 +96,39 @@ namespace Android.Views
         public View FindViewById(int id) => FindViewTraversal(id);
         public T FindViewById<T>(int id) where T : View => FindViewTraversal(id) as T;
         internal virtual View FindViewTraversal(int id) => Id == id ? this : null;
-        public View FindFocus() => null;
-        public bool RequestFocus() => Focusable;
-        public View RootView { get { View v = this; while (v.Parent is View p) v = p; return v; } }
+        public View FindFocus() { for (var v = Host.Focused; v != null; v = v.Parent as View) if (v == this) return Host.Focused; return null; }
+        public bool IsFocused => Host.Focused == this;
+        public bool RequestFocus()
+        {
+            if (Visibility != ViewStates.Visible || !Enabled) return false;
+            if (Focusable)
+            {
+                var old = Host.Focused;
+                if (old == this) return true;
+                Host.Focused = this;
+                old?.FocusChange?.Invoke(old, new FocusChangeEventArgs(false));
+                FocusChange?.Invoke(this, new FocusChangeEventArgs(true));
+                return true;
+            }
+            return this is ViewGroup g && g.Children.Any(c => c.RequestFocus());
+        }
 
         public static View Inflate(Context context, int resource, ViewGroup root) => LayoutInflater.From(context).Inflate(resource, root);
         public virtual void Invalidate() { }
-        public virtual void RequestLayout() { }
         protected virtual void OnDraw(Canvas canvas) { }
         internal void HostDraw(Canvas canvas) => OnDraw(canvas);
         internal virtual string ScreenText => null;
         protected virtual IParcelable OnSaveInstanceState() => null;
         protected virtual void OnRestoreInstanceState(IParcelable state) { }
         public virtual void SetBackgroundColor(Color color) { }
-        public virtual void SetBackgroundResource(int resid) { BackgroundResource = resid; }
         public virtual void SetLayerType(LayerType layerType, Paint paint) { }
         public virtual void SetPadding(int left, int top, int right, int bottom) { }
         public virtual void SetPaddingRelative(int start, int top, int end, int bottom) { }
-        public virtual void SetMinimumWidth(int minWidth) { }
-        public virtual void SetMinimumHeight(int minHeight) { }
-        public bool Post(Action action) { Host.Post(action); return true; }
 
         public class LongClickEventArgs : EventArgs { public LongClickEventArgs(bool handled) { Handled = handled; } public bool Handled { get; set; } }
-        public class TouchEventArgs : EventArgs { public TouchEventArgs(bool handled, MotionEvent e) { Handled = handled; Event = e; } public bool Handled { get; set; } public MotionEvent Event { get; } }
+        public class TouchEventArgs : EventArgs { public TouchEventArgs(bool handled) { Handled = handled; } public bool Handled { get; set; } }
         public class FocusChangeEventArgs : EventArgs { public FocusChangeEventArgs(bool hasFocus) { HasFocus = hasFocus; } public bool HasFocus { get; } }
     }
-
-    public sealed class MotionEvent : Java.Lang.Object
-    {
-        public MotionEventActions Action { get; internal set; }
-        public float GetX() => 0;
-        public float GetY() => 0;
-    }
-    public enum MotionEventActions { Down = 0, Up = 1, Move = 2, Cancel = 3 }
 
     public abstract class ViewGroup : View, IViewParent, IViewManager
     {
@@ -147,11 +142,9 @@ namespace Android.Views
         public void RequestDisallowInterceptTouchEvent(bool disallowIntercept) { }
         public virtual int ChildCount => Children.Count;
         public virtual View GetChildAt(int index) => index >= 0 && index < Children.Count ? Children[index] : null;
-        public virtual int IndexOfChild(View child) => Children.IndexOf(child);
         public virtual void AddView(View child) => AddView(child, -1, child.LayoutParameters);
         public virtual void AddView(View child, int index) => AddView(child, index, child.LayoutParameters);
         public virtual void AddView(View child, LayoutParams @params) => AddView(child, -1, @params);
-        public virtual void AddView(View child, int width, int height) => AddView(child, -1, new LayoutParams(width, height));
         public virtual void AddView(View child, int index, LayoutParams @params)
         {
             if (child.Parent != null) throw new Java.Lang.IllegalStateException("The specified child already has a parent. You must call removeView() on the child's parent first.");
@@ -177,7 +170,6 @@ namespace Android.Views
         public class LayoutParams : Java.Lang.Object
         {
             public const int MatchParent = -1;
-            public const int FillParent = -1;
             public const int WrapContent = -2;
             public LayoutParams(int width, int height) { Width = width; Height = height; }
             public LayoutParams(LayoutParams source) { Width = source.Width; Height = source.Height; }
@@ -195,8 +187,6 @@ namespace Android.Views
             public int TopMargin { get; set; }
             public int RightMargin { get; set; }
             public int BottomMargin { get; set; }
-            public int MarginStart { get => LeftMargin; set => LeftMargin = value; }
-            public int MarginEnd { get => RightMargin; set => RightMargin = value; }
             public void SetMargins(int left, int top, int right, int bottom) { LeftMargin = left; TopMargin = top; RightMargin = right; BottomMargin = bottom; }
         }
     }
@@ -214,29 +204,15 @@ namespace Android.Views
     public interface IMenu : IJavaObject
     {
         IMenuItem FindItem(int id);
-        IMenuItem GetItem(int index);
-        int Size();
-        void Clear();
     }
     public interface IMenuItem : IJavaObject
     {
         int ItemId { get; }
-        int GroupId { get; }
         bool IsChecked { get; }
-        bool IsCheckable { get; }
-        bool IsVisible { get; }
-        bool IsEnabled { get; }
         View ActionView { get; }
-        Java.Lang.ICharSequence TitleFormatted { get; }
         IMenuItem SetChecked(bool @checked);
-        IMenuItem SetCheckable(bool checkable);
         IMenuItem SetIcon(int iconRes);
-        IMenuItem SetVisible(bool visible);
-        IMenuItem SetEnabled(bool enabled);
-        IMenuItem SetTitle(Java.Lang.ICharSequence title);
-        IMenuItem SetActionView(View view);
     }
-    public static class IMenuItemExtensions { public static IMenuItem SetTitle(this IMenuItem self, string title) => self.SetTitle(new Java.Lang.String(title)); }
     public class MenuInflater : Java.Lang.Object
     {
         readonly Context context;
@@ -251,6 +227,5 @@ namespace Android.Views.InputMethods
     public sealed class InputMethodManager : Java.Lang.Object
     {
         public bool HideSoftInputFromWindow(IBinder windowToken, HideSoftInputFlags flags) => true;
-        public void ToggleSoftInput(int showFlags, int hideFlags) { }
     }
 }

@@ -41,7 +41,6 @@ namespace Android.Widget
             if (a.Android("hint") is string h) Hint = context.Resources.Resolve(h);
             if (a.Android("gravity") is string g) Gravity = Inflater.Gravity(g);
             if (a.Android("inputType") is string it) InputType = (InputTypes)it.Split('|').Aggregate(0, (acc, p) => acc | inputTypes.GetValueOrDefault(p.Trim()));
-            if (a.Android("textSize") is string ts) TextSize = context.Resources.Dimension(ts);
             if (a.Android("editable") == "false" || a.Android("enabled") == "false") Focusable = false;
         }
         static readonly Dictionary<string, int> inputTypes = new() { ["none"] = 0, ["text"] = 1, ["textMultiLine"] = 131073, ["number"] = 2, ["numberDecimal"] = 8194, ["numberSigned"] = 4098, ["phone"] = 3, ["textEmailAddress"] = 33, ["textPassword"] = 129 };
@@ -53,28 +52,21 @@ namespace Android.Widget
         public Java.Lang.ICharSequence HintFormatted { get => Hint == null ? null : new Java.Lang.String(Hint); set => Hint = value?.ToString(); }
         public virtual GravityFlags Gravity { get; set; } = GravityFlags.Top | GravityFlags.Start;
         public virtual InputTypes InputType { get; set; }
-        public virtual float TextSize { get; set; } = 14f;
         public event EventHandler<TextChangedEventArgs> TextChanged;
-        public event EventHandler<TextChangedEventArgs> BeforeTextChanged;
         void SetTextCore(string value, Java.Lang.ICharSequence f)
         {
             value ??= "";
             var old = text;
-            BeforeTextChanged?.Invoke(this, new TextChangedEventArgs(old, 0, old.Length, value.Length));
             text = value; formatted = f;
             TextChanged?.Invoke(this, new TextChangedEventArgs(value, 0, old.Length, value.Length));
         }
         public void SetText(int resid) => Text = Resources.GetString(resid);
         internal override string ScreenText => Text;
-        public void SetText(string text, BufferType type) => Text = text;
         public virtual void SetMinWidth(int minPixels) { }
-        public virtual void SetMaxLines(int maxLines) { }
         public virtual void SetSelectAllOnFocus(bool selectAllOnFocus) { }
         public virtual void SetTextAppearance(Context context, int resId) { }
         public virtual void SetTextAppearance(int resId) { }
         public virtual void SetTextColor(Color color) { }
-        public virtual void SetTextSize(ComplexUnitType unit, float size) { TextSize = size; }
-        public enum BufferType { Normal = 0, Spannable = 1, Editable = 2 }
     }
 
     public class EditText : TextView
@@ -88,8 +80,6 @@ namespace Android.Widget
             if (a?.Android("inputType") == null) InputType = (InputTypes)1;
         }
         public EditText(Context context, IAttributeSet attrs, int defStyleAttr) : this(context, attrs) { }
-        public virtual void SetSelection(int index) { }
-        public virtual void SelectAll() { }
     }
     public class Button : TextView
     {
@@ -156,7 +146,6 @@ namespace Android.Widget
         public LinearLayout(Context context, IAttributeSet attrs, int defStyleAttr, int defStyleRes) : this(context, attrs) { }
         public virtual Orientation Orientation { get; set; }
         public virtual GravityFlags Gravity { get; set; }
-        public virtual float WeightSum { get; set; }
         protected override bool CheckLayoutParams(ViewGroup.LayoutParams p) => p is LayoutParams;
         protected override ViewGroup.LayoutParams GenerateDefaultLayoutParams() =>
             Orientation == Orientation.Horizontal ? new LayoutParams(ViewGroup.LayoutParams.WrapContent, ViewGroup.LayoutParams.WrapContent) : new LayoutParams(ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.WrapContent);
@@ -174,9 +163,6 @@ namespace Android.Widget
     {
         public TableLayout(Context context) : base(context) { Orientation = Orientation.Vertical; }
         public TableLayout(Context context, IAttributeSet attrs) : base(context, attrs) { Orientation = Orientation.Vertical; }
-        public virtual void SetColumnStretchable(int columnIndex, bool isStretchable) { }
-        public virtual void SetColumnShrinkable(int columnIndex, bool isShrinkable) { }
-        public virtual bool StretchAllColumns { get; set; }
         protected override bool CheckLayoutParams(ViewGroup.LayoutParams p) => p is LayoutParams;
         protected override ViewGroup.LayoutParams GenerateDefaultLayoutParams() => new LayoutParams(ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.WrapContent);
         protected override ViewGroup.LayoutParams GenerateLayoutParams(ViewGroup.LayoutParams p) => new LayoutParams(p);
@@ -239,34 +225,17 @@ namespace Android.Widget
     {
         public ScrollView(Context context) : base(context) { }
         public ScrollView(Context context, IAttributeSet attrs) : base(context, attrs) { }
-        public virtual void ScrollTo(int x, int y) { ScrollX = x; ScrollY = y; }
-        public virtual bool FullScroll(FocusSearchDirection direction) => true;
     }
-    public enum FocusSearchDirection { Up = 33, Down = 130, Left = 17, Right = 66 }
     public class HorizontalScrollView : FrameLayout
     {
         public HorizontalScrollView(Context context) : base(context) { }
         public HorizontalScrollView(Context context, IAttributeSet attrs) : base(context, attrs) { }
-        public virtual void ScrollTo(int x, int y) { ScrollX = x; ScrollY = y; }
-    }
-    public class RelativeLayout : ViewGroup
-    {
-        public RelativeLayout(Context context) : base(context) { }
-        public RelativeLayout(Context context, IAttributeSet attrs) : base(context, attrs) { }
-        protected override ViewGroup.LayoutParams GenerateDefaultLayoutParams() => new MarginLayoutParams(ViewGroup.LayoutParams.WrapContent, ViewGroup.LayoutParams.WrapContent);
-        protected override bool CheckLayoutParams(ViewGroup.LayoutParams p) => p is MarginLayoutParams;
-        protected override ViewGroup.LayoutParams GenerateLayoutParams(ViewGroup.LayoutParams p) => new MarginLayoutParams(p);
     }
     public class AbsoluteLayout : ViewGroup
     {
         public AbsoluteLayout(Context context) : base(context) { }
         public AbsoluteLayout(Context context, IAttributeSet attrs) : base(context, attrs) { }
         public AbsoluteLayout(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs) { }
-    }
-    public sealed class Space : View
-    {
-        public Space(Context context) : base(context) { }
-        public Space(Context context, IAttributeSet attrs) : base(context, attrs) { }
     }
 
     public interface IAdapter : IJavaObject
@@ -289,11 +258,7 @@ namespace Android.Widget
         public abstract View GetView(int position, View convertView, ViewGroup parent);
         public virtual View GetDropDownView(int position, View convertView, ViewGroup parent) => GetView(position, convertView, parent);
         public virtual bool IsEnabled(int position) => true;
-        public virtual bool AreAllItemsEnabled() => true;
-        public virtual bool HasStableIds => false;
-        public virtual bool IsEmpty => Count == 0;
         public virtual void NotifyDataSetChanged() => DataChanged?.Invoke();
-        public virtual void NotifyDataSetInvalidated() => DataChanged?.Invoke();
     }
     public abstract class BaseAdapter<T> : BaseAdapter
     {
@@ -306,15 +271,10 @@ namespace Android.Widget
         readonly Context context;
         readonly int resource;
         readonly List<object> items;
-        public ArrayAdapter(Context context, int textViewResourceId) : this(context, textViewResourceId, new List<object>()) { }
         public ArrayAdapter(Context context, int textViewResourceId, IList objects) { this.context = context; resource = textViewResourceId; items = objects.Cast<object>().ToList(); }
         public override int Count => items.Count;
         public override Java.Lang.Object GetItem(int position) { var v = items[position]; return v as Java.Lang.Object ?? (v is string s ? s : new Java.Lang.Object(v)); }
         public override long GetItemId(int position) => position;
-        public virtual int DropDownViewResource { get; set; }
-        public virtual void SetDropDownViewResource(int resource) => DropDownViewResource = resource;
-        public virtual void Add(Java.Lang.Object @object) { items.Add(@object); NotifyDataSetChanged(); }
-        public virtual void Clear() { items.Clear(); NotifyDataSetChanged(); }
         public override View GetView(int position, View convertView, ViewGroup parent)
         {
             var view = convertView ?? LayoutInflater.From(context).Inflate(resource, parent, false);
@@ -322,11 +282,6 @@ namespace Android.Widget
             tv.Text = items[position]?.ToString();
             return view;
         }
-    }
-    public class ArrayAdapter<T> : ArrayAdapter
-    {
-        public ArrayAdapter(Context context, int textViewResourceId, IList<T> objects) : base(context, textViewResourceId, (IList)objects.ToList()) { }
-        public ArrayAdapter(Context context, int textViewResourceId, T[] objects) : base(context, textViewResourceId, objects) { }
     }
 
     public abstract class AdapterView : ViewGroup
@@ -340,11 +295,7 @@ namespace Android.Widget
         public event EventHandler<ItemClickEventArgs> ItemClick;
         public event EventHandler<ItemLongClickEventArgs> ItemLongClick;
         public event EventHandler<ItemSelectedEventArgs> ItemSelected;
-        public event EventHandler<NothingSelectedEventArgs> NothingSelected;
         public virtual int SelectedItemPosition => selected;
-        public virtual Java.Lang.Object SelectedItem => selected >= 0 && RawAdapter != null && selected < RawAdapter.Count ? RawAdapter.GetItem(selected) : null;
-        public virtual int Count => RawAdapter?.Count ?? 0;
-        public virtual Java.Lang.Object GetItemAtPosition(int position) => RawAdapter?.GetItem(position);
         public virtual void SetSelection(int position) { selected = position; if (this is AbsSpinner) ScheduleSelectionNotify(); }
         internal void AdapterChanged(BaseAdapter old)
         {
@@ -369,7 +320,6 @@ namespace Android.Widget
                 if (selected == notified) return;
                 notified = selected;
                 if (selected >= 0) ItemSelected?.Invoke(this, new ItemSelectedEventArgs(this, null, selected, RawAdapter.GetItemId(selected)));
-                else NothingSelected?.Invoke(this, new NothingSelectedEventArgs(this));
             });
         }
         public virtual bool PerformItemClick(View view, int position, long id)
@@ -399,7 +349,6 @@ namespace Android.Widget
             public ItemSelectedEventArgs(AdapterView parent, View view, int position, long id) { Parent = parent; View = view; Position = position; Id = id; }
             public AdapterView Parent { get; } public View View { get; } public int Position { get; } public long Id { get; }
         }
-        public class NothingSelectedEventArgs : EventArgs { public NothingSelectedEventArgs(AdapterView parent) { Parent = parent; } public AdapterView Parent { get; } }
     }
     public abstract class AdapterView<T> : AdapterView where T : class, IAdapter
     {
@@ -422,11 +371,7 @@ namespace Android.Widget
             if (adapter != null)
                 for (int i = 0; i < adapter.Count; i++) AddView(adapter.GetView(i, null, this));
         }
-        public virtual bool FastScrollEnabled { get; set; }
-        public virtual bool TextFilterEnabled { get; set; }
-        public virtual ChoiceMode ChoiceMode { get; set; }
     }
-    public enum ChoiceMode { None = 0, Single = 1, Multiple = 2 }
     public class ListView : AbsListView
     {
         Drawable divider;
@@ -446,7 +391,6 @@ namespace Android.Widget
     {
         public Spinner(Context context) : base(context) { }
         public Spinner(Context context, IAttributeSet attrs) : base(context, attrs) { }
-        public virtual string Prompt { get; set; }
     }
 
     public class Toast : Java.Lang.Object
@@ -456,6 +400,6 @@ namespace Android.Widget
         public static Toast MakeText(Context context, int resId, ToastLength duration) => new Toast(context.Resources.GetString(resId));
         public static Toast MakeText(Context context, string text, ToastLength duration) => new Toast(text);
         public static Toast MakeText(Context context, Java.Lang.ICharSequence text, ToastLength duration) => new Toast(text?.ToString());
-        public virtual void Show() => Host.Toasts.Add(text);
+        public virtual void Show() { lock (Host.Toasts) Host.Toasts.Add(text); }
     }
 }

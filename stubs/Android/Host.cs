@@ -3,10 +3,12 @@
 //   ResetPeriphery()                 clear their state (called by Host.Reset at every device start)
 //   PeripheryService(name)           GetSystemService for "notification", "jobscheduler", "clipboard" (else null)
 //   Notifications / TapNotification / RunJobs   used by the device screen and commands
-// Members here: DataDir, AppFolder, AppAssembly, PackageName, Activities, CurrentActivity, Dialogs, OpenDialog,
-//   Toasts, OpenedIntents, Logs, Permissions, Post/RunPending/RunOnUiThread, Configuration, Resources,
+// Members here: Reset, DataDir, AppFolder, AppAssembly, PackageName, Activities, CurrentActivity, Dialogs, OpenDialog,
+//   Toasts, OpenedIntents, Logs, Permissions (granted ones kept under DataDir), Focused (the focused view),
+//   Post/RunPending/RunOnUiThread (the UI queue), Configuration + Resources (app-wide, current locale),
 //   ResourceName(id) ("type/name"), ResourceId(type, name), ResourcePath(id) (file of an xml/layout/menu id),
-//   ResolveString/ResolveArray ("@string/x", "@array/x" references), GetPreferences(name), StartActivity.
+//   ResolveString/ResolveArray ("@string/x", "@array/x" references), GetPreferences(name);
+//   StandIn.Lifecycle.cs adds Launch, StartActivity, Finish, Leave (activity manager).
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -34,6 +36,7 @@ namespace Android.StandIn
         public static readonly List<Intent> OpenedIntents = new();
         public static readonly List<string> Logs = new();
         public static readonly HashSet<string> Permissions = new();
+        public static Android.Views.View Focused { get; set; }
         public static Configuration Configuration { get; set; } = new Configuration();
         static readonly ConcurrentQueue<Action> queue = new();
         static readonly Dictionary<string, Android.Content.ISharedPreferences> prefs = new();
@@ -45,8 +48,10 @@ namespace Android.StandIn
         {
             Activities.Clear(); Dialogs.Clear(); Toasts.Clear(); OpenedIntents.Clear(); Logs.Clear(); prefs.Clear(); resources = null;
             while (queue.TryDequeue(out _)) { }
-            Permissions.Clear(); Permissions.Add("android.permission.INTERNET"); Permissions.Add("android.permission.ACCESS_NETWORK_STATE");
             DataDir = dataDir; Directory.CreateDirectory(dataDir);
+            Focused = null;
+            Permissions.Clear(); Permissions.Add("android.permission.INTERNET"); Permissions.Add("android.permission.ACCESS_NETWORK_STATE");
+            if (File.Exists(PermissionsFile)) Permissions.UnionWith(File.ReadAllLines(PermissionsFile));
             AppAssembly = appAssembly;
             AppFolder = Path.GetDirectoryName(appAssembly.Location);
             Configuration = new Configuration();
@@ -56,6 +61,8 @@ namespace Android.StandIn
         }
 
         static Resources resources;
+        static string PermissionsFile => Path.Combine(DataDir, "permissions");
+        internal static void Grant(string permission) { if (Permissions.Add(permission)) File.WriteAllLines(PermissionsFile, Permissions); }
         public static Resources Resources => resources ??= new Resources(Configuration);
 
         public static void Post(Action action) => queue.Enqueue(action);

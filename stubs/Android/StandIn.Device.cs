@@ -8,6 +8,7 @@
 //   Device.Screen()                      the screen text: activity + title, visible views `[N] Type #id "text"`, dialog, toasts, notifications, opened intents.
 //   Device.Find<T>(string target)       the view a target names on the current screen (null if none), e.g. Device.Find<EditText>("#txtValue").
 //   Device.Activity                      the current activity.
+//   Device.Stop()                        the person leaves the app (current activity paused and stopped), as on quit.
 //   Device.Settle(int maxMs)             run queued UI work until the app is idle (Run does this after each command).
 using System;
 using System.Collections.Generic;
@@ -35,14 +36,16 @@ namespace Android.StandIn
         }
         static readonly List<Target> targets = new();
         static int shownToasts, shownIntents;
+        static readonly string home = Environment.GetEnvironmentVariable("HOME") ?? Path.GetTempPath();
 
         public static Activity Activity => Host.CurrentActivity;
 
         public static string Start(string dataDir = null)
         {
             System.Text.Encoding.RegisterProvider(System.Text.CodePagesEncodingProvider.Instance);
-            dataDir ??= Path.Combine(Environment.GetEnvironmentVariable("HOME") ?? Path.GetTempPath(), ".evletix-device");
+            dataDir ??= Path.Combine(home, ".evletix-device");
             dataDir = Path.GetFullPath(dataDir);
+            Stop();
             Directory.CreateDirectory(dataDir);
             Environment.SetEnvironmentVariable("HOME", dataDir);
             var app = AppDomain.CurrentDomain.GetAssemblies().FirstOrDefault(a => a.GetName().Name == "EvleTix") ?? Assembly.Load("EvleTix");
@@ -52,10 +55,17 @@ namespace Android.StandIn
             var launcher = app.GetTypes().First(t => t.GetCustomAttribute<ActivityAttribute>()?.MainLauncher == true);
             var intent = new Intent(Intent.ActionMain).AddCategory(Intent.CategoryLauncher).SetComponent(new ComponentName(Android.App.Application.Context, launcher));
             string error = null;
-            long timers = Timer.ActiveCount;
+            var timers = Work();
             try { Host.Launch(launcher, intent, null, -1, null, null); } catch (Exception e) { error = Crash(e); }
-            error ??= Settle(5000, timers, 300);
-            return (error ?? "") + Screen();
+            error ??= Settle(5000, timers, 100);
+            return (error == null ? "" : error + "\n") + Screen();
+        }
+
+        public static void Stop()
+        {
+            if (Host.CurrentActivity == null) return;
+            Host.BecomeUiThread();
+            try { Host.Leave(); Host.RunPending(); } catch (Exception e) { Console.Error.WriteLine(Crash(e)); }
         }
 
         public static string Run(string command)
@@ -66,10 +76,11 @@ namespace Android.StandIn
             var verb = sp < 0 ? command : command[..sp];
             var rest = sp < 0 ? "" : command[(sp + 1)..].Trim();
             string message = null;
-            long timers = Timer.ActiveCount;
+            var timers = Work();
             try { message = Do(verb, rest); }
             catch (Exception e) { message = Crash(e); }
-            message ??= Settle(2000, timers, 50);
+            var settled = Settle(2000, timers, 50);
+            message = message == null ? settled : settled == null ? message : message + "\n" + settled;
             return (message == null ? "" : message + "\n") + Screen();
         }
 
@@ -99,6 +110,7 @@ namespace Android.StandIn
                         if (t.View is SearchView sv) { sv.SetQuery(text, false); return null; }
                         if (!(t.View is EditText e)) throw new DeviceException(t.Label + " is not a text box");
                         if (!e.Focusable || !e.Enabled) throw new DeviceException(t.Label + " is read-only");
+                        e.RequestFocus();
                         e.Text = text; return null;
                     }
                 case "pick":
@@ -106,7 +118,7 @@ namespace Android.StandIn
                         var (t, item) = SplitTarget(rest, false);
                         var s = t.View as Spinner ?? Descendants(t.View).OfType<Spinner>().FirstOrDefault() ?? targets.SkipWhile(x => x != t).Select(x => x.View).OfType<Spinner>().FirstOrDefault()
                             ?? throw new DeviceException(t.Label + " is not a list to pick from");
-                        var items = Enumerable.Range(0, s.Count).Select(i => ItemText(s, i)).ToList();
+                        var items = Enumerable.Range(0, s.RawAdapter?.Count ?? 0).Select(i => ItemText(s, i)).ToList();
                         int index = items.FindIndex(x => x == item);
                         if (index < 0) index = items.FindIndex(x => string.Equals(x?.Trim(), item.Trim(), StringComparison.OrdinalIgnoreCase));
                         if (index < 0 && int.TryParse(item, out var n) && n >= 0 && n < items.Count) index = n;
@@ -152,17 +164,23 @@ namespace Android.StandIn
 
         sealed class DeviceException : Exception { public DeviceException(string m) : base(m) { } }
 
-        public static string Settle(int maxMs) => Settle(maxMs, Timer.ActiveCount, 50);
-        static string Settle(int maxMs, long timers, int quietMs)
+        public static string Settle(int maxMs) => Settle(maxMs, Work(), 50);
+        static (long Timers, int Workers) Work()
+        {
+            ThreadPool.GetMaxThreads(out var max, out _);
+            ThreadPool.GetAvailableThreads(out var free, out _);
+            return (Timer.ActiveCount, max - free);
+        }
+        static string Settle(int maxMs, (long Timers, int Workers) before, int quietMs)
         {
             var sw = Stopwatch.StartNew();
-            long idleSince = 0, done = ThreadPool.CompletedWorkItemCount;
+            long idleSince = 0;
             try
             {
                 while (sw.ElapsedMilliseconds < maxMs)
                 {
-                    bool busy = Host.RunPending(1000) || (Timer.ActiveCount > timers && sw.ElapsedMilliseconds < 1000) || ThreadPool.PendingWorkItemCount > 0 || ThreadPool.CompletedWorkItemCount != done;
-                    done = ThreadPool.CompletedWorkItemCount;
+                    var now = Work();
+                    bool busy = Host.RunPending(1000) || sw.ElapsedMilliseconds < 1000 && (now.Timers > before.Timers || now.Workers > before.Workers || ThreadPool.PendingWorkItemCount > 0);
                     if (busy) idleSince = sw.ElapsedMilliseconds;
                     else if (sw.ElapsedMilliseconds - idleSince >= quietMs) break;
                     Thread.Sleep(5);
@@ -235,7 +253,7 @@ namespace Android.StandIn
                 for (int i = 0; i < a2.Buttons.Count; i++) { int k = i; targets.Add(new Target { Label = "Button", Text = a2.Buttons[i].Text, Depth = 1, Tap = () => a2.ClickButton(k) }); }
         }
 
-        static readonly HashSet<Type> plain = new() { typeof(LinearLayout), typeof(FrameLayout), typeof(ScrollView), typeof(HorizontalScrollView), typeof(TableLayout), typeof(TableRow), typeof(RelativeLayout), typeof(AndroidX.CardView.Widget.CardView), typeof(LinearLayoutCompat), typeof(View), typeof(Space) };
+        static readonly HashSet<Type> plain = new() { typeof(LinearLayout), typeof(FrameLayout), typeof(ScrollView), typeof(HorizontalScrollView), typeof(TableLayout), typeof(TableRow), typeof(AndroidX.CardView.Widget.CardView), typeof(LinearLayoutCompat), typeof(View) };
 
         static void Walk(View v, int depth)
         {
@@ -256,7 +274,8 @@ namespace Android.StandIn
             {
                 if (x.Parent is AbsListView list) { var row = x; int pos = list.Children.IndexOf(row); return list.RawAdapter is IListAdapter la && !la.IsEnabled(pos) ? null : () => list.PerformItemClick(row, pos, list.RawAdapter.GetItemId(pos)); }
                 if (x is CompoundButton || x.HasClickHandler) { var y = x; return () => { if (y.Enabled) y.PerformClick(); }; }
-                if (x is EditText || x is Spinner) return null;
+                if (x is EditText e) return () => e.RequestFocus();
+                if (x is Spinner) return null;
             }
             return null;
         }
@@ -296,9 +315,10 @@ namespace Android.StandIn
                 if (v is TextView tv && tv.Text == "" && !string.IsNullOrEmpty(tv.Hint)) sb.Append(" hint=").Append(Quote(tv.Hint));
                 if (v is ImageView iv && iv.ImageResource != 0) sb.Append(" image=").Append(Name(iv.ImageResource));
                 if (v is CompoundButton cb) sb.Append(cb.Checked ? " [x]" : " [ ]");
+                if (v != null && v.IsFocused) sb.Append(" focused");
                 if (v is EditText et && (!et.Focusable || !et.Enabled)) sb.Append(" read-only");
                 else if (v != null && !v.Enabled) sb.Append(" disabled");
-                if (v is Spinner sp && sp.Count > 0) sb.Append(" (" + (sp.SelectedItemPosition + 1) + "/" + sp.Count + ": " + string.Join(" | ", Enumerable.Range(0, sp.Count).Select(k => ItemText(sp, k))) + ")");
+                if (v is Spinner sp && sp.RawAdapter?.Count > 0) sb.Append(" (" + (sp.SelectedItemPosition + 1) + "/" + sp.RawAdapter.Count + ": " + string.Join(" | ", Enumerable.Range(0, sp.RawAdapter.Count).Select(k => ItemText(sp, k))) + ")");
                 if (t.Extra != null) sb.Append(t.Extra);
                 if (v != null && Drawn(v) is string drawn) sb.Append(" drew: ").Append(drawn);
                 sb.AppendLine();
@@ -308,7 +328,7 @@ namespace Android.StandIn
                 sb.AppendLine("-- dialog" + (d2.TitleText is string dt2 ? ": " + dt2 : ""));
                 if (d2 is AlertDialog ad2 && ad2.Message != null) sb.AppendLine("   " + Quote(ad2.Message));
             }
-            for (; shownToasts < Host.Toasts.Count; shownToasts++) sb.AppendLine("toast: " + Quote(Host.Toasts[shownToasts]));
+            lock (Host.Toasts) for (; shownToasts < Host.Toasts.Count; shownToasts++) sb.AppendLine("toast: " + Quote(Host.Toasts[shownToasts]));
             lock (Host.OpenedIntents) for (; shownIntents < Host.OpenedIntents.Count; shownIntents++) sb.AppendLine("opened: " + Host.OpenedIntents[shownIntents].ToString().Replace("\r", "").Replace("\n", "\\n"));
             return sb.ToString();
         }

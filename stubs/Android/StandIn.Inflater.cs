@@ -178,13 +178,13 @@ namespace Android.StandIn
             {
                 var a = new AttributeSet(e);
                 var item = new MenuItem(a.Android("id") is string id ? Id(id) : 0, context.Resources.Resolve(a.Android("title")) ?? "");
-                if (a.Android("checkable") == "true") item.SetCheckable(true);
-                if (a.Android("checked") == "true") item.SetChecked(true);
-                if (a.Android("visible") == "false") item.SetVisible(false);
-                if (a.Android("enabled") == "false") item.SetEnabled(false);
+                item.IsCheckable = a.Android("checkable") == "true";
+                item.SetChecked(a.Android("checked") == "true");
+                item.IsVisible = a.Android("visible") != "false";
+                item.IsEnabled = a.Android("enabled") != "false";
                 var actionView = a.Get("actionViewClass", true);
                 if (actionView == null && Host.ResourceName(item.ItemId) == "id/action_search") actionView = "androidx.appcompat.widget.SearchView";
-                if (actionView != null) { var v = (View)Activator.CreateInstance(FindViewType(actionView), context); v.Id = item.ItemId; item.SetActionView(v); }
+                if (actionView != null) { var v = (View)Activator.CreateInstance(FindViewType(actionView), context); v.Id = item.ItemId; item.ActionView = v; }
                 ((Menu)menu).Items.Add(item);
             }
         }
@@ -196,29 +196,17 @@ namespace Android.StandIn
     {
         internal readonly List<MenuItem> Items = new();
         public IMenuItem FindItem(int id) => Items.FirstOrDefault(i => i.ItemId == id);
-        public IMenuItem GetItem(int index) => Items[index];
-        public int Size() => Items.Count;
-        public void Clear() => Items.Clear();
     }
     sealed class MenuItem : Java.Lang.Object, IMenuItem
     {
         internal MenuItem(int id, string title) { ItemId = id; Title = title; }
         internal string Title;
         internal int Icon;
+        internal bool IsCheckable, IsVisible = true, IsEnabled = true;
         public int ItemId { get; }
-        public int GroupId => 0;
         public bool IsChecked { get; private set; }
-        public bool IsCheckable { get; private set; }
-        public bool IsVisible { get; private set; } = true;
-        public bool IsEnabled { get; private set; } = true;
-        public View ActionView { get; private set; }
-        public Java.Lang.ICharSequence TitleFormatted => new Java.Lang.String(Title);
+        public View ActionView { get; internal set; }
         public IMenuItem SetChecked(bool @checked) { IsChecked = @checked; return this; }
-        public IMenuItem SetCheckable(bool checkable) { IsCheckable = checkable; return this; }
         public IMenuItem SetIcon(int iconRes) { Icon = iconRes; return this; }
-        public IMenuItem SetVisible(bool visible) { IsVisible = visible; return this; }
-        public IMenuItem SetEnabled(bool enabled) { IsEnabled = enabled; return this; }
-        public IMenuItem SetTitle(Java.Lang.ICharSequence title) { Title = title?.ToString(); return this; }
-        public IMenuItem SetActionView(View view) { ActionView = view; return this; }
     }
 }

@@ -85,6 +85,14 @@ namespace Android.StandIn
             Dialogs.RemoveAll(d => d.Context == a);
         }
 
+        public static void Leave()
+        {
+            var a = CurrentActivity;
+            if (a == null) return;
+            if (a.State == 3) Pause(a);
+            if (a.State == 2) Stop(a);
+        }
+
         public static void Finish(Activity a)
         {
             if (a.Finished) return;
@@ -100,7 +108,6 @@ namespace Android.StandIn
                 var top = CurrentActivity;
                 if (wasTop && top != null && top.State < 3)
                 {
-                    if (top.State < 2) top.HostRestart();
                     Start(top); Resume(top);
                 }
                 if (a.State == 2) Stop(a);
@@ -130,11 +137,7 @@ namespace Android.StandIn
         internal static void BuildMenu(Activity a)
         {
             var m = new Menu();
-            var fragments = Fragments(a)?.Added.Where(f => f.HasOptionsMenu && f.State >= 2).ToList() ?? new();
-            if (a.OnCreateOptionsMenu(m))
-                foreach (var f in fragments) f.OnCreateOptionsMenu(m, a.MenuInflater);
-            a.OnPrepareOptionsMenu(m);
-            foreach (var f in fragments) f.OnPrepareOptionsMenu(m);
+            foreach (var f in Fragments(a)?.Added.Where(f => f.HasOptionsMenu && f.State >= 2).ToList() ?? new()) f.OnCreateOptionsMenu(m, a.MenuInflater);
             a.OptionsMenu = m;
             if (a is AndroidX.AppCompat.App.AppCompatActivity ac && ac.Toolbar is AndroidX.AppCompat.Widget.Toolbar tb)
             {
@@ -143,7 +146,7 @@ namespace Android.StandIn
             }
         }
 
-        public static bool SelectMenuItem(Activity a, Android.Views.IMenuItem item)
+        internal static bool SelectMenuItem(Activity a, MenuItem item)
         {
             if (!item.IsEnabled) return false;
             if (a.OnOptionsItemSelected(item)) return true;
@@ -154,7 +157,7 @@ namespace Android.StandIn
 
         internal static void RequestPermissions(Activity a, string[] permissions, int requestCode) => Post(() =>
         {
-            foreach (var p in permissions) Permissions.Add(p);
+            foreach (var p in permissions) Grant(p);
             a.OnRequestPermissionsResult(requestCode, permissions, permissions.Select(_ => Android.Content.PM.Permission.Granted).ToArray());
         });
     }

@@ -49,7 +49,6 @@ namespace Android.StandIn
             }
         }
         public bool Contains(string key) { lock (map) return map.ContainsKey(key); }
-        public IDictionary<string, object> All { get { lock (map) return new Dictionary<string, object>(map); } }
         public bool GetBoolean(string key, bool defValue) => Get(key, defValue);
         public float GetFloat(string key, float defValue) => Get(key, defValue);
         public int GetInt(string key, int defValue) => Get(key, defValue);
@@ -59,12 +58,11 @@ namespace Android.StandIn
         public void RegisterOnSharedPreferenceChangeListener(ISharedPreferencesOnSharedPreferenceChangeListener listener) { lock (listeners) if (!listeners.Contains(listener)) listeners.Add(listener); }
         public void UnregisterOnSharedPreferenceChangeListener(ISharedPreferencesOnSharedPreferenceChangeListener listener) { lock (listeners) listeners.Remove(listener); }
 
-        void Write(Dictionary<string, object> changes, bool clear)
+        void Write(Dictionary<string, object> changes)
         {
             var changed = new List<string>();
             lock (map)
             {
-                if (clear) { changed.AddRange(map.Keys); map.Clear(); }
                 foreach (var kv in changes)
                 {
                     if (kv.Value == null ? !map.Remove(kv.Key) : map.TryGetValue(kv.Key, out var old) && Equals(old, kv.Value)) continue;
@@ -87,7 +85,6 @@ namespace Android.StandIn
         {
             readonly SharedPreferences prefs;
             readonly Dictionary<string, object> changes = new();
-            bool clear;
             internal Editor(SharedPreferences prefs) { this.prefs = prefs; }
             ISharedPreferencesEditor Put(string key, object value) { lock (changes) changes[key] = value; return this; }
             public ISharedPreferencesEditor PutBoolean(string key, bool value) => Put(key, value);
@@ -96,13 +93,12 @@ namespace Android.StandIn
             public ISharedPreferencesEditor PutLong(string key, long value) => Put(key, value);
             public ISharedPreferencesEditor PutString(string key, string value) => Put(key, value);
             public ISharedPreferencesEditor Remove(string key) => Put(key, null);
-            public ISharedPreferencesEditor Clear() { clear = true; return this; }
             public void Apply() => Commit();
             public bool Commit()
             {
                 Dictionary<string, object> c;
                 lock (changes) { c = new(changes); changes.Clear(); }
-                prefs.Write(c, clear); clear = false;
+                prefs.Write(c);
                 return true;
             }
         }

@@ -11,3 +11,4 @@ while ((line = Console.ReadLine()) != null && line.Trim() != "quit")
     Console.WriteLine("> " + line);
     Console.Write(Device.Run(line));
 }
+Device.Stop();

@@ -9,11 +9,25 @@ namespace EvleTix.Tests.Controls
     [Collection("Device")]
     public class ControlsTests
     {
-        static string Open(string tool)
+        static void ShowAllTools()
         {
             Device.Start(Path.Combine(Path.GetTempPath(), "evletix-controls-" + Guid.NewGuid().ToString("N")));
             Device.Run("tap All tools");
+            Device.Run("wait 300"); // the drawer closes 200 ms after the tap
+        }
+
+        static string Open(string tool)
+        {
+            ShowAllTools();
             return Device.Run("tap " + tool);
+        }
+
+        // A pro tool opens from the list as MainActivity.ToolItemClicked opens it after its pro check.
+        static void OpenBehindProCheck(ToolsEnum id)
+        {
+            var fragment = EvleTix.Tools._ToolManager.GetToolFragment(Global.Data.Tools.GetToolByID(id));
+            ((MainActivity)Device.Activity).SupportFragmentManager.BeginTransaction().Replace(Resource.Id.frmPlace, fragment).AddToBackStack(null).Commit();
+            Device.Settle(2000);
         }
 
         static string Text(string target) => Device.Find<EditText>(target).Text;
@@ -55,6 +69,41 @@ namespace EvleTix.Tests.Controls
             var screen = Device.Run("tap Continuous beam");
             Assert.Equal(2, Regex.Matches(screen, "#lblID").Count);
             Assert.Equal(1, Device.Find<Spinner>("#cmbListSpinner").SelectedItemPosition);
+        }
+
+        [Fact]
+        public void InteractionDiagramDrawsItsValues()
+        {
+            ShowAllTools();
+            OpenBehindProCheck(ToolsEnum.Eng_SectionDesign_AxialBending);
+            Device.Run("menu Fill default data");
+            Device.Run("pick #cmbCalculationMode 1");
+            Device.Run("type #numAs_in 14");
+            var screen = Device.Run("type #numAs1_in 14");
+            Assert.Matches(@"InteractionDiagramView #ctlDiagram drew: .*M \(tf\.m\) \| N \(tf\) \| \(", screen);
+        }
+
+        [Fact]
+        public void PointsGridKeepsItsVerticesInOrderAfterADelete()
+        {
+            ShowAllTools();
+            OpenBehindProCheck(ToolsEnum.Math_AnalyticGeometry_IrregularPolygon);
+            for (int i = 0; i < 4; i++)
+                Device.Run("tap #ibtnInsertAfter");
+            var boxes = Regex.Matches(Device.Screen(), @"\[(\d+)\] EditText #txt[XY]").Select(m => "@" + m.Groups[1].Value).ToList();
+            var values = new[] { "0", "0", "9", "9", "4", "0", "4", "3" };
+            for (int i = 0; i < 8; i++)
+                Device.Run("type " + boxes[i] + " " + values[i]);
+            Device.Run("type " + boxes[2] + " 9"); // focuses P2, the row Delete removes
+            Device.Run("tap #ibtnDelete");
+            Device.Run("back");
+            OpenBehindProCheck(ToolsEnum.Math_AnalyticGeometry_IrregularPolygon);
+            var screen = Device.Screen();
+            // (0,0), (4,0), (4,3): perimeter 12, area 6.
+            Assert.Contains("TextView #lblTitle \"P3\"", screen);
+            Assert.DoesNotContain("\"P4\"", screen);
+            Assert.Contains("EditText #txtValue \"12\"", screen);
+            Assert.Contains("EditText #txtValue \"6\"", screen);
         }
 
         [Fact]
