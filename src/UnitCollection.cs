@@ -50,7 +50,7 @@ namespace EvleTix
         internal string UnitName;
         internal string UnitSymbol;
         internal double UnitFactor;
-        internal EditText TextControl { get; set; }
+        internal EditText TextControl;
 
         internal UnitItem() { }
 

@@ -280,8 +280,7 @@ namespace EvleTix.Tools
                 return;
             }
 
-            // Results are cleared only when every numeric input is invalid. If at least one is
-            // valid, the calculation still runs.
+            // Results are cleared when a numeric input is invalid.
             if (!CheckMissingValues())
             {
                 ClearResult();
@@ -297,9 +296,8 @@ namespace EvleTix.Tools
 
         private bool CheckMissingValues()
         {
-            // This returns false only when no input holds a valid value. One valid length is
-            // enough to proceed.
-            if (AllInputControls.All(nc => !nc.IsValidValue))
+            // A two-way slab needs both lengths, so one invalid length stops the calculation.
+            if (!AllInputControls.All(nc => nc.IsValidValue))
             {
                 return false;
             }

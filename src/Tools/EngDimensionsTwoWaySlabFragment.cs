@@ -211,9 +211,8 @@ namespace EvleTix.Tools
 
         private bool CheckMissingValues()
         {
-            // This returns false only when both lengths are invalid. A single valid length still
-            // lets the calculation run.
-            if (AllInputControls.All(nc => !nc.IsValidValue))
+            // A two-way slab needs both lengths, so one invalid length stops the calculation.
+            if (!AllInputControls.All(nc => nc.IsValidValue))
             {
                 return false;
             }

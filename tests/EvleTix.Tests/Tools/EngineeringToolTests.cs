@@ -59,6 +59,18 @@ public class EngineeringToolTests
     }
 
     [Fact]
+    public void TwoWaySlab_ContinuousEdgesCount_AndBothLengthsAreNeeded()
+    {
+        Open(ToolsEnum.Eng_Dimensions_TwoWaySlab);
+        Type("#numLengthX=5;#numLengthY=4");
+        Ok(Device.Run("tap #chkTop"));
+        // (2 (5000 + 4000) - 0.24 * 5000) / 140 mm
+        Expect("#numMinThickness=12");
+        Type("#numLengthY=");
+        Assert.Equal("", Box("#numMinThickness").Text);
+    }
+
+    [Fact]
     public void Bending_ReinforcementOfARectangle()
     {
         Open(ToolsEnum.Eng_SectionDesign_Bending);

@@ -106,6 +106,7 @@ static class ToolScreen
     /// <summary>A NumericWithUnit's value in the library's units (N, mm).</summary>
     internal static double Std(string id) => Device.Activity.FindViewById<EvleTix.Controls.NumericWithUnit>(IdOf(id)).Value;
 
+    /// <summary>Checks a NumericWithUnit's value, which it reads back from the digits it shows (so to 0.3 %).</summary>
     internal static void ExpectStd(string id, double want) =>
         Assert.True(Math.Abs(Std(id) - want) <= 3e-3 * Math.Abs(want), id + " is " + Std(id) + ", expected " + want);
 
