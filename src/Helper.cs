@@ -143,10 +143,12 @@ namespace EvleTix
 			// Very large values use up to 10 significant digits (exponent form when needed)
 			// instead of a long grouped string; very small ones use the default form so they do
 			// not round to 0.
+			if (no == 0)
+				no = 0; // no "-0": .NET prints the sign of a negative zero, Android's runtime did not
 			if (Math.Abs(no) > 1E10)
 				return no.ToString("G10", ci);
 			else if (Math.Abs(no) < 1E-5)
-				return no.ToString(ci);
+				return no.ToString("G15", ci);
 			else
 				return no.ToString(@"#,##0.############", ci);
 		}

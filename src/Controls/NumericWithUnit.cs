@@ -35,7 +35,7 @@ namespace EvleTix.Controls
 
         Context context;
 
-        UnitTypes unitType;
+        UnitTypes unitType = UnitTypes.Currency;
 
         string hint;
         string unitOverride;

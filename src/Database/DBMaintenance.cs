@@ -1,5 +1,6 @@
 using Android.Content;
 using Android.App;
+using Android.Bluetooth;
 using SQLite;
 using System;
 using System.IO;

@@ -490,13 +490,13 @@ namespace EvleTix.Library
         {
             // Angle and None get no space, so the degree sign sits directly after the number.
             var showSpace = !(UnitType == UnitTypes.Angle || UnitType == UnitTypes.None);
-            return ConvertUnit(UnitType, Value, false, RoundValue).ToString(ci) + (showSpace ? " " : "") + GetCurrentUnitName(UnitType, Languages.English, false);
+            return ConvertUnit(UnitType, Value, false, RoundValue).ToString("G15", ci) + (showSpace ? " " : "") + GetCurrentUnitName(UnitType, Languages.English, false);
         }
 
         public string ConvertUnitStandardString(UnitTypes UnitType, double Value, bool RoundValue, Languages Language)
         {
             var showSpace = !(UnitType == UnitTypes.Angle || UnitType == UnitTypes.None);
-            return ConvertUnit(UnitType, Value, false, RoundValue).ToString(ci) + (showSpace ? " " : "") + GetCurrentUnitName(UnitType, Language, false);
+            return ConvertUnit(UnitType, Value, false, RoundValue).ToString("G15", ci) + (showSpace ? " " : "") + GetCurrentUnitName(UnitType, Language, false);
         }
 
         public string ConvertUnitStandardMultiValue(UnitTypes UnitType, bool AddUnitName, params double[] Values)

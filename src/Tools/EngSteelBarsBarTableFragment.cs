@@ -114,7 +114,7 @@ namespace EvleTix.Tools
             var sb = new StringBuilder();
             int barCountPerRow = 20;
             string tableHeadeOrderedListTD = "<th{1}>{0}</th>";
-            string tableBodyTD = "<td>{0}</td>";
+            string tableBodyTD = "<td>{0:G15}</td>";
 
             #region " head "
 

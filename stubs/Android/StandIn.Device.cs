@@ -5,7 +5,7 @@
 //   Device.Run(string command)           run one command and return the screen text (an error line first when it failed):
 //                                        screen | tap T | longtap T | type T TEXT | pick T ITEM | menu [ITEM] | home | back | jobs | wait MS
 //                                        T is #idName, @N (number on the last screen) or a visible text (for type: a label names the next EditText).
-//   Device.Screen()                      the screen text: activity + title, visible views `[N] Type #id "text"`, dialog, toasts, notifications, opened intents.
+//   Device.Screen()                      the screen text: activity + title (and "right to left" when laid out so), visible views `[N] Type #id "text"`, dialog, toasts, notifications, opened intents.
 //   Device.Find<T>(string target)       the view a target names on the current screen (null if none), e.g. Device.Find<EditText>("#txtValue").
 //   Device.Activity                      the current activity.
 //   Device.Stop()                        the person leaves the app (current activity paused and stopped), as on quit.
@@ -289,6 +289,10 @@ namespace Android.StandIn
             return null;
         }
 
+        // Android lays an app out right to left when its manifest supports it and the locale is written right to left.
+        static bool RightToLeft(Activity a) => a.Resources.Configuration.Language is "ar" or "fa" or "he" or "iw" or "ur"
+            && File.ReadAllText(Path.Combine(Host.AppFolder, "AndroidManifest.xml")).Contains("supportsRtl=\"true\"");
+
         static string Quote(string s) => "\"" + s.Replace("\r\n", "\n").Replace("\r", "\n").Replace("\n", "\\n") + "\"";
 
         public static string Screen()
@@ -297,7 +301,7 @@ namespace Android.StandIn
             var sb = new StringBuilder();
             var a = Activity;
             if (a == null) sb.AppendLine("== (no app on the screen: it has closed)");
-            else sb.AppendLine("== " + a.GetType().Name + (a.Title is string title ? " — " + title : ""));
+            else sb.AppendLine("== " + a.GetType().Name + (a.Title is string title ? " — " + title : "") + (RightToLeft(a) ? " (right to left)" : ""));
             bool dialogShown = false;
             for (int i = 0; i < targets.Count; i++)
             {

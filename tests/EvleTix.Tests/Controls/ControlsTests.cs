@@ -6,7 +6,6 @@ using Xunit;
 
 namespace EvleTix.Tests.Controls
 {
-    [Collection("Device")]
     public class ControlsTests
     {
         static void ShowAllTools()
@@ -20,14 +19,6 @@ namespace EvleTix.Tests.Controls
         {
             ShowAllTools();
             return Device.Run("tap " + tool);
-        }
-
-        // A pro tool opens from the list as MainActivity.ToolItemClicked opens it after its pro check.
-        static void OpenBehindProCheck(ToolsEnum id)
-        {
-            var fragment = EvleTix.Tools._ToolManager.GetToolFragment(Global.Data.Tools.GetToolByID(id));
-            ((MainActivity)Device.Activity).SupportFragmentManager.BeginTransaction().Replace(Resource.Id.frmPlace, fragment).AddToBackStack(null).Commit();
-            Device.Settle(2000);
         }
 
         static string Text(string target) => Device.Find<EditText>(target).Text;
@@ -75,7 +66,7 @@ namespace EvleTix.Tests.Controls
         public void InteractionDiagramDrawsItsValues()
         {
             ShowAllTools();
-            OpenBehindProCheck(ToolsEnum.Eng_SectionDesign_AxialBending);
+            Tools.ToolScreen.OpenAgain(ToolsEnum.Eng_SectionDesign_AxialBending);
             Device.Run("menu Fill default data");
             Device.Run("pick #cmbCalculationMode 1");
             Device.Run("type #numAs_in 14");
@@ -87,7 +78,7 @@ namespace EvleTix.Tests.Controls
         public void PointsGridKeepsItsVerticesInOrderAfterADelete()
         {
             ShowAllTools();
-            OpenBehindProCheck(ToolsEnum.Math_AnalyticGeometry_IrregularPolygon);
+            Tools.ToolScreen.OpenAgain(ToolsEnum.Math_AnalyticGeometry_IrregularPolygon);
             for (int i = 0; i < 4; i++)
                 Device.Run("tap #ibtnInsertAfter");
             var boxes = Regex.Matches(Device.Screen(), @"\[(\d+)\] EditText #txt[XY]").Select(m => "@" + m.Groups[1].Value).ToList();
@@ -97,7 +88,7 @@ namespace EvleTix.Tests.Controls
             Device.Run("type " + boxes[2] + " 9"); // focuses P2, the row Delete removes
             Device.Run("tap #ibtnDelete");
             Device.Run("back");
-            OpenBehindProCheck(ToolsEnum.Math_AnalyticGeometry_IrregularPolygon);
+            Tools.ToolScreen.OpenAgain(ToolsEnum.Math_AnalyticGeometry_IrregularPolygon);
             var screen = Device.Screen();
             // (0,0), (4,0), (4,3): perimeter 12, area 6.
             Assert.Contains("TextView #lblTitle \"P3\"", screen);

@@ -22,14 +22,20 @@ public class ScreensTests
     }
 
     [Fact]
-    public void Options_Language_RecreatesMainInArabic()
+    public void Options_Language_RecreatesMainInArabicRightToLeft_AndEnglishAgain()
     {
         Start();
         Nav("Options");
         var screen = Run("tap Language", "tap العربية", "back");
         Assert.IsType<MainActivity>(Device.Activity);
+        Assert.StartsWith("== MainActivity — المفضلة (right to left)", screen);
+        Assert.True(Helper.IsRightToLeft(Device.Activity));
         Assert.Contains("#tvTitle \"كل الأدوات\"", screen);
         Assert.Contains("#vgProVersionWaringStore \"النسخة المجانية\"", screen);
+        screen = Run("tap الخيارات", "tap اللغة", "tap English", "back");
+        Assert.StartsWith("== MainActivity — Favourite\n", screen);
+        Assert.False(Helper.IsRightToLeft(Device.Activity));
+        Assert.Contains("#tvTitle \"All tools\"", screen);
     }
 
     [Fact]
@@ -98,16 +104,13 @@ public class ScreensTests
     public void BarsCalculator_BehindProCheck_FillsTheAreaItIsGiven()
     {
         Start();
-        Nav("Structural engineering", "Section design");
-        Run("tap Bending", "menu Fill default data");
-        Assert.Contains("-- dialog: Bar calculator", Run("tap #btnDialog"));
-        Run("tap Close");
         // Started as StartBarsCalculatorActivity does once its pro check passes.
         Device.Activity.StartActivity(new Intent(Device.Activity, typeof(BarsCalculatorActivity)).PutExtra("bar_area", 500.0));
         var screen = Run("screen");
         Assert.IsType<BarsCalculatorActivity>(Device.Activity);
         Assert.Equal("5", Device.Find<EvleTix.Controls.NumericWithUnit>("#numArea").ValueString);
-        Assert.Contains("#lstResults", screen);
+        // The smallest group of Ø12/Ø14 covering 5 cm²: 2 × 1.131 + 2 × 1.539 = 5.34 cm².
+        Assert.Contains("#Text1 \"01)  2Ø12 + 2Ø14 = 5.34 cm²\"", screen);
     }
 
     [Fact]

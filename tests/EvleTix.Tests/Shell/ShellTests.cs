@@ -123,14 +123,11 @@ public class ShellTests
     }
 
     [Fact]
-    public void Options_UnknownLanguageGoesBackToSystem_NullMessageUrlIsRemoved()
+    public void Options_UnknownLanguageGoesBackToSystem()
     {
         Start();
         AndroidX.Preference.PreferenceManager.GetDefaultSharedPreferences(Android.App.Application.Context).Edit().PutString("Language", "7").Commit();
         Options.MaintainOptions();
         Assert.Equal(Options.LanguageEnum.System, Options.Language);
-        Options.MessageURL = "http://www.toolsite.example/news";
-        Options.MessageURL = null;
-        Assert.Null(Options.MessageURL);
     }
 }

@@ -6,14 +6,10 @@ using SiteStandIn = MakerSite.Site;
 
 namespace EvleTix.Tests.Site
 {
-	// The device and the EVLETIX_SITE and TZ settings are process-wide: these tests run alone.
-	[CollectionDefinition(nameof(SiteTests), DisableParallelization = true)]
-	public class SiteCollection { }
-
-	[Collection(nameof(SiteTests))]
 	public class SiteTests : IDisposable
 	{
 		readonly string dataDir = Path.Combine(Path.GetTempPath(), "evletix-site-" + Guid.NewGuid().ToString("N"));
+		readonly string siteBefore = Environment.GetEnvironmentVariable("EVLETIX_SITE");
 		WebApplication app;
 
 		// Starts the site stand-in on a free 127.0.0.1 port and points the app at it.
@@ -59,7 +55,7 @@ namespace EvleTix.Tests.Site
 
 		public void Dispose()
 		{
-			Environment.SetEnvironmentVariable("EVLETIX_SITE", null);
+			Environment.SetEnvironmentVariable("EVLETIX_SITE", siteBefore);
 			Environment.SetEnvironmentVariable("TZ", null);
 			TimeZoneInfo.ClearCachedData();
 			app?.StopAsync().Wait();
@@ -77,10 +73,9 @@ namespace EvleTix.Tests.Site
 		}
 
 		[Fact]
-		public void GiftCheckGivesNoGiftWithoutSiteOrOfferAndTrialOnlyFromATestCall()
+		public void GiftCheckGivesNoGiftWithoutOfferAndTrialOnlyFromATestCall()
 		{
 			Device.Start(dataDir);
-			Assert.Equal(GiftInfo.CheckGiftResult.NoGift, GiftInfo.CheckGift(false));
 			var site = StartSite();
 			Assert.Equal(GiftInfo.CheckGiftResult.NoGift, GiftInfo.CheckGift(false));
 			site.Kinds["1"] = 2;

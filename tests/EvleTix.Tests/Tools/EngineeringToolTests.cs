@@ -1,6 +1,8 @@
 // Engineering tools in the default units (cm, m, tf, tf.m, kgf/cm²): values worked out by hand, or by the library from the
 // same inputs where the code's formula is long.
 using Android.StandIn;
+using Android.Views;
+using Android.Widget;
 using EvleTix.Library.Concrete.SyrianCode;
 using EvleTix.Library.Concrete.SyrianCode.ElementDesign;
 using EvleTix.Library.Concrete.SyrianCode.SectionDesign;
@@ -9,7 +11,6 @@ using static EvleTix.Tests.Tools.ToolScreen;
 
 namespace EvleTix.Tests.Tools;
 
-[Collection(nameof(ToolScreen))]
 public class EngineeringToolTests
 {
     [Theory]
@@ -56,6 +57,14 @@ public class EngineeringToolTests
         Open(tool);
         Type(inputs);
         Expect(expected);
+    }
+
+    [Fact]
+    public void SectionProperties_InputsAndResultsShowTheirUnits()
+    {
+        Open(ToolsEnum.Eng_SectionProperties_Ring);
+        string Unit(View v) => v.FindViewById<TextView>(Resource.Id.lblUnit).Text;
+        Assert.Equal(("mm", "mm4"), (Unit((View)Box("R1").Parent), Unit(Device.Activity.FindViewById(Resource.Id.numIx1))));
     }
 
     [Fact]
@@ -161,7 +170,7 @@ public class EngineeringToolTests
         Type("#txtManualNo1=4;#txtManualNo2=0");
         Assert.Equal("6.16 cm²", View("lblSteelArea").Text);
         Type("#numArea=6");
-        Assert.Contains("\"01)  4Ø12 + 1Ø14 = 6.06", Device.Screen());
+        Assert.Contains("\"01)  4Ø12 + 1Ø14 = 6.06 cm²\"", Device.Screen());
     }
 
     [Fact]
@@ -183,7 +192,7 @@ public class EngineeringToolTests
         Open(ToolsEnum.Eng_SteelBars_BarTable);
         string page = Device.Screen();
         Assert.Contains("Steel Volume Weight: 7.85 tf/m³", page);
-        Assert.Contains("1037.70.888", page);
+        Assert.Contains("1037.70.88893.812", page);
     }
 
     [Fact]

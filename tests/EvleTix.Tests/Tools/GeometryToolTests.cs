@@ -3,7 +3,6 @@ using Xunit;
 
 namespace EvleTix.Tests.Tools;
 
-[Collection(nameof(ToolScreen))]
 public class GeometryToolTests
 {
     [Theory]

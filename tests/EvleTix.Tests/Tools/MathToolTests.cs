@@ -4,7 +4,6 @@ using static EvleTix.Tests.Tools.ToolScreen;
 
 namespace EvleTix.Tests.Tools;
 
-[Collection(nameof(ToolScreen))]
 public class MathToolTests
 {
     [Theory]

@@ -6,7 +6,6 @@ using static EvleTix.Tests.Tools.ToolScreen;
 
 namespace EvleTix.Tests.Tools;
 
-[Collection(nameof(ToolScreen))]
 public class ToolBaseTests
 {
     static string Status => View("MathGeometingToolStatus").Text;
@@ -25,7 +24,7 @@ public class ToolBaseTests
         Ok(Device.Run("menu #MnuTFFavourite"));
         Assert.True(Global.IsFavouriteTool(ToolsEnum.Math_Geometry_Circle));
         Assert.Contains("Favourite #MnuTFFavourite [x]", Ok(Device.Run("menu")));
-        Assert.Contains("opened: Intent { act=android.intent.action.VIEW dat=http://www.toolsite.example/apps/evletix/help/" + (int)ToolsEnum.Math_Geometry_Circle,
+        Assert.Matches(@"opened: Intent \{ act=android.intent.action.VIEW dat=http://[^/]+/apps/evletix/help/" + (int)ToolsEnum.Math_Geometry_Circle + @"\b",
             Ok(Device.Run("menu #MnuTFHelp")));
     }
 

@@ -8,9 +8,6 @@ using Xunit;
 
 namespace EvleTix.Tests.Tools;
 
-[CollectionDefinition(nameof(ToolScreen), DisableParallelization = true)]
-public class ToolCollection { }
-
 static class ToolScreen
 {
     static int runs;

@@ -5,7 +5,6 @@ using static EvleTix.Tests.Tools.ToolScreen;
 
 namespace EvleTix.Tests.Tools;
 
-[Collection(nameof(ToolScreen))]
 public class UnitConverterTests
 {
     [Theory]
