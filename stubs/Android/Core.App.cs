@@ -14,7 +14,7 @@ using Android.Widget;
 
 namespace Android.App
 {
-    public enum Result { Canceled = 0, Ok = -1, FirstUser = 1 }
+    public enum Result { Canceled = 0, Ok = -1 }
 
     [AttributeUsage(AttributeTargets.Class)]
     public sealed class ActivityAttribute : Attribute
@@ -33,7 +33,7 @@ namespace Android.App
         public static Context Context => Instance;
     }
 
-    public class Activity : ContextThemeWrapper
+    public class Activity : Android.Views.ContextThemeWrapper
     {
         internal readonly FrameLayout Content;
         internal Android.StandIn.Menu OptionsMenu;
@@ -58,10 +58,8 @@ namespace Android.App
         public View FindViewById(int id) => Content.FindViewById(id);
         public virtual void SetContentView(int layoutResID) { Content.RemoveAllViews(); LayoutInflater.Inflate(layoutResID, Content, true); }
         protected virtual void OnCreate(Bundle savedInstanceState) { }
-        protected virtual void OnStart() { }
         protected virtual void OnResume() { }
         protected virtual void OnPause() { }
-        protected virtual void OnStop() { }
         protected virtual void OnDestroy() { }
         protected virtual void OnSaveInstanceState(Bundle outState) { }
         protected virtual void OnActivityResult(int requestCode, [GeneratedEnum] Result resultCode, Intent data) { }
@@ -81,10 +79,8 @@ namespace Android.App
         public override void StartActivity(Intent intent) => Host.StartActivity(this, intent, -1);
 
         internal void HostCreate(Bundle b) => OnCreate(b);
-        internal void HostStart() => OnStart();
         internal void HostResume() => OnResume();
         internal void HostPause() => OnPause();
-        internal void HostStop() => OnStop();
         internal void HostDestroy() => OnDestroy();
         internal void HostSave(Bundle b) => OnSaveInstanceState(b);
         internal void HostResult(int requestCode, Result resultCode, Intent data) => OnActivityResult(requestCode, resultCode, data);
@@ -94,49 +90,33 @@ namespace Android.App
     {
         internal readonly FrameLayout Content;
         internal string TitleText;
-        internal bool Cancelable = true;
-        bool created;
         public Dialog(Context context) { Context = context; Content = new FrameLayout(context) { Id = 16908290 }; }
-        public Dialog(Context context, int themeResId) : this(context) { }
         public Context Context { get; }
         public bool IsShowing { get; private set; }
         public event EventHandler DismissEvent;
-        public event EventHandler CancelEvent;
         public T FindViewById<T>(int id) where T : View => Content.FindViewById<T>(id);
         public virtual void SetContentView(int layoutResID) { Content.RemoveAllViews(); LayoutInflater.From(Context).Inflate(layoutResID, Content, true); }
         public virtual void SetContentView(View view) { Content.RemoveAllViews(); Content.AddView(view); }
         public virtual void SetTitle(string title) => TitleText = title;
         public virtual void SetTitle(int titleId) => TitleText = Context.Resources.GetString(titleId);
-        public virtual void SetCancelable(bool flag) => Cancelable = flag;
-        protected virtual void OnCreate(Bundle savedInstanceState) { }
-        protected virtual void OnStart() { }
-        protected virtual void OnStop() { }
-        public virtual void Create() { if (!created) { created = true; OnCreate(null); } }
         public virtual void Show()
         {
-            Create();
             if (IsShowing) return;
-            IsShowing = true; Host.Dialogs.Add(this); OnStart();
+            IsShowing = true; Host.Dialogs.Add(this);
         }
         public virtual void Dismiss()
         {
             if (!IsShowing) return;
-            IsShowing = false; Host.Dialogs.Remove(this); OnStop();
+            IsShowing = false; Host.Dialogs.Remove(this);
             DismissEvent?.Invoke(this, EventArgs.Empty);
         }
-        public virtual void Cancel() { CancelEvent?.Invoke(this, EventArgs.Empty); Dismiss(); }
-        public virtual void OnBackPressed() { if (Cancelable) Cancel(); }
+        public virtual void OnBackPressed() => Dismiss();
     }
 }
 
 namespace Android.Support.V7.App
 {
     public class AppCompatActivity : AndroidX.AppCompat.App.AppCompatActivity { }
-}
-
-namespace AndroidX.Core.App
-{
-    public class ComponentActivity : Android.App.Activity { }
 }
 
 namespace AndroidX.Core.Content
@@ -186,7 +166,6 @@ namespace AndroidX.Activity.Result
     public abstract class ActivityResultLauncher : Java.Lang.Object
     {
         public abstract void Launch(Java.Lang.Object input);
-        public virtual void Unregister() { }
         internal sealed class Launcher : ActivityResultLauncher
         {
             readonly Android.App.Activity activity; readonly IActivityResultCallback callback;
@@ -236,7 +215,6 @@ namespace AndroidX.AppCompat.App
     public class AppCompatDialog : Android.App.Dialog
     {
         public AppCompatDialog(Context context) : base(context) { }
-        public AppCompatDialog(Context context, int theme) : base(context) { }
     }
 
     public class AlertDialog : AppCompatDialog
@@ -293,6 +271,7 @@ namespace AndroidX.AppCompat.Widget
         public LinearLayoutCompat(Context context) : base(context) { }
         public LinearLayoutCompat(Context context, IAttributeSet attrs) : base(context, attrs) { }
     }
+
     public class SearchView : LinearLayoutCompat
     {
         string query = "";
@@ -340,9 +319,9 @@ namespace AndroidX.DrawerLayout.Widget
         public DrawerLayout(Context context, IAttributeSet attrs, int defStyle) : base(context, attrs) { }
         public bool IsDrawerOpen(int gravity) => open;
         public void OpenDrawer(int gravity) => open = true;
-        public void CloseDrawers() { if (!open) return; open = false; var d = GetChildAt(1); DrawerClosed?.Invoke(this, new DrawerClosedEventArgs(d)); }
+        public void CloseDrawers() { if (!open) return; open = false; DrawerClosed?.Invoke(this, new DrawerClosedEventArgs()); }
         internal override IEnumerable<View> ScreenChildren => open ? Children.Skip(1) : Children.Take(1);
         public event EventHandler<DrawerClosedEventArgs> DrawerClosed;
-        public class DrawerClosedEventArgs : EventArgs { public DrawerClosedEventArgs(View drawerView) { DrawerView = drawerView; } public View DrawerView { get; } }
+        public class DrawerClosedEventArgs : EventArgs { }
     }
 }

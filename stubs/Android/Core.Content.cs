@@ -40,8 +40,6 @@ namespace Android.Content
     public class ContextWrapper : Context
     {
         Resources resources;
-        public ContextWrapper() { }
-        public ContextWrapper(Context @base) { resources = (@base as ContextWrapper)?.resources; }
         public override Permission CheckSelfPermission(string permission) => Host.Permissions.Contains(permission) ? Permission.Granted : Permission.Denied;
         public override Context CreateConfigurationContext(Configuration overrideConfiguration) => new ContextWrapper { resources = new Resources(new Configuration(overrideConfiguration)) };
         public override ISharedPreferences GetSharedPreferences(string name, FileCreationMode mode) => Host.GetPreferences(name);
@@ -118,7 +116,7 @@ namespace Android.Content
 
     public class ActivityNotFoundException : Java.Lang.RuntimeException { public ActivityNotFoundException() { } public ActivityNotFoundException(string message) : base(message) { } }
 
-    public interface IDialogInterface : IJavaObject { void Cancel(); void Dismiss(); }
+    public interface IDialogInterface : IJavaObject { void Dismiss(); }
     public class DialogClickEventArgs : EventArgs { public DialogClickEventArgs(int which) { Which = which; } public int Which { get; } }
 
     public interface ISharedPreferences : IJavaObject

@@ -15,6 +15,7 @@ namespace Android.Provider
 {
     public sealed class Settings : Java.Lang.Object
     {
+        public class NameValueTable : Java.Lang.Object { }
         public class Secure : NameValueTable
         {
             public const string AndroidId = "android_id";
@@ -26,7 +27,6 @@ namespace Android.Provider
                 return File.ReadAllText(file).Trim();
             }
         }
-        public class NameValueTable : Java.Lang.Object { }
     }
 }
 

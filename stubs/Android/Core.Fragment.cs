@@ -27,19 +27,10 @@ namespace AndroidX.Fragment.App
         public int Id { get; internal set; }
         public string Tag { get; internal set; }
         public bool IsAdded => Manager != null && Manager.Added.Contains(this);
-        public virtual void OnAttach(Context context) { }
         public virtual void OnCreate(Bundle savedInstanceState) { }
         public virtual View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState) => null;
-        public virtual void OnViewCreated(View view, Bundle savedInstanceState) { }
-        public virtual void OnActivityCreated(Bundle savedInstanceState) { }
         public virtual void OnViewStateRestored(Bundle savedInstanceState) { }
-        public virtual void OnStart() { }
-        public virtual void OnResume() { }
         public virtual void OnPause() { }
-        public virtual void OnStop() { }
-        public virtual void OnDestroyView() { }
-        public virtual void OnDestroy() { }
-        public virtual void OnDetach() { }
         public virtual void OnSaveInstanceState(Bundle outState) { }
         public virtual void OnCreateOptionsMenu(IMenu menu, MenuInflater inflater) { }
         public virtual bool OnOptionsItemSelected(IMenuItem item) => false;
@@ -56,23 +47,20 @@ namespace AndroidX.Fragment.App
         public virtual int Show(FragmentTransaction transaction, string tag) { dismissed = false; transaction.Add(this, tag); return transaction.Commit(); }
         public virtual Android.App.Dialog OnCreateDialog(Bundle savedInstanceState) => new Android.App.Dialog(Activity);
         public virtual void OnDismiss(IDialogInterface dialog) => Remove();
-        public virtual void OnCancel(IDialogInterface dialog) { }
         void Remove() { if (dismissed) return; dismissed = true; if (IsAdded) Manager.BeginTransaction().Remove(this).CommitAllowingStateLoss(); }
         internal override void HostViewCreated(Bundle saved)
         {
             Dialog = OnCreateDialog(saved);
             if (View != null) Dialog.SetContentView(View);
             Dialog.DismissEvent += Dismissed;
-            Dialog.CancelEvent += Canceled;
         }
         void Dismissed(object sender, EventArgs e) => OnDismiss(Dialog);
-        void Canceled(object sender, EventArgs e) => OnCancel(Dialog);
         internal override void HostStarted() => Dialog?.Show();
         internal override void HostViewDestroyed()
         {
             if (Dialog == null) return;
             var d = Dialog;
-            d.DismissEvent -= Dismissed; d.CancelEvent -= Canceled;
+            d.DismissEvent -= Dismissed;
             d.Dismiss();
             if (!dismissed) { dismissed = true; OnDismiss(d); }
             Dialog = null;
@@ -144,7 +132,7 @@ namespace AndroidX.Fragment.App
             if (f.State < 1 && target >= 1)
             {
                 f.Activity = Activity; f.Manager = this;
-                f.OnAttach(Activity); f.OnCreate(f.SavedState); f.State = 1;
+                f.OnCreate(f.SavedState); f.State = 1;
             }
             if (f.State < 2 && target >= 2)
             {
@@ -154,23 +142,20 @@ namespace AndroidX.Fragment.App
                 f.View = f.OnCreateView(LayoutInflater.From(Activity), container, saved);
                 if (f.View != null && container != null) container.AddView(f.View);
                 f.HostViewCreated(saved);
-                if (f.View != null) f.OnViewCreated(f.View, saved);
-                f.OnActivityCreated(saved);
                 f.OnViewStateRestored(saved);
                 f.SavedState = null; f.State = 2;
             }
-            if (f.State < 3 && target >= 3) { f.OnStart(); f.HostStarted(); f.State = 3; }
-            if (f.State < 4 && target >= 4) { f.OnResume(); f.State = 4; }
+            if (f.State < 3 && target >= 3) { f.HostStarted(); f.State = 3; }
+            if (f.State < 4 && target >= 4) f.State = 4;
             if (f.State == 4 && target < 4) { f.OnPause(); f.State = 3; }
-            if (f.State == 3 && target < 3) { f.OnStop(); f.State = 2; }
+            if (f.State == 3 && target < 3) f.State = 2;
             if (f.State == 2 && target < 2)
             {
-                f.OnDestroyView();
                 f.HostViewDestroyed();
                 if (f.View?.Parent is ViewGroup g) g.RemoveView(f.View);
                 f.View = null; f.State = 1;
             }
-            if (f.State == 1 && target < 1) { f.OnDestroy(); f.OnDetach(); f.State = 0; f.Activity = null; }
+            if (f.State == 1 && target < 1) { f.State = 0; f.Activity = null; }
         }
 
         internal sealed class SavedState

@@ -6,10 +6,9 @@ using Android.Runtime;
 
 namespace Android.Runtime
 {
-    public interface IJavaObject : IDisposable { IntPtr Handle { get; } }
+    public interface IJavaObject : IDisposable { }
     public static class Extensions { public static TResult JavaCast<TResult>(this IJavaObject instance) where TResult : class, IJavaObject => instance as TResult; }
     [AttributeUsage(AttributeTargets.All)] public sealed class GeneratedEnumAttribute : Attribute { }
-    [AttributeUsage(AttributeTargets.All)] public sealed class RegisterAttribute : Attribute { public RegisterAttribute(string name) { } }
     public static class ResourceIdManager { public static void UpdateIdValues() { } }
 }
 
@@ -25,7 +24,6 @@ namespace Java.Lang
         internal object Value;
         public Object() { }
         internal Object(object value) { Value = value; }
-        public IntPtr Handle => IntPtr.Zero;
         public void Dispose() { }
         public override string ToString() => Value?.ToString() ?? GetType().FullName;
         public override bool Equals(object obj) => Value != null && obj is Object o ? Equals(Value, o.Value) : ReferenceEquals(this, obj);
@@ -39,12 +37,10 @@ namespace Java.Lang
         public static explicit operator double(Object value) => Convert.ToDouble(value.Value);
         public static explicit operator bool(Object value) => Convert.ToBoolean(value.Value);
     }
-    public interface ICharSequence : IJavaObject, IEnumerable<char> { int Length(); char CharAt(int index); }
+    public interface ICharSequence : IJavaObject, IEnumerable<char> { }
     public sealed class String : Object, ICharSequence
     {
         public String(string s) : base(s) { }
-        public int Length() => ((string)Value).Length;
-        public char CharAt(int index) => ((string)Value)[index];
         public IEnumerator<char> GetEnumerator() => ((string)Value).GetEnumerator();
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }

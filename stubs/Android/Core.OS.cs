@@ -50,13 +50,7 @@ namespace Android.OS
 
 namespace Android.Util
 {
-    public interface IAttributeSet : IJavaObject
-    {
-        int AttributeCount { get; }
-        string GetAttributeName(int index);
-        string GetAttributeValue(int index);
-        string GetAttributeValue(string namespaceURI, string name);
-    }
+    public interface IAttributeSet : IJavaObject { }
     public class DisplayMetrics : Java.Lang.Object
     {
         public float Density { get; set; } = 1f;

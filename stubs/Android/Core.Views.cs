@@ -13,27 +13,18 @@ using Android.Widget;
 
 namespace Android.Views
 {
+    public class ContextThemeWrapper : ContextWrapper { }
+
     [Flags] public enum GravityFlags { NoGravity = 0, Top = 48, Bottom = 80, Left = 3, Right = 5, Start = 8388611, End = 8388613, Center = 17, CenterVertical = 16, CenterHorizontal = 1, FillHorizontal = 7, FillVertical = 112, Fill = 119 }
-    public enum LayerType { None = 0, Software = 1, Hardware = 2 }
+    public enum LayerType { Software = 1 }
     public enum LayoutDirection { Ltr = 0, Rtl = 1, Inherit = 2, Locale = 3 }
     public enum TextDirection { Inherit = 0, FirstStrong = 1, AnyRtl = 2, Ltr = 3, Rtl = 4, Locale = 5 }
     public enum ViewStates { Visible = 0, Invisible = 4, Gone = 8 }
-
-    public class ContextThemeWrapper : ContextWrapper
-    {
-        public ContextThemeWrapper() { }
-        public ContextThemeWrapper(Context @base, int themeResId) : base(@base) { }
-    }
 
     public interface IViewParent : IJavaObject
     {
         IViewParent Parent { get; }
         void RequestDisallowInterceptTouchEvent(bool disallowIntercept);
-    }
-    public interface IViewManager : IJavaObject
-    {
-        void AddView(View view, ViewGroup.LayoutParams @params);
-        void RemoveView(View view);
     }
 
     public sealed class ViewTreeObserver : Java.Lang.Object
@@ -130,7 +121,7 @@ namespace Android.Views
         public class FocusChangeEventArgs : EventArgs { public FocusChangeEventArgs(bool hasFocus) { HasFocus = hasFocus; } public bool HasFocus { get; } }
     }
 
-    public abstract class ViewGroup : View, IViewParent, IViewManager
+    public abstract class ViewGroup : View, IViewParent
     {
         internal readonly List<View> Children = new();
         public ViewGroup(Context context) : base(context) { }
@@ -223,7 +214,7 @@ namespace Android.Views
 
 namespace Android.Views.InputMethods
 {
-    [Flags] public enum HideSoftInputFlags { None = 0, ImplicitOnly = 1, NotAlways = 2 }
+    [Flags] public enum HideSoftInputFlags { }
     public sealed class InputMethodManager : Java.Lang.Object
     {
         public bool HideSoftInputFromWindow(IBinder windowToken, HideSoftInputFlags flags) => true;

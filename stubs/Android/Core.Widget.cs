@@ -16,11 +16,8 @@ namespace Android.Text
 {
     public class TextChangedEventArgs : EventArgs
     {
-        public TextChangedEventArgs(IEnumerable<char> text, int start, int before, int after) { Text = text; Start = start; BeforeCount = before; AfterCount = after; }
+        public TextChangedEventArgs(IEnumerable<char> text, int start, int before, int after) { Text = text; }
         public IEnumerable<char> Text { get; }
-        public int Start { get; }
-        public int BeforeCount { get; }
-        public int AfterCount { get; }
     }
 }
 
@@ -193,16 +190,11 @@ namespace Android.Widget
     {
         public RadioGroup(Context context) : base(context) { Orientation = Orientation.Vertical; }
         public RadioGroup(Context context, IAttributeSet attrs) : base(context, attrs) { Orientation = Orientation.Vertical; }
-        public int CheckedRadioButtonId => Children.OfType<RadioButton>().FirstOrDefault(r => r.Checked)?.Id ?? -1;
-        public void Check(int id) { if (FindViewById(id) is RadioButton r) r.Checked = true; }
         internal void ChildChecked(CompoundButton b)
         {
             if (!b.Checked) return;
             foreach (var r in Children.OfType<RadioButton>()) if (r != b) r.Checked = false;
-            CheckedChange?.Invoke(this, new CheckedChangeEventArgs(b.Id));
         }
-        public event EventHandler<CheckedChangeEventArgs> CheckedChange;
-        public class CheckedChangeEventArgs : EventArgs { public CheckedChangeEventArgs(int checkedId) { CheckedId = checkedId; } public int CheckedId { get; } }
     }
     public class FrameLayout : ViewGroup
     {
@@ -231,32 +223,29 @@ namespace Android.Widget
         public HorizontalScrollView(Context context) : base(context) { }
         public HorizontalScrollView(Context context, IAttributeSet attrs) : base(context, attrs) { }
     }
+
     public class AbsoluteLayout : ViewGroup
     {
         public AbsoluteLayout(Context context) : base(context) { }
         public AbsoluteLayout(Context context, IAttributeSet attrs) : base(context, attrs) { }
-        public AbsoluteLayout(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs) { }
     }
 
     public interface IAdapter : IJavaObject
     {
         int Count { get; }
-        Java.Lang.Object GetItem(int position);
         long GetItemId(int position);
         View GetView(int position, View convertView, ViewGroup parent);
     }
     public interface IListAdapter : IAdapter { bool IsEnabled(int position); }
-    public interface ISpinnerAdapter : IAdapter { View GetDropDownView(int position, View convertView, ViewGroup parent); }
+    public interface ISpinnerAdapter : IAdapter { }
 
     public abstract class BaseAdapter : Java.Lang.Object, IListAdapter, ISpinnerAdapter
     {
         internal event Action DataChanged;
         public BaseAdapter() { }
         public abstract int Count { get; }
-        public abstract Java.Lang.Object GetItem(int position);
         public abstract long GetItemId(int position);
         public abstract View GetView(int position, View convertView, ViewGroup parent);
-        public virtual View GetDropDownView(int position, View convertView, ViewGroup parent) => GetView(position, convertView, parent);
         public virtual bool IsEnabled(int position) => true;
         public virtual void NotifyDataSetChanged() => DataChanged?.Invoke();
     }
@@ -264,7 +253,6 @@ namespace Android.Widget
     {
         protected BaseAdapter() { }
         public abstract T this[int position] { get; }
-        public override Java.Lang.Object GetItem(int position) { object v = this[position]; return v as Java.Lang.Object ?? (v is string s ? s : new Java.Lang.Object(v)); }
     }
     public class ArrayAdapter : BaseAdapter
     {
@@ -273,7 +261,6 @@ namespace Android.Widget
         readonly List<object> items;
         public ArrayAdapter(Context context, int textViewResourceId, IList objects) { this.context = context; resource = textViewResourceId; items = objects.Cast<object>().ToList(); }
         public override int Count => items.Count;
-        public override Java.Lang.Object GetItem(int position) { var v = items[position]; return v as Java.Lang.Object ?? (v is string s ? s : new Java.Lang.Object(v)); }
         public override long GetItemId(int position) => position;
         public override View GetView(int position, View convertView, ViewGroup parent)
         {
@@ -293,7 +280,6 @@ namespace Android.Widget
         public AdapterView(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs) { }
         internal abstract IAdapter RawAdapter { get; }
         public event EventHandler<ItemClickEventArgs> ItemClick;
-        public event EventHandler<ItemLongClickEventArgs> ItemLongClick;
         public event EventHandler<ItemSelectedEventArgs> ItemSelected;
         public virtual int SelectedItemPosition => selected;
         public virtual void SetSelection(int position) { selected = position; if (this is AbsSpinner) ScheduleSelectionNotify(); }
@@ -328,21 +314,10 @@ namespace Android.Widget
             ItemClick(this, new ItemClickEventArgs(this, view, position, id));
             return true;
         }
-        internal bool PerformItemLongClick(View view, int position)
-        {
-            if (ItemLongClick == null) return false;
-            ItemLongClick(this, new ItemLongClickEventArgs(true, this, view, position, position));
-            return true;
-        }
         public class ItemClickEventArgs : EventArgs
         {
             public ItemClickEventArgs(AdapterView parent, View view, int position, long id) { Parent = parent; View = view; Position = position; Id = id; }
             public AdapterView Parent { get; } public View View { get; } public int Position { get; } public long Id { get; }
-        }
-        public class ItemLongClickEventArgs : EventArgs
-        {
-            public ItemLongClickEventArgs(bool handled, AdapterView parent, View view, int position, long id) { Handled = handled; Parent = parent; View = view; Position = position; Id = id; }
-            public bool Handled { get; set; } public AdapterView Parent { get; } public View View { get; } public int Position { get; } public long Id { get; }
         }
         public class ItemSelectedEventArgs : EventArgs
         {

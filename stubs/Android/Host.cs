@@ -4,7 +4,7 @@
 //   PeripheryService(name)           GetSystemService for "notification", "jobscheduler", "clipboard" (else null)
 //   Notifications / TapNotification / RunJobs   used by the device screen and commands
 // Members here: Reset, DataDir, AppFolder, AppAssembly, PackageName, Activities, CurrentActivity, Dialogs, OpenDialog,
-//   Toasts, OpenedIntents, Logs, Permissions (granted ones kept under DataDir), Focused (the focused view),
+//   Toasts, OpenedIntents, Logs, Permissions (granted ones kept under DataDir), AskedPermissions (requests the person answered), Focused (the focused view),
 //   Post/RunPending/RunOnUiThread (the UI queue), Configuration + Resources (app-wide, current locale),
 //   ResourceName(id) ("type/name"), ResourceId(type, name), ResourcePath(id) (file of an xml/layout/menu id),
 //   ResolveString/ResolveArray ("@string/x", "@array/x" references), GetPreferences(name);
@@ -36,6 +36,7 @@ namespace Android.StandIn
         public static readonly List<Intent> OpenedIntents = new();
         public static readonly List<string> Logs = new();
         public static readonly HashSet<string> Permissions = new();
+        public static readonly List<string> AskedPermissions = new();
         public static Android.Views.View Focused { get; set; }
         public static Configuration Configuration { get; set; } = new Configuration();
         static readonly ConcurrentQueue<Action> queue = new();
@@ -46,7 +47,7 @@ namespace Android.StandIn
 
         public static void Reset(string dataDir, Assembly appAssembly)
         {
-            Activities.Clear(); Dialogs.Clear(); Toasts.Clear(); OpenedIntents.Clear(); Logs.Clear(); prefs.Clear(); resources = null;
+            Activities.Clear(); Dialogs.Clear(); Toasts.Clear(); OpenedIntents.Clear(); AskedPermissions.Clear(); Logs.Clear(); prefs.Clear(); resources = null;
             while (queue.TryDequeue(out _)) { }
             DataDir = dataDir; Directory.CreateDirectory(dataDir);
             Focused = null;

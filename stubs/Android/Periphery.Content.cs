@@ -16,7 +16,7 @@ namespace Android.Content.PM
         public int VersionCode { get; set; }
         public string VersionName { get; set; }
     }
-    [System.Flags] public enum PackageInfoFlags { Activities = 1 }
+    [System.Flags] public enum PackageInfoFlags { }
     public enum Permission { Denied = -1, Granted = 0 }
     public enum ScreenOrientation { Portrait = 1 }
 }

@@ -36,6 +36,8 @@ namespace Android.App
 
 namespace AndroidX.Core.App
 {
+    public class ComponentActivity : Android.App.Activity { }
+
     public class NotificationCompat : Java.Lang.Object
     {
         public const int PriorityMax = 2;

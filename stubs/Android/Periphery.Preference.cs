@@ -121,11 +121,6 @@ namespace AndroidX.Preference
             return row;
         }
     }
-    public class CheckBoxPreference : TwoStatePreference
-    {
-        public CheckBoxPreference(Context context) : base(context) { }
-        internal override CompoundButton CreateButton(Context context) => new CheckBox(context);
-    }
     public class SwitchPreferenceCompat : TwoStatePreference
     {
         public SwitchPreferenceCompat(Context context) : base(context) { }
@@ -213,11 +208,6 @@ namespace AndroidX.Preference
             if (PreferenceScreen == null) return new LinearLayout(Context);
             PreferenceManager.PersistDefaults(PreferenceScreen);
             return PreferenceScreen.CreateView(Context);
-        }
-        public void AddPreferencesFromResource(int preferencesResId)
-        {
-            var screen = PreferenceManager.Inflate(Context, preferencesResId);
-            if (PreferenceScreen == null) PreferenceScreen = screen; else foreach (var c in screen.Children) PreferenceScreen.AddPreference(c);
         }
         public void SetPreferencesFromResource(int preferencesResId, string key)
         {

@@ -20,8 +20,6 @@ namespace Android.Text
         {
             readonly string text;
             public Spanned(string text) { this.text = text; }
-            public int Length() => text.Length;
-            public char CharAt(int index) => text[index];
             public IEnumerator<char> GetEnumerator() => text.GetEnumerator();
             IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
             public override string ToString() => text;

@@ -5,7 +5,7 @@
 //   Device.Run(string command)           run one command and return the screen text (an error line first when it failed):
 //                                        screen | tap T | longtap T | type T TEXT | pick T ITEM | menu [ITEM] | home | back | jobs | wait MS
 //                                        T is #idName, @N (number on the last screen) or a visible text (for type: a label names the next EditText).
-//   Device.Screen()                      the screen text: activity + title (and "right to left" when laid out so), visible views `[N] Type #id "text"`, dialog, toasts, notifications, opened intents.
+//   Device.Screen()                      the screen text: activity + title (and "right to left" when laid out so), visible views `[N] Type #id "text"`, dialog, toasts, permissions asked, notifications, opened intents.
 //   Device.Find<T>(string target)       the view a target names on the current screen (null if none), e.g. Device.Find<EditText>("#txtValue").
 //   Device.Activity                      the current activity.
 //   Device.Stop()                        the person leaves the app (current activity paused and stopped), as on quit.
@@ -35,7 +35,7 @@ namespace Android.StandIn
             public Action Tap, LongTap;
         }
         static readonly List<Target> targets = new();
-        static int shownToasts, shownIntents;
+        static int shownToasts, shownIntents, shownAsked;
         static readonly string home = Environment.GetEnvironmentVariable("HOME") ?? Path.GetTempPath();
 
         public static Activity Activity => Host.CurrentActivity;
@@ -50,7 +50,7 @@ namespace Android.StandIn
             Environment.SetEnvironmentVariable("HOME", dataDir);
             var app = AppDomain.CurrentDomain.GetAssemblies().FirstOrDefault(a => a.GetName().Name == "EvleTix") ?? Assembly.Load("EvleTix");
             Host.Reset(dataDir, app);
-            targets.Clear(); shownToasts = shownIntents = 0;
+            targets.Clear(); shownToasts = shownIntents = shownAsked = 0;
             Android.App.Application.Instance = new Android.App.Application();
             var launcher = app.GetTypes().First(t => t.GetCustomAttribute<ActivityAttribute>()?.MainLauncher == true);
             var intent = new Intent(Intent.ActionMain).AddCategory(Intent.CategoryLauncher).SetComponent(new ComponentName(Android.App.Application.Context, launcher));
@@ -253,7 +253,7 @@ namespace Android.StandIn
                 for (int i = 0; i < a2.Buttons.Count; i++) { int k = i; targets.Add(new Target { Label = "Button", Text = a2.Buttons[i].Text, Depth = 1, Tap = () => a2.ClickButton(k) }); }
         }
 
-        static readonly HashSet<Type> plain = new() { typeof(LinearLayout), typeof(FrameLayout), typeof(ScrollView), typeof(HorizontalScrollView), typeof(TableLayout), typeof(TableRow), typeof(AndroidX.CardView.Widget.CardView), typeof(LinearLayoutCompat), typeof(View) };
+        static readonly HashSet<Type> plain = new() { typeof(LinearLayout), typeof(FrameLayout), typeof(ScrollView), typeof(HorizontalScrollView), typeof(TableLayout), typeof(TableRow), typeof(AndroidX.CardView.Widget.CardView), typeof(View) };
 
         static void Walk(View v, int depth)
         {
@@ -284,7 +284,6 @@ namespace Android.StandIn
             for (View x = v; x != null; x = x.Parent as View)
             {
                 if (x.HasLongClickHandler) { var y = x; return () => y.PerformLongClick(); }
-                if (x.Parent is AbsListView list) { var row = x; int pos = list.Children.IndexOf(row); return () => list.PerformItemLongClick(row, pos); }
             }
             return null;
         }
@@ -333,6 +332,7 @@ namespace Android.StandIn
                 if (d2 is AlertDialog ad2 && ad2.Message != null) sb.AppendLine("   " + Quote(ad2.Message));
             }
             lock (Host.Toasts) for (; shownToasts < Host.Toasts.Count; shownToasts++) sb.AppendLine("toast: " + Quote(Host.Toasts[shownToasts]));
+            for (; shownAsked < Host.AskedPermissions.Count; shownAsked++) sb.AppendLine("-- permission asked: " + Host.AskedPermissions[shownAsked] + " (granted)");
             lock (Host.OpenedIntents) for (; shownIntents < Host.OpenedIntents.Count; shownIntents++) sb.AppendLine("opened: " + Host.OpenedIntents[shownIntents].ToString().Replace("\r", "").Replace("\n", "\\n"));
             return sb.ToString();
         }

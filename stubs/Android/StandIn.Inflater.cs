@@ -18,12 +18,8 @@ namespace Android.StandIn
     {
         readonly List<(string Ns, string Name, string Value)> items;
         internal AttributeSet(XElement e) { items = e.Attributes().Where(a => !a.IsNamespaceDeclaration).Select(a => (a.Name.NamespaceName, a.Name.LocalName, a.Value)).ToList(); }
-        public int AttributeCount => items.Count;
-        public string GetAttributeName(int index) => items[index].Name;
-        public string GetAttributeValue(int index) => items[index].Value;
-        public string GetAttributeValue(string namespaceURI, string name) => items.FirstOrDefault(a => a.Ns == (namespaceURI ?? "") && a.Name == name).Value;
         const string AndroidNs = "http://schemas.android.com/apk/res/android";
-        internal string Android(string name) => GetAttributeValue(AndroidNs, name);
+        internal string Android(string name) => items.FirstOrDefault(a => a.Ns == AndroidNs && a.Name == name).Value;
         internal string Get(string name, bool appFirst) =>
             (appFirst ? items.Where(a => a.Name == name).OrderBy(a => a.Ns == AndroidNs) : items.Where(a => a.Name == name && a.Ns == AndroidNs)).Select(a => a.Value).FirstOrDefault();
     }

@@ -65,7 +65,7 @@ namespace Android.StandIn
         static void Start(Activity a)
         {
             if (a.State >= 2) return;
-            a.HostStart(); a.State = 2;
+            a.State = 2;
             Fragments(a)?.ExecutePendingTransactions();
             Fragments(a)?.Dispatch(3);
         }
@@ -77,7 +77,7 @@ namespace Android.StandIn
             BuildMenu(a);
         }
         static void Pause(Activity a) { a.HostPause(); a.State = 2; Fragments(a)?.Dispatch(3); }
-        static void Stop(Activity a) { a.HostStop(); a.State = 1; Fragments(a)?.Dispatch(2); }
+        static void Stop(Activity a) { a.State = 1; Fragments(a)?.Dispatch(2); }
         static void Destroy(Activity a)
         {
             Fragments(a)?.Dispatch(0);
@@ -157,7 +157,7 @@ namespace Android.StandIn
 
         internal static void RequestPermissions(Activity a, string[] permissions, int requestCode) => Post(() =>
         {
-            foreach (var p in permissions) Grant(p);
+            foreach (var p in permissions) { Grant(p); AskedPermissions.Add(p); }
             a.OnRequestPermissionsResult(requestCode, permissions, permissions.Select(_ => Android.Content.PM.Permission.Granted).ToArray());
         });
     }
