@@ -58,6 +58,9 @@ namespace Android.StandIn
             var timers = Work();
             try { Host.Launch(launcher, intent, null, -1, null, null); } catch (Exception e) { error = Crash(e); }
             error ??= Settle(5000, timers, 100);
+            // A launcher that hands over after a delay (a splash) is waited for, as a person watching the phone would.
+            for (var sw = Stopwatch.StartNew(); error == null && launcher.IsInstanceOfType(Host.CurrentActivity) && sw.ElapsedMilliseconds < 5000;)
+                error = Settle(1000, Work(), 100);
             return (error == null ? "" : error + "\n") + Screen();
         }
 
