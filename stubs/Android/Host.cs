@@ -27,7 +27,9 @@ namespace Android.StandIn
         public static string DataDir { get; set; } = Path.Combine(Path.GetTempPath(), "evletix-device");
         public static string AppFolder { get; set; } = AppContext.BaseDirectory;
         public static Assembly AppAssembly { get; set; }
-        public static string PackageName { get; set; } = "com.zenvovan.evletix";
+        internal static readonly System.Xml.Linq.XNamespace AndroidNs = "http://schemas.android.com/apk/res/android";
+        internal static System.Xml.Linq.XElement Manifest { get; private set; }
+        public static string PackageName => (string)Manifest.Attribute("package");
         public static readonly List<Activity> Activities = new();
         public static Activity CurrentActivity => Activities.LastOrDefault();
         public static readonly List<Dialog> Dialogs = new();
@@ -55,6 +57,7 @@ namespace Android.StandIn
             if (File.Exists(PermissionsFile)) Permissions.UnionWith(File.ReadAllLines(PermissionsFile));
             AppAssembly = appAssembly;
             AppFolder = Path.GetDirectoryName(appAssembly.Location);
+            Manifest = System.Xml.Linq.XElement.Load(Path.Combine(AppFolder, "AndroidManifest.xml"));
             Configuration = new Configuration();
             ids = null;
             uiThread = Environment.CurrentManagedThreadId;

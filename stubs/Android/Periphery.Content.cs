@@ -5,8 +5,8 @@ namespace Android.Content.PM
     {
         public virtual PackageInfo GetPackageInfo(string packageName, PackageInfoFlags flags)
         {
-            var m = System.Xml.Linq.XElement.Load(System.IO.Path.Combine(Android.StandIn.Host.AppFolder, "AndroidManifest.xml"));
-            System.Xml.Linq.XNamespace a = "http://schemas.android.com/apk/res/android";
+            var m = Android.StandIn.Host.Manifest;
+            var a = Android.StandIn.Host.AndroidNs;
             return new PackageInfo { PackageName = packageName, VersionCode = (int)m.Attribute(a + "versionCode"), VersionName = (string)m.Attribute(a + "versionName") };
         }
     }

@@ -293,7 +293,7 @@ namespace Android.StandIn
 
         // Android lays an app out right to left when its manifest supports it and the locale is written right to left.
         static bool RightToLeft(Activity a) => a.Resources.Configuration.Language is "ar" or "fa" or "he" or "iw" or "ur"
-            && File.ReadAllText(Path.Combine(Host.AppFolder, "AndroidManifest.xml")).Contains("supportsRtl=\"true\"");
+            && (bool?)Host.Manifest.Element("application")?.Attribute(Host.AndroidNs + "supportsRtl") == true;
 
         static string Quote(string s) => "\"" + s.Replace("\r\n", "\n").Replace("\r", "\n").Replace("\n", "\\n") + "\"";
 
