@@ -9,14 +9,8 @@ static class ShellDevice
 {
     internal static string NewDataDir() => Path.Combine(Path.GetTempPath(), "evletix-shell-" + Guid.NewGuid().ToString("N"));
 
-    /// <summary>Starts the app and waits for the splash screen to hand over to MainActivity.</summary>
-    internal static string Start(string dataDir = null)
-    {
-        var screen = Device.Start(dataDir ?? NewDataDir());
-        for (int i = 0; i < 100 && Device.Activity is not MainActivity; i++)
-            screen = Device.Run("wait 50");
-        return screen;
-    }
+    /// <summary>Starts the app; the device waits for the splash screen to hand over to MainActivity.</summary>
+    internal static string Start(string dataDir = null) => Device.Start(dataDir ?? NewDataDir());
 
     /// <summary>Runs the commands one by one and returns the last screen; a failed command fails the test.</summary>
     internal static string Run(params string[] commands)
