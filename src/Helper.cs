@@ -173,6 +173,8 @@ namespace EvleTix
 		{
 			// A non-real value is shown as "a +b i" or "a -b i"; the minus comes from the number
 			// itself.
+			if (Math.Round(no.Real, decimals) == 0)
+				no.Real = 0; // no "-0", as in FormatNumber(double)
 			if (no.IsReal)
 				return Math.Round(no.Real, decimals).ToString(ci);
 			else

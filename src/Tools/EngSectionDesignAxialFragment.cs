@@ -446,12 +446,11 @@ namespace EvleTix.Tools
 
             if (CalculationMode == CalculationModesEnum.CalcReinforcement)
             {
-                Result = CalcReinforcement(numN_in.Value, A, D, ctlMaterials.Fc, ctlMaterials.Fy, ctlMaterials.Fyp);
+                Result = CalcReinforcement(numN_in.Value, A, D, ctlMaterials.Fc, ctlMaterials.FyReduced, ctlMaterials.Fyp);
             }
             else if (CalculationMode == CalculationModesEnum.CalcNormalForce)
             {
-                // Capacity mode uses the reduced steel strength and takes no core diameter or
-                // spiral strength.
+                // Capacity mode takes no core diameter or spiral strength.
                 Result = CalcAxialStrength(numAs_in.Value, A, ctlMaterials.Fc, ctlMaterials.FyReduced);
             }
 

@@ -130,8 +130,9 @@ namespace Android.StandIn
             n.State = 1;
             n.HostCreate(saved);
             if (n.Finished) return;
-            if (state >= 2) Start(n);
+            Start(n);
             if (state == 3) Resume(n);
+            else if (state < 2) Stop(n);
         }
 
         internal static void BuildMenu(Activity a)

@@ -58,6 +58,27 @@ public class ConcreteDesignTests
     }
 
     [Fact]
+    public void AxialBending_Tee_AsRectangleOfFlangeWidthAboutItsCentroid_OrOfWebWidth()
+    {
+        // 250 × 600 mm web, 800 × 120 mm flange: gross centroid 226.67 mm from the top, where a rectangle takes h/2,
+        // so the rectangle gets Mu + Nu (h/2 - yg). A small Nu keeps the block in the flange and omega alike.
+        var tee = AxialBending.CalcReinforcementTee(2e8, 1e4, 250, 600, 800, 120, 50, 50, 1, 20, 400);
+        var rect = AxialBending.CalcReinforcementRect(2e8 + 1e4 * (300 - 226.667), 1e4, 800, 600, 50, 50, 1, 20, 400);
+        Assert.Equal(AxialBending.AxialBendingResultStateEnum.ResultOK, tee.State);
+        Assert.Equal(rect.Lower, tee.Lower, rect.Lower * 0.002);
+        // A flange 1 mm wider than the web, with the block deep in the web: about the 250 mm rectangle's steel.
+        var narrow = AxialBending.CalcReinforcementTee(2e8, 2e6, 250, 600, 251, 120, 50, 50, 1, 20, 400);
+        Assert.Equal(AxialBending.CalcReinforcementRect(2e8, 2e6, 250, 600, 50, 50, 1, 20, 400).Lower, narrow.Lower, 5.0);
+    }
+
+    [Fact]
+    public void Bending_TeeStrength_SteelUnderTwoThirdsOfMinimumCountsAsNone()
+    {
+        // Asmin = 343.75 mm² here; 100 mm² is under two thirds of it.
+        Assert.Equal(0, Bending.CalcFlexuralStrengthTee(100, 0, 250, 600, 800, 100, 50, 50, 15, 360).Moment);
+    }
+
+    [Fact]
     public void Column_ShortSlenderAndInvalid()
     {
         var r = Column.DesignColumn(0.9e6, 0.5, 300, 300, 40, 2400, Column.ColumnPositionEnum.Internal, Column.StoryNumberEnum.FirstFromTop, 20, 400);

@@ -94,6 +94,19 @@ public class MathTests
     }
 
     [Fact]
+    public void NDegree_StartsAgainWhereBairstowDoesNotConverge()
+    {
+        static string Roots(params double[] terms)
+        {
+            var task = Task.Run(() => NDegree.Solve(terms));
+            Assert.True(task.Wait(10000), "no roots after 10 s");
+            return string.Join("; ", task.Result.OrderBy(r => r).Select(r => Helper.FormatNumber(r, 4)));
+        }
+        Assert.Equal("-1; 1; 0 -1 i; 0 +1 i", Roots(-1, 0, 0, 0, 1));
+        Assert.Equal("0.8393; -1.4196 -0.6063 i; -1.4196 +0.6063 i", Roots(-2, 0, 2, 1));
+    }
+
+    [Fact]
     public void Units_ConversionRoundingAndNames()
     {
         var u = new Units { DefaultLanguage = Units.Languages.English, Stress = Units.StressUnits.KGperCm2, Reinforcement = Units.ReinforcementUnits.cm2 };

@@ -50,6 +50,15 @@ public class ScreensTests
     }
 
     [Fact]
+    public void Purchase_TwoCodes_RecreateMainWhileStopped_MainComesBackAsLeft()
+    {
+        Start();
+        Nav("Purchase");
+        Run("type #txtActivationCode 1111", "tap Activate", "type #txtActivationCode 2222", "tap Activate", "home");
+        Assert.StartsWith("== MainActivity — Favourite\n", Run("back"));
+    }
+
+    [Fact]
     public void About_ShowsVersionLicenceLinks_AndOpensQUAVEBEXApp()
     {
         Start();

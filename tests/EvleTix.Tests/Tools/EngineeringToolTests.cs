@@ -49,7 +49,7 @@ public class EngineeringToolTests
     [InlineData(nameof(ToolsEnum.Eng_Dimensions_TwoWaySlab), "#numLengthX=5;#numLengthY=4", "#numMinThickness=12.857")]
     [InlineData(nameof(ToolsEnum.Eng_Dimensions_TwoWayRibbedSlab), "#numLengthX=6;#numLengthY=4", "#numMinThicknessInner=16.667;#numMinThicknessOuter=16.667")]
     [InlineData(nameof(ToolsEnum.Eng_Analysis_EquivalentBeamLoads), "#numL1=6;#numL2=4;#numW=1", "#numW1M=1.702;#numW1V=1.334;#numW2M=1.334;#numW2V=1")]
-    [InlineData(nameof(ToolsEnum.Eng_SectionDesign_Axial), "#numB=30;#numH=30;#numN_in=120", "#numAs_out=19.442")]
+    [InlineData(nameof(ToolsEnum.Eng_SectionDesign_Axial), "#numB=30;#numH=40;#numMatFc=150;#numN_in=120", "#numAs_out=21.6")]
     [InlineData(nameof(ToolsEnum.Eng_Others_ConcreteProperties), "#numFc=300", "#numFcCubic=375;#numFct=24.1;#numEco=312199")]
     [InlineData(nameof(ToolsEnum.Eng_SteelBars_MeshWeight), "#txtNo=4;#numArea=20;#numOverlap=0", "#numWeight=0.098646")]
     public void Tool_FromTypedValues(string tool, string inputs, string expected)
@@ -228,6 +228,16 @@ public class EngineeringToolTests
         Expect("#numPeriod=0.1249;#numV=31.76");
         Pick("#cmbCity", "Damascus");
         Expect("#numSS=0.854;#numS1=0.285");
+    }
+
+    [Fact]
+    public void SeismicForce_IbcSpectrumRampsFrom04Sds()
+    {
+        Open(ToolsEnum.Eng_Analysis_SeismicForce);
+        Ok(Device.Run("tap #ibtnBuildingInsertAfter"));
+        Type("#numHeight=1");
+        // T0 = 0.2 Sd1 / Sds = 0.0847 s; Sa = Sds (0.4 + 0.6 T / T0) = 0.794 (0.4 + 0.6 × 0.0488 / 0.0847).
+        Assert.Contains("T = 0.049 s, Sa = 0.592,", Device.Screen());
     }
 
     [Fact]

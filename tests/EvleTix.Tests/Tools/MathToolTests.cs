@@ -12,7 +12,7 @@ public class MathToolTests
     [InlineData(nameof(ToolsEnum.Math_AnalyticGeometry_IntersectionTwoLines), "P1=0,0;P2=2,2;P3=0,2;P4=2,0", "A=1,1")]
     [InlineData(nameof(ToolsEnum.Math_AnalyticGeometry_IntersectionLineAndCircle), "P1=-10,0;P2=10,0;C=0,0;r=5", "A1=-5,0;A2=5,0")]
     [InlineData(nameof(ToolsEnum.Math_AnalyticGeometry_IntersectionTwoCircles), "C=0,0;r=5;C@2=8,0;r@2=5", "A1=4,-3;A2=4,3")]
-    [InlineData(nameof(ToolsEnum.Math_Algebra_GcdLcm), "#txtNo1=8;#txtNo2=12", "#txtGCD=4;#txtLCM=24")]
+    [InlineData(nameof(ToolsEnum.Math_Algebra_GcdLcm), "#txtNo1=4000000000;#txtNo2=-6000000000", "#txtGCD=2000000000;#txtLCM=12000000000")]
     public void Tool_FromTypedValues(string tool, string inputs, string expected)
     {
         Open(tool);

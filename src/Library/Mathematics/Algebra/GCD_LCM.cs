@@ -1,3 +1,5 @@
+using System;
+
 namespace EvleTix.Library.Mathematics.Algebra
 {
     internal static class GCD_LCM
@@ -28,10 +30,10 @@ namespace EvleTix.Library.Mathematics.Algebra
             }
             else
             {
-                result.GCD = CalcGCM(No1, No2);
-                // Divides by the GCD, which is nonzero here because at least one input is nonzero.
-                // The product No1*No2 can overflow long before the division.
-                result.LCM = (No1 * No2) / result.GCD;
+                result.GCD = Math.Abs(CalcGCM(No1, No2));
+                // Divides by the GCD, which is nonzero here because at least one input is nonzero,
+                // before multiplying, so the product does not overflow.
+                result.LCM = Math.Abs(No1 / result.GCD * No2);
             }
 
             return result;

@@ -8,6 +8,7 @@ namespace EvleTix.Library.Mathematics.Equations
 	internal static class NDegree
 	{
 		private const double EPS = 1e-6;
+		private const int MaxIterations = 10000;
 
 		/// <summary>
 		/// A structure representing a complex number.
@@ -98,11 +99,13 @@ namespace EvleTix.Library.Mathematics.Equations
 				return SecondEquation(a[1], a[2]);
 			}
 
-			// Fixed starting guesses; the loop has no iteration limit, so a non-converging case
-			// never returns.
+			// Starts from p = q = 1.5; a step that is not finite, or no convergence within
+			// MaxIterations, starts again from other guesses.
 			double p = 1.5;
 			double q = 1.5;
 			double dp, dq;
+			int iterations = 0;
+			Random random = new Random(n);
 			double[] B = new double[n + 1];
 			double[] C = new double[n];
 
@@ -135,10 +138,16 @@ namespace EvleTix.Library.Mathematics.Equations
 					}
 					return SecondEquation(p, q);
 				}
-				else
+				else if (double.IsFinite(dp) && double.IsFinite(dq) && ++iterations < MaxIterations)
 				{
 					p += dp;
 					q += dq;
+				}
+				else
+				{
+					p = random.NextDouble() * 4 - 2;
+					q = random.NextDouble() * 4 - 2;
+					iterations = 0;
 				}
 			}
 		}

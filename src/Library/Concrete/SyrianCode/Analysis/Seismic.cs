@@ -501,8 +501,8 @@ namespace EvleTix.Library.Concrete.SyrianCode.Analysis
 			var TS = Sd1 / Sds;
 			if (T <= T0)
 			{
-				// The ramp runs from Sd1 at T = 0 up to Sds at T0.
-				return (Sds - Sd1) / T0 * T + Sd1;
+				// The ramp runs from 0.4·Sds at T = 0 up to Sds at T0.
+				return Sds * (0.4f + 0.6f * T / T0);
 			}
 			else if (T <= TS)
 			{

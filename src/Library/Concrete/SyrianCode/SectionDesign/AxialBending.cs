@@ -495,15 +495,112 @@ namespace EvleTix.Library.Concrete.SyrianCode.SectionDesign
 
 
 
+        /// <summary>
+        /// Works as CalcReinforcementRect, with the concrete zone of a T section (the effective
+        /// flange width the Tee bending design uses, then the web b below tf) and moments taken
+        /// about the gross section's centroid yg instead of h/2.
+        /// </summary>
         internal static AxialBendingResult CalcReinforcementTee
             (double Mu, double Nu, double b, double h, double bf, double tf, double a, double d, double beta, double fc, double fy)
         {
 
             AxialBendingResult Output = new AxialBendingResult();
             Output.State = AxialBendingResultStateEnum.ResultOK;
+            if (Mu < 0 || Nu < 0)
+            {
+                Output.State = AxialBendingResultStateEnum.NegativeForce;
+                return Output;
+            }
+            if (d + a >= h || d >= tf || tf + a >= h || b >= bf || b <= 0 || h <= 0 || tf <= 0 || a <= 0 || d <= 0)
+            {
+                Output.State = AxialBendingResultStateEnum.NotValidDimensions;
+                return Output;
+            }
+            double dhat = h - a;
+            double Ac = bf * tf + b * (h - tf);
+            double yg = (bf * tf * tf / 2 + b * (h - tf) * (h + tf) / 2) / Ac;
+            double effectiveFlange = Formulas.GetEffectiveFlangeWidthForStrength(b, bf, tf);
+            double Nc = 85d / 100 * fc * Ac;
+            double omega = CalcOmega(Nu, Nc); //7.2.2-d
 
-            // Always returns UnknownError; no calculation is made for T sections.
-            Output.State = AxialBendingResultStateEnum.UnknownError;
+            double gamma = Bending.YFactor(fc);
+            double M_s = Mu / omega;
+            double N_s = Nu / omega;
+            double e = Mu / Nu;
+            double E = Formulas.E_Steel;
+
+            double c, xi, fp, fs, e_calc, Cc, yc;
+            double ubx = 0d, N_calc = 0d;
+            double tmpC = 0.1 * h;
+
+            c = 1;
+            double tmpSlowDown = 0;
+            int iter = 0;
+            while (true)
+            {
+                iter++;
+                if (iter > 100)
+                {
+                    if (N_calc == 0 || N_calc > 100 * N_s) // Cannot even find the necessary area, Set ubx = 0
+                        ubx = 0;
+                    else if (N_calc < N_s) //Set ubx to -1 to show that the section is weak
+                        ubx = -1;
+                    break;
+                }
+
+                xi = gamma * c;
+                if (xi > h)
+                    xi = h;
+                // Compression zone: flange alone while xi <= tf, else the flange's overhang plus
+                // the web down to xi; yc is its centroid's depth.
+                if (xi <= tf)
+                {
+                    Cc = 85d / 100 * fc * effectiveFlange * xi;
+                    yc = xi / 2;
+                }
+                else
+                {
+                    Cc = 85d / 100 * fc * ((effectiveFlange - b) * tf + b * xi);
+                    yc = ((effectiveFlange - b) * tf * tf / 2 + b * xi * xi / 2) / ((effectiveFlange - b) * tf + b * xi);
+                }
+                e_calc = 0.003 * (dhat - c) / c;
+                double epsil_prime = 0.003 * (c - d) / c;
+                fs = TrimFs(e_calc * E, fy);
+                fp = TrimFs(epsil_prime * E, fy);
+
+                ubx = (M_s - Cc * (yg - yc)) / (beta * fp * (yg - d) + fs * (dhat - yg));
+                if (ubx < 0)
+                {
+                    ubx = (N_s * (e + dhat - yg) - Cc * (dhat - yc)) / (fp * beta * (dhat - d));
+                    if (ubx < 0)
+                        ubx = (N_s * (e - yg + d) + Cc * (yc - d)) / (fs * (dhat - d));
+                }
+                if (ubx > 0)
+                    N_calc = Cc + fp * beta * ubx - fs * ubx;
+                else
+                    N_calc = 0;
+
+                if ((System.Math.Min(N_calc, N_s) / System.Math.Max(N_calc, N_s)) > 0.99)
+                    break;
+
+                if (N_calc > N_s)
+                {
+                    tmpSlowDown = c;
+                    tmpC /= 2;
+                    c -= tmpC;
+                }
+                else
+                {
+                    if (tmpSlowDown > 0)
+                        tmpC /= 2;
+                    c += tmpC;
+                }
+            }
+
+            Output.Lower = ubx;
+            Output.Upper = beta * ubx;
+            Output.Omega = omega;
+            Output.Ratio = (Output.Lower + Output.Upper) / Ac;
             return Output;
         }
     }

@@ -458,11 +458,18 @@ namespace EvleTix.Library.Concrete.SyrianCode.SectionDesign
                 result.State = BendingResultStateEnum.SteelMoreThanMaximum;
                 return result;
             }
-            // Unlike the rectangular check, this always applies the minimum and never drops steel
-            // to zero.
+            // As in the rectangular check, steel under two thirds of Asmin is ignored and otherwise
+            // only 75% is counted.
             if (tension < Asmin)
             {
-                tension = Math.Max(0.75 * tension, (2.0 / 3.0) * Asmin);
+                if (tension < (2.0 / 3.0) * Asmin)
+                {
+                    tension = 0;
+                }
+                else
+                {
+                    tension = 0.75 * tension;
+                }
             }
             double Yfactor = YFactor(fc);
             double Qb = 0.85 * fc;
