@@ -560,8 +560,9 @@ namespace EvleTix.Library.Concrete.SyrianCode.SectionDesign
                 }
                 else
                 {
-                    Cc = 85d / 100 * fc * ((effectiveFlange - b) * tf + b * xi);
-                    yc = ((effectiveFlange - b) * tf * tf / 2 + b * xi * xi / 2) / ((effectiveFlange - b) * tf + b * xi);
+                    double zone = (effectiveFlange - b) * tf + b * xi;
+                    Cc = 85d / 100 * fc * zone;
+                    yc = ((effectiveFlange - b) * tf * tf / 2 + b * xi * xi / 2) / zone;
                 }
                 e_calc = 0.003 * (dhat - c) / c;
                 double epsil_prime = 0.003 * (c - d) / c;
