@@ -55,6 +55,9 @@ public class ConcreteDesignTests
         Assert.Contains(diagram.PointsNoOmaga.Cast<System.Drawing.PointF>(), p => Math.Abs(p.X - 2581187.5) < 1 && Math.Abs(p.Y - 97450) < 0.1);
         Assert.Equal(AxialBending.AxialBendingResultStateEnum.NegativeForce, AxialBending.CalcReinforcementRect(1, -1, 300, 500, 50, 50, 1, 20, 400).State);
         Assert.Equal(AxialBending.AxialBendingResultStateEnum.NotValidDimensions, AxialBending.CalcReinforcementRect(1, 1, 300, 500, 250, 250, 1, 20, 400).State);
+        // Without an axial load the design finds no steel: it refuses rather than show none.
+        Assert.Equal(AxialBending.AxialBendingResultStateEnum.NegativeForce, AxialBending.CalcReinforcementRect(2e8, 0, 300, 600, 50, 50, 1, 20, 400).State);
+        Assert.Equal(AxialBending.AxialBendingResultStateEnum.NegativeForce, AxialBending.CalcReinforcementCircle(2e8, 0, 600, 50, 8, 20, 400).State);
     }
 
     [Fact]
@@ -76,6 +79,15 @@ public class ConcreteDesignTests
     {
         // Asmin = 343.75 mm² here; 100 mm² is under two thirds of it.
         Assert.Equal(0, Bending.CalcFlexuralStrengthTee(100, 0, 250, 600, 800, 100, 50, 50, 15, 360).Moment);
+    }
+
+    [Fact]
+    public void Bending_Tee_WideFlangeLimits()
+    {
+        // The flange's own steel (0.03 b d) is over the tee's halved limit (0.037 b d) less itself: no room for the web.
+        Assert.Equal(Bending.BendingResultStateEnum.SmallSection, Bending.CalcReinforcementTee(1e9, 250, 600, 1000, 100, 50, 50, 25, 400).State);
+        // A 2000 mm flange works as 12 tf + b = 1450 mm, and so does its maximum steel (5086 mm²).
+        Assert.Equal(Bending.BendingResultStateEnum.SteelMoreThanMaximum, Bending.CalcFlexuralStrengthTee(6000, 0, 250, 600, 2000, 100, 50, 50, 25, 400).State);
     }
 
     [Fact]
@@ -152,5 +164,7 @@ public class ConcreteDesignTests
         Assert.Empty(BarCalculator.GetChoices(600, 900, 1, 5, 12, 12, false, BarCalculator.TwoKindsEnum.AnyNumber, default, dias));
         Assert.True(new BarsGroup(0, 12, 3, 14) == new BarsGroup(3, 14, 0, 16));
         Assert.Equal(201.06, BarCalculator.CalcStirrupsArea(8, 2, 150).AreaPerSection, 2);
+        // 150 mm² takes three Ø8 legs (50.3 mm² each): two stirrups.
+        Assert.Equal(2, BarCalculator.CalcStirrupsCount(150, 8));
     }
 }

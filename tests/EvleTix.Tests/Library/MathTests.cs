@@ -21,9 +21,17 @@ public class MathTests
         Assert.Equal(90, p.alpha, 9);
         Assert.Equal(12, p.Area, 9);
         Assert.Equal(5, p.d2, 9);
+        // d1 = 7 is longer than the right angle's diagonal of 5 and 3: alpha is obtuse.
+        var obtuse = new G.Parallelogram().Calculate(a: 5, ha: 1.5 * Math.Sqrt(3), d1: 7);
+        Assert.Equal((3, 120, 4.358899), (Math.Round(obtuse.b, 6), Math.Round(obtuse.alpha, 6), Math.Round(obtuse.d2, 6)));
         Assert.Equal(G.GeometryResultEnum.WrongParamCount, new G.Rectangle().Calculate(3, null, null).Status);
         Assert.Equal(G.GeometryResultEnum.NotValidParameters, new G.Rectangle().Calculate(3, null, 3).Status);
         Assert.Equal(G.GeometryResultEnum.NegativeValueOrZero, new G.Triangle().Calculate(3, -4, 5).Status);
+        // An obtuse angle opposite the shorter side, and a diagonal shorter than side a opposite a right angle: no figure.
+        Assert.Equal(G.GeometryResultEnum.Overflow, new G.Triangle().Calculate(3, 5, null, alpha: 150).Status);
+        Assert.Equal(G.GeometryResultEnum.NotValidParameters, new G.Parallelogram().Calculate(a: 5, d1: 3, alpha: 90).Status);
+        Assert.Equal(G.GeometryResultEnum.NegativeValueOrZero, new G.RegularPolygon().Calculate(6, -2).Status);
+        Assert.Equal(G.GeometryResultEnum.NegativeValueOrZero, new G.Ellipse().Calculate(5, null, -3).Status);
     }
 
     [Fact]
@@ -40,6 +48,7 @@ public class MathTests
         Assert.Equal(24 * Math.PI, k.Area, 9);
         Assert.Equal(12 * Math.PI, k.Volume, 9);
         Assert.Equal(G.GeometryResultEnum.WrongParamCount, new G.Sphere().Calculate(1, 2).Status);
+        Assert.Equal(G.GeometryResultEnum.NegativeValueOrZero, new G.RegularPrism().Calculate(4, 2, null, null, -5).Status);
     }
 
     [Fact]

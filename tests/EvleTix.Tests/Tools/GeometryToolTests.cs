@@ -25,7 +25,7 @@ public class GeometryToolTests
     [InlineData(nameof(ToolsEnum.Math_Geometry3D_Cuboid), "a=2;b=3;c=6", "d=7;Area=72;Volume=36")]
     [InlineData(nameof(ToolsEnum.Math_Geometry3D_RegularPrism), "n=4;a=2;h=5", "Lateral area=40;Base area=4;Total area=48;Volume=20")]
     [InlineData(nameof(ToolsEnum.Math_Geometry3D_Pyramid), "n=4;a=6;h=4", "Lateral area=60;Base area=36;Area=96;Volume=48")]
-    [InlineData(nameof(ToolsEnum.Math_Geometry3D_PyramidalFrustum), "n=4;a1=2;a2=4;h=3", "Volume=28")]
+    [InlineData(nameof(ToolsEnum.Math_Geometry3D_PyramidalFrustum), "n=4;a1=2;a2=4;h=3", "Top base area=16;Bottom base area=4;Volume=28")]
     [InlineData(nameof(ToolsEnum.Math_Geometry3D_Cylinder), "r=1;h=2", "Lateral area=12.566371;Total area=18.849556;Volume=6.283185")]
     [InlineData(nameof(ToolsEnum.Math_Geometry3D_Cone), "r=3;h=4", "l=5;Lateral area=47.12389;Volume=37.699112")]
     [InlineData(nameof(ToolsEnum.Math_Geometry3D_ConicalFrustum), "r1=1;r2=2;h=3", "l=3.162278;Volume=21.991149")]

@@ -277,9 +277,9 @@ namespace EvleTix.Library.Concrete.BarCalculator
 		internal static int CalcStirrupsCount(double stirrupsAreaPerSection, int diameter)
 		{
 			var barArea = Math.PI * Math.Pow(diameter, 2.0) / 4.0;
-			// Number of legs rounded up, then halved into stirrups; the int cast truncates, so an
-			// odd leg count drops half a stirrup.
-			return (int)(Math.Ceiling(stirrupsAreaPerSection / barArea) / 2.0);
+			// Number of legs rounded up, then halved into stirrups and rounded up again, so an odd
+			// leg count takes one more stirrup.
+			return (int)Math.Ceiling(Math.Ceiling(stirrupsAreaPerSection / barArea) / 2.0);
 		}
 
 		internal static List<BarDiameter> GetStirrupDiameters()

@@ -53,10 +53,7 @@ namespace EvleTix.Library.Mathematics.Geometry
         /// <param name="d">d: circle diameter</param>
         private GeometryResultEnum CheckIfAppropriate(double? r, double? d)
         {
-            // Unlike the other shapes, this only rejects two values. If both are absent, the
-            // positivity check presumably decides the outcome, since an all-null input has no
-            // value to derive.
-            if (Helper.AllHasValue(r, d))
+            if (Helper.ValueCount(r, d) != IndependentCount)
                 return GeometryResultEnum.WrongParamCount;
             if (!Helper.AllPositive(r, d))
                 return GeometryResultEnum.NegativeValueOrZero;

@@ -54,7 +54,7 @@ namespace EvleTix.Library.Mathematics.Geometry
         {
             if (Helper.ValueCount(a, b, c) != IndependentCount)
                 return GeometryResultEnum.WrongParamCount;
-            if (!Helper.AllPositive(a, b))
+            if (!Helper.AllPositive(a, b) || c < 0)
                 return GeometryResultEnum.NegativeValueOrZero;
             // b must be strictly below a, so a² - b² stays positive and a stays the major axis.
             if (Helper.AllHasValue(a, b) && (b >= a))

@@ -27,8 +27,8 @@ namespace EvleTix.Library.Mathematics.Geometry
                 return result;
             }
 
-            // Triangle's results are read without checking their status, so this method relies on
-            // the checks below to keep its inputs valid.
+            // A triangle that cannot be solved gives side c = 0, so b = 0 below means no
+            // parallelogram.
             Triangle triangle = new Triangle();
 
             // Done before the branches so d1 can pair with alpha and d2 with beta.
@@ -78,6 +78,11 @@ namespace EvleTix.Library.Mathematics.Geometry
                 b = triangle.Calculate(a, d2, null, null, beta, null).c;
             }
 
+            if (b <= 0)
+            {
+                result.Status = GeometryResultEnum.NotValidParameters;
+            }
+
             // Repeated because the branches above may have set only one of the two angles.
             if (alpha != null)
             {
@@ -93,6 +98,12 @@ namespace EvleTix.Library.Mathematics.Geometry
             if(Helper.AllHasValue(b, ha))
             {
                 alpha = Helper.RadToDeg(Math.Asin((double)ha / (double)b));
+                // The arcsine is acute; a given d1 longer (or d2 shorter) than the right angle's
+                // diagonal makes alpha obtuse.
+                if (d1 * d1 > a * a + b * b || d2 * d2 < a * a + b * b)
+                {
+                    alpha = 180 - alpha;
+                }
                 beta = 180 - alpha;
             }
             else if(Helper.AllHasValue(b, alpha))

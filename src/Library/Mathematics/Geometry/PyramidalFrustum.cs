@@ -33,6 +33,11 @@ namespace EvleTix.Library.Mathematics.Geometry
                 result.Status = GeometryResultEnum.MissingRequired;
                 return result;
             }
+            if (h <= 0)
+            {
+                result.Status = GeometryResultEnum.NegativeValueOrZero;
+                return result;
+            }
             RegularPolygon obj = new RegularPolygon();
             // Both bases use the same n. A failure on the lower base takes precedence in the
             // reported status.
@@ -54,8 +59,8 @@ namespace EvleTix.Library.Mathematics.Geometry
                 // circumradii.
                 double g = Math.Sqrt(Math.Pow(res2.r_in - res1.r_in, 2) + Math.Pow(result.h, 2));
                 result.LateralArea = (res1.Perimeter + res2.Perimeter) * g / 2;
-                result.BaseAreaTop = res1.Area;
-                result.BaseAreaBottom = res2.Area;
+                result.BaseAreaTop = res2.Area;
+                result.BaseAreaBottom = res1.Area;
                 result.Area = result.BaseAreaTop + result.BaseAreaBottom + result.LateralArea;
                 // Frustum volume (A1 + A2 + √(A1·A2))·h/3. Example: A1=1, A2=4, h=3 gives 7.
                 result.Volume = (result.BaseAreaTop + result.BaseAreaBottom + Math.Sqrt(result.BaseAreaTop * result.BaseAreaBottom)) * h.Value / 3;

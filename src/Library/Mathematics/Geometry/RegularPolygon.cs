@@ -102,6 +102,11 @@ namespace EvleTix.Library.Mathematics.Geometry
                 return GeometryResultEnum.OutOfRange;
             }
 
+            if (!Helper.AllPositive(a, r_in, r_out))
+            {
+                return GeometryResultEnum.NegativeValueOrZero;
+            }
+
             return GeometryResultEnum.ResultOK;
         }
 

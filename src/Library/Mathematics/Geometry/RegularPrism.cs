@@ -41,6 +41,11 @@ internal class RegularPrism
             res.Status = GeometryResultEnum.MissingRequired;
             return res;
         }
+        if (h <= 0)
+        {
+            res.Status = GeometryResultEnum.NegativeValueOrZero;
+            return res;
+        }
 
         var rp = new RegularPolygon();
         // The base polygon supplies its own count check and status; the prism keeps that status as

@@ -270,6 +270,12 @@ namespace EvleTix.Library.Mathematics.Geometry
 
 			angle2 = Helper.AsinDeg(temp);
 			angle3 = 180.0 - angle1 - angle2;
+			// An obtuse angle1 opposite the shorter side leaves no room for angle3: no triangle,
+			// reported as Overflow like the NaN of an impossible arcsine.
+			if (angle3 <= 0)
+			{
+				angle3 = double.NaN;
+			}
 			s3 = Helper.SinDeg(angle3.Value) * s1 / Helper.SinDeg(angle1);
 		}
 

@@ -62,7 +62,8 @@ namespace EvleTix.Library.Concrete.SyrianCode.SectionDesign
 
             AxialBendingResult Output = new AxialBendingResult();
             Output.State = AxialBendingResultStateEnum.ResultOK;
-            if (Mu < 0 || Nu < 0)
+            // Needs Nu > 0: Nu = 0 would make e = Mu / Nu below infinite.
+            if (Mu < 0 || Nu <= 0)
             {
                 Output.State = AxialBendingResultStateEnum.NegativeForce;
                 return Output;
@@ -82,7 +83,6 @@ namespace EvleTix.Library.Concrete.SyrianCode.SectionDesign
             double gamma = Bending.YFactor(fc);
             double M_s = Mu / omega;
             double N_s = Nu / omega;
-            // Needs Nu > 0; Nu = 0 passes validation and makes e infinite.
             double e = Mu / Nu;
             double E = Formulas.E_Steel;
 
@@ -280,7 +280,8 @@ namespace EvleTix.Library.Concrete.SyrianCode.SectionDesign
         {
             AxialBendingResult Output = new AxialBendingResult();
             Output.State = AxialBendingResultStateEnum.ResultOK;
-            if (Mu < 0 || Nu < 0)
+            // Needs Nu > 0: with Nu = 0 the iteration below never converges and shows no steel.
+            if (Mu < 0 || Nu <= 0)
             {
                 Output.State = AxialBendingResultStateEnum.NegativeForce;
                 return Output;
@@ -506,7 +507,7 @@ namespace EvleTix.Library.Concrete.SyrianCode.SectionDesign
 
             AxialBendingResult Output = new AxialBendingResult();
             Output.State = AxialBendingResultStateEnum.ResultOK;
-            if (Mu < 0 || Nu < 0)
+            if (Mu < 0 || Nu <= 0)
             {
                 Output.State = AxialBendingResultStateEnum.NegativeForce;
                 return Output;

@@ -324,7 +324,8 @@ namespace EvleTix.Library.Concrete.SyrianCode.SectionDesign
                     Mumax - As1 / (b * d), false, false, -1, fc, fy);
                 result.Tension += As1;
                 result.Asmax = Mumax * b * d;
-                if ((result.Tension / (b * d) > 1.5 * Mumax) || result.Compression > result.Tension)
+                // The flange steel alone using up the limit leaves the web none: the section is small.
+                if (Mumax - As1 / (b * d) <= 0 || (result.Tension / (b * d) > 1.5 * Mumax) || result.Compression > result.Tension)
                 {
                     result.Compression = 0;
                     result.Tension = 0;
@@ -449,7 +450,7 @@ namespace EvleTix.Library.Concrete.SyrianCode.SectionDesign
 
             double d = h - a;
 
-            double Mumax = Calc_mub_Tee(b, d, bf, tf, false, fc, fy) * b * d;
+            double Mumax = Calc_mub_Tee(b, d, Formulas.GetEffectiveFlangeWidthForStrength(b, bf, tf), tf, false, fc, fy) * b * d;
             double Asmax = Calc_Asmax(Mumax);
             double Asmin = Calc_mumin(SectionTypeEnum.Beam, fy) * b * d;
             double Es = Formulas.E_Steel;
