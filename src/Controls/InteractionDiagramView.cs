@@ -45,8 +45,7 @@ namespace EvleTix.Controls
             InitPaint();
             this.Touch += (o1, e) => { };
             // InitScale must run before CreatePaths, because the paths are projected with scX and
-            // scY. Scale comes from Width and Height at refill time, and the paths are rebuilt
-            // only here.
+            // scY. Scale comes from Width and Height at refill time and again at each draw.
             diag.Refilled += (o, e) => { InitScale(); CreatePaths(); Invalidate(); };
         }
 
@@ -194,6 +193,9 @@ namespace EvleTix.Controls
         protected override void OnDraw(Canvas canvas)
         {
             base.OnDraw(canvas);
+            // The view may have been laid out or resized since the refill.
+            InitScale();
+            CreatePaths();
 
             // Path1 stays null until a refill with points.
             if (Path1 == null || this.Width == 0 || diag.Points.Count == 0) return;

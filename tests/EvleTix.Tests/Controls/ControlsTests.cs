@@ -72,6 +72,9 @@ namespace EvleTix.Tests.Controls
             Device.Run("type #numAs_in 14");
             var screen = Device.Run("type #numAs1_in 14");
             Assert.Matches(@"InteractionDiagramView #ctlDiagram drew: .*M \(tf\.m\) \| N \(tf\) \| \(", screen);
+            // Resized narrower after the refill: the scale follows, so only every second M step is labelled.
+            Device.Find<EvleTix.Controls.InteractionDiagramView>("#ctlDiagram").LayoutParameters = new Android.Views.ViewGroup.LayoutParams(100, 300);
+            Assert.Contains("drew: 16 | 32 | 48 | 64 | -80 |", Device.Screen());
         }
 
         [Fact]
