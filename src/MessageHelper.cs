@@ -173,11 +173,11 @@ namespace EvleTix
 				return builder.Create();
 			}
 
-			public override void OnDismiss(IDialogInterface dialog)
+			public override void OnCancel(IDialogInterface dialog)
 			{
 				//This method is called when back button pressed and also when user toches outside the dialog
 				NegativeAction?.Invoke();
-				base.OnDismiss(dialog);
+				base.OnCancel(dialog);
 			}
 		}
 

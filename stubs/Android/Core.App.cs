@@ -94,6 +94,7 @@ namespace Android.App
         public Context Context { get; }
         public bool IsShowing { get; private set; }
         public event EventHandler DismissEvent;
+        public event EventHandler CancelEvent;
         public T FindViewById<T>(int id) where T : View => Content.FindViewById<T>(id);
         public virtual void SetContentView(int layoutResID) { Content.RemoveAllViews(); LayoutInflater.From(Context).Inflate(layoutResID, Content, true); }
         public virtual void SetContentView(View view) { Content.RemoveAllViews(); Content.AddView(view); }
@@ -110,7 +111,8 @@ namespace Android.App
             IsShowing = false; Host.Dialogs.Remove(this);
             DismissEvent?.Invoke(this, EventArgs.Empty);
         }
-        public virtual void OnBackPressed() => Dismiss();
+        public virtual void Cancel() { if (IsShowing) CancelEvent?.Invoke(this, EventArgs.Empty); Dismiss(); }
+        public virtual void OnBackPressed() => Cancel();
     }
 }
 

@@ -47,12 +47,14 @@ namespace AndroidX.Fragment.App
         public virtual int Show(FragmentTransaction transaction, string tag) { dismissed = false; transaction.Add(this, tag); return transaction.Commit(); }
         public virtual Android.App.Dialog OnCreateDialog(Bundle savedInstanceState) => new Android.App.Dialog(Activity);
         public virtual void OnDismiss(IDialogInterface dialog) => Remove();
+        public virtual void OnCancel(IDialogInterface dialog) { }
         void Remove() { if (dismissed) return; dismissed = true; if (IsAdded) Manager.BeginTransaction().Remove(this).CommitAllowingStateLoss(); }
         internal override void HostViewCreated(Bundle saved)
         {
             Dialog = OnCreateDialog(saved);
             if (View != null) Dialog.SetContentView(View);
             Dialog.DismissEvent += Dismissed;
+            Dialog.CancelEvent += (s, e) => OnCancel((IDialogInterface)s);
         }
         void Dismissed(object sender, EventArgs e) => OnDismiss(Dialog);
         internal override void HostStarted() => Dialog?.Show();

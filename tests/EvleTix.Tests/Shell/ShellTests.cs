@@ -62,6 +62,15 @@ public class ShellTests
         screen = Run("tap Close");
         Assert.Contains("#toolBar \"All tools\"", screen);
         Assert.Contains("#txtToolTitle \"Acceleration\"", screen);
+        // Each button runs its own action once; back runs the negative one.
+        int yes = 0, no = 0;
+        foreach (var command in new[] { "tap Yes", "tap No", "back" })
+        {
+            MessageHelper.ShowDialogMessage(Global.MainActivity, "Sure?", null, "Yes", () => yes++, "No", () => no++);
+            Device.Settle(1000);
+            Run(command);
+        }
+        Assert.Equal((1, 2), (yes, no));
     }
 
     [Fact]
