@@ -300,14 +300,14 @@ namespace EvleTix
 
 			for (int no1 = 0; no1 < rows; no1++)
 				for (int no2 = 0; no2 < columns; no2++)
-					output += arr[no1, no2].ToString() + ",";
+					output += arr[no1, no2].ToString(ci) + ",";
 			output = output.Trim(',');
 			return output;
 		}
 
 		internal static string SerializeArray(double[] arr)
 		{
-			return string.Join(",", arr.Select(v=>v.ToString()));
+			return string.Join(",", arr.Select(v=>v.ToString(ci)));
 		}
 
 		internal static double[,] DeserializeArray2D(string arr)

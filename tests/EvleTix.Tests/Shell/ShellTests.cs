@@ -139,4 +139,17 @@ public class ShellTests
         Options.MaintainOptions();
         Assert.Equal(Options.LanguageEnum.System, Options.Language);
     }
+
+    [Fact]
+    public void Helper_ArraysReadBackInADecimalCommaCulture()
+    {
+        var culture = System.Globalization.CultureInfo.CurrentCulture;
+        try
+        {
+            System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            Assert.Equal(new[] { 1.5, -0.25 }, Helper.DeserializeArray1D(Helper.SerializeArray(new[] { 1.5, -0.25 })));
+            Assert.Equal(new[,] { { 1.5 }, { 2.25 } }, Helper.DeserializeArray2D(Helper.SerializeArray(new[,] { { 1.5 }, { 2.25 } })));
+        }
+        finally { System.Globalization.CultureInfo.CurrentCulture = culture; }
+    }
 }
