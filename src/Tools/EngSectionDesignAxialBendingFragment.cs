@@ -567,8 +567,8 @@ namespace EvleTix.Tools
                     return;
                 }
 
-                // Only rectangle and circle are filled here; with a tee in diagram mode neither
-                // branch runs and the diagram and status are left as they were.
+                // Only rectangle and circle have a diagram; a tee clears the earlier one and shows
+                // an error.
                 if (CurrentShape == ShapesEnum.Rectangle)
                 {
                     // With the accidental eccentricity box checked, 0.8 is passed instead of 1.
@@ -593,6 +593,11 @@ namespace EvleTix.Tools
                         numAs_in.Value, ctlMaterials.Fc, ctlMaterials.FyReduced
                         );
                     ShowInformation(AxialBending.AxialBendingResultStateEnum.ResultOK);
+                }
+                else
+                {
+                    ShowInformation(AxialBending.AxialBendingResultStateEnum.UnknownError);
+                    ClearResult();
                 }
             }
         }

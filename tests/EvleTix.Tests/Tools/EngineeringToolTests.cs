@@ -107,6 +107,14 @@ public class EngineeringToolTests
         var r = AxialBending.CalcReinforcementRect(1.5e8, 5e5, 300, 500, 50, 50, 1, 20, 400);
         ExpectStd("numAs_out", r.Lower);
         ExpectStd("numAs1_out", r.Upper);
+        // A tee has no interaction diagram: the rectangle's diagram and its OK do not stay.
+        Ok(Device.Run("menu Fill default data"));
+        Pick("#cmbCalculationMode", "1");
+        Type("#numAs_in=14;#numAs1_in=14");
+        Assert.Contains("#ctlDiagram drew", Device.Screen());
+        Pick("#cmbShape", "2");
+        Assert.NotEqual(Text(Resource.String.result_status_ResultOK), View("ctlStatus").Text);
+        Assert.DoesNotContain("#ctlDiagram drew", Device.Screen());
     }
 
     [Fact]
