@@ -239,7 +239,7 @@ namespace EvleTix.Tools
                 var hasTf = (mCurrentShape == ShapesEnum.Tee);
                 var hasD1 = (mCurrentShape == ShapesEnum.Rectangle || mCurrentShape == ShapesEnum.Tee);
                 var hasBeta = (mCurrentShape == ShapesEnum.Rectangle || mCurrentShape == ShapesEnum.Tee);
-                var hasBarCount = (mCurrentShape == ShapesEnum.Circle || mCurrentShape == ShapesEnum.Tee);
+                var hasBarCount = (mCurrentShape == ShapesEnum.Circle);
                 var hasAs_out = (mCurrentShape == ShapesEnum.Rectangle || mCurrentShape == ShapesEnum.Tee);
                 var hasAs1_out = (mCurrentShape == ShapesEnum.Rectangle || mCurrentShape == ShapesEnum.Tee);
 
