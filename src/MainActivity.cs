@@ -135,13 +135,13 @@ namespace EvleTix
 		void RegisterMeForActivityResult()
 		{
 			// Only one callback is kept, so a second launch before the first returns replaces it;
-			// errors from the callback are swallowed.
+			// errors from the callback are logged.
 			activityResultLauncher = RegisterForActivityResult(new ActivityResultContracts.StartActivityForResult(), new ActivityResultCallback((ActivityResult e) =>
 			{
 				if (e.ResultCode == (int)Result.Ok)
 				{
 					try { resultCallBack?.Invoke(e.Data); }
-					catch { }
+					catch (Exception ex) { Android.Util.Log.Debug("MainActivity", ex.ToString()); }
 				}
 			}));
 		}

@@ -222,6 +222,7 @@ namespace EvleTix.Tools
 		internal override void ResetUnits()
 		{
 			AllInputControls.ForEach(item => item.ResetUnit());
+			FootingDimControls.ForEach(item => item.ResetUnit());
 			AllOutputControls.ForEach(item => item.ResetUnit());
 			ctlMaterials.ResetUnits();
 		}

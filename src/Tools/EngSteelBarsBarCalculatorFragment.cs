@@ -360,10 +360,10 @@ namespace EvleTix.Tools
 
         private int GetEditTextIntValue(EditText et, int defaultValue)
         {
-            // The default is returned when parsing fails, which assumes TryParseInteger leaves the
-            // value unchanged on failure.
+            // The default is returned when parsing fails.
             int intValue = defaultValue;
-            Helper.TryParseInteger(et.Text, out intValue);
+            if (!Helper.TryParseInteger(et.Text, out intValue))
+                intValue = defaultValue;
             return intValue;
         }
     }

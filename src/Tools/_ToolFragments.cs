@@ -146,10 +146,11 @@ namespace EvleTix.Tools
             RegularPrism.Result res = MyTool.Calculate((int?)n.ValueIfChecked, a.ValueIfChecked, r_in.ValueIfChecked, r_out.ValueIfChecked, h.ValueIfChecked);
             if (res.OK)
             {
-                a.SetValueIfNotChecked(res.a);
+                n.SetValueIfNotChecked(res.n);
                 a.SetValueIfNotChecked(res.a);
                 r_in.SetValueIfNotChecked(res.r_in);
                 r_out.SetValueIfNotChecked(res.r_out);
+                h.SetValueIfNotChecked(res.h);
 
                 // The area and volume rows are output only, so their results always overwrite what
                 // is shown.
