@@ -23,7 +23,7 @@ public class UnitConverterTests
     [InlineData(nameof(ToolsEnum.Units_Engineering_Density), "Gram / Centimeter3=1", "Kilogram / Meter3=1000;Kilogram / Liter=1")]
     [InlineData(nameof(ToolsEnum.Units_Engineering_MomentOfInertia), "Kilogram × Meter2=1", "Gram × Centimeter2=10000000")]
     [InlineData(nameof(ToolsEnum.Units_Engineering_Energy), "Kilowatt hour=1", "Megajoule=3.6;Watt hour=1000")]
-    [InlineData(nameof(ToolsEnum.Units_Engineering_Power), "Horsepower=1", "Watt=745.69987")]
+    [InlineData(nameof(ToolsEnum.Units_Engineering_Power), "Horsepower=1", "Watt=745.69987;Joule per hour=2684519.5")]
     [InlineData(nameof(ToolsEnum.Units_Motion_Speed), "Kilometer / Hour=36", "Meter / Second=10")]
     [InlineData(nameof(ToolsEnum.Units_Motion_Acceleration), "Standard gravity=1", "Meter / Second2=9.80665")]
     public void Converter_FromOneUnitToTheOthers(string tool, string input, string expected)
