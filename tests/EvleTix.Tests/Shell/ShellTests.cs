@@ -62,6 +62,15 @@ public class ShellTests
         screen = Run("tap Close");
         Assert.Contains("#toolBar \"All tools\"", screen);
         Assert.Contains("#txtToolTitle \"Acceleration\"", screen);
+        // Each button runs its own action once; back runs the negative one.
+        int yes = 0, no = 0;
+        foreach (var command in new[] { "tap Yes", "tap No", "back" })
+        {
+            MessageHelper.ShowDialogMessage(Global.MainActivity, "Sure?", null, "Yes", () => yes++, "No", () => no++);
+            Device.Settle(1000);
+            Run(command);
+        }
+        Assert.Equal((1, 2), (yes, no));
     }
 
     [Fact]
@@ -129,5 +138,18 @@ public class ShellTests
         AndroidX.Preference.PreferenceManager.GetDefaultSharedPreferences(Android.App.Application.Context).Edit().PutString("Language", "7").Commit();
         Options.MaintainOptions();
         Assert.Equal(Options.LanguageEnum.System, Options.Language);
+    }
+
+    [Fact]
+    public void Helper_ArraysReadBackInADecimalCommaCulture()
+    {
+        var culture = System.Globalization.CultureInfo.CurrentCulture;
+        try
+        {
+            System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            Assert.Equal(new[] { 1.5, -0.25 }, Helper.DeserializeArray1D(Helper.SerializeArray(new[] { 1.5, -0.25 })));
+            Assert.Equal(new[,] { { 1.5 }, { 2.25 } }, Helper.DeserializeArray2D(Helper.SerializeArray(new[,] { { 1.5 }, { 2.25 } })));
+        }
+        finally { System.Globalization.CultureInfo.CurrentCulture = culture; }
     }
 }
