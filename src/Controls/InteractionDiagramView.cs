@@ -44,9 +44,8 @@ namespace EvleTix.Controls
             SetUnits(1, "N.mm", 1, "N");
             InitPaint();
             this.Touch += (o1, e) => { };
-            // InitScale must run before CreatePaths, because the paths are projected with scX and
-            // scY. Scale comes from Width and Height at refill time and again at each draw.
-            diag.Refilled += (o, e) => { InitScale(); CreatePaths(); Invalidate(); };
+            // A refill only redraws: OnDraw takes the scale and paths from the current size.
+            diag.Refilled += (o, e) => Invalidate();
         }
 
         internal InteractionDiagramData Diagram
@@ -193,7 +192,8 @@ namespace EvleTix.Controls
         protected override void OnDraw(Canvas canvas)
         {
             base.OnDraw(canvas);
-            // The view may have been laid out or resized since the refill.
+            // InitScale must run before CreatePaths, because the paths are projected with scX and
+            // scY; both follow the view's size, which may have changed since the refill.
             InitScale();
             CreatePaths();
 
