@@ -93,8 +93,7 @@ namespace EvleTix
 
 		#region filter
 		/// <summary>
-		/// creat new regex obj that is fitler audio names
-		/// needed by AudioBrowser fragment
+		/// create new regex obj that filters names (tools, terms, volume weights) by the words of a search
 		/// </summary>
 		public static Regex CreateFilterRegex(string filter, RegexOptions options = RegexOptions.IgnoreCase | RegexOptions.Compiled)
 		{
@@ -298,9 +297,9 @@ namespace EvleTix
 			// DeserializeArray2D reads these first two fields back.
 			string output = rows.ToString() + "," + columns.ToString() + ",";
 
-			for (int no1 = 0; no1 < rows; no1++)
-				for (int no2 = 0; no2 < columns; no2++)
-					output += arr[no1, no2].ToString(ci) + ",";
+			for (int row = 0; row < rows; row++)
+				for (int column = 0; column < columns; column++)
+					output += arr[row, column].ToString(ci) + ",";
 			output = output.Trim(',');
 			return output;
 		}
@@ -330,8 +329,7 @@ namespace EvleTix
 		
 		internal static double[] DeserializeArray1D(string arr)
 		{
-			double[] fromJoin = arr.Split(',').Select(v => ParseDouble(v)).ToArray() ;
-			return fromJoin;
+			return arr.Split(',').Select(v => ParseDouble(v)).ToArray() ;
 		}
 		#endregion
 
