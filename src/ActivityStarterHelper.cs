@@ -13,47 +13,47 @@ namespace EvleTix
     {
         internal static void StartPurchaseActivity(Context context)
         {
-            var todoItemIntent = new Intent(context, typeof(PurchaseActivity));
-            context.StartActivity(todoItemIntent);
+            var intent = new Intent(context, typeof(PurchaseActivity));
+            context.StartActivity(intent);
         }
 
         internal static void StartGetGiftActivity(Context context)
         {
-            var todoItemIntent = new Intent(context, typeof(GetGiftActivity));
-            context.StartActivity(todoItemIntent);
+            var intent = new Intent(context, typeof(GetGiftActivity));
+            context.StartActivity(intent);
         }
 
         internal static void StartPreferencesActivity(Context context)
         {
-            var todoItemIntent = new Intent(context, typeof(PreferencesActivity));
-            context.StartActivity(todoItemIntent);
+            var intent = new Intent(context, typeof(PreferencesActivity));
+            context.StartActivity(intent);
         }
 
 		internal static void StartAboutActivity(Context context)
 		{
-			var todoItemIntent = new Intent(context, typeof(AboutActivity));
-			context.StartActivity(todoItemIntent);
+			var intent = new Intent(context, typeof(AboutActivity));
+			context.StartActivity(intent);
 		}
 
 		internal static void StartAboutQUAVEBEXStructureActivity(Context context, QUAVEBEXAppsEnum AppIndex)
 		{
-			var todoItemIntent = new Intent(context, typeof(AboutQUAVEBEXStructureActivity));
-			todoItemIntent.PutExtra("AppIndex", (int)AppIndex);
-			context.StartActivity(todoItemIntent);
+			var intent = new Intent(context, typeof(AboutQUAVEBEXStructureActivity));
+			intent.PutExtra("AppIndex", (int)AppIndex);
+			context.StartActivity(intent);
 		}
 
 		internal static void StartDownloadUpdateActivity(Context context)
 		{
-			var todoItemIntent = new Intent(context, typeof(DownloadUpdateActivity));
-			context.StartActivity(todoItemIntent);
+			var intent = new Intent(context, typeof(DownloadUpdateActivity));
+			context.StartActivity(intent);
 		}
 
 		internal static bool ViewWebPage(Activity act, string url)
 		{
 			try
 			{
-				Intent naviTwitterApp = new Intent(Intent.ActionView, Uri.Parse(url));
-				act.StartActivity(naviTwitterApp);
+				Intent intent = new Intent(Intent.ActionView, Uri.Parse(url));
+				act.StartActivity(intent);
 				return true;
 			}
 			catch
@@ -195,9 +195,9 @@ namespace EvleTix
 				}
 			}
 
-			var todoItemIntent = new Intent(context, typeof(BarsCalculatorActivity));
-			todoItemIntent.PutExtra("bar_area", barArea);
-			context.StartActivity(todoItemIntent);
+			var intent = new Intent(context, typeof(BarsCalculatorActivity));
+			intent.PutExtra("bar_area", barArea);
+			context.StartActivity(intent);
 		}
 
 		internal static void StartStirrupsCalculatorActivity(Context context, double stirrupsArea, double step = 0)
@@ -213,10 +213,10 @@ namespace EvleTix
 				}
 			}
 			
-			var todoItemIntent = new Intent(context, typeof(StirrupsCalculatorActivity));
-			todoItemIntent.PutExtra("stirrups_area", stirrupsArea);
-			todoItemIntent.PutExtra("step", step);
-			context.StartActivity(todoItemIntent);
+			var intent = new Intent(context, typeof(StirrupsCalculatorActivity));
+			intent.PutExtra("stirrups_area", stirrupsArea);
+			intent.PutExtra("step", step);
+			context.StartActivity(intent);
 		}
 
 		internal static void StartChooseBarsAreaDialog(Context context, Action<BarsGroup> callback, BarsGroup? barsGroup = null)
