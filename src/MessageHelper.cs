@@ -204,7 +204,6 @@ namespace EvleTix
 		{
 			try
 			{
-				int apiLevel = (int)Build.VERSION.SdkInt;
 				var builder = new NotificationCompat.Builder(Application.Context, NOTIFICATION_CHANNEL_ID)
 					.SetContentTitle(title)
 					.SetContentText(text)
