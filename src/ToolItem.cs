@@ -36,7 +36,7 @@ namespace EvleTix
         {
             // True only when the owning group is a child whose parent has this title resource; a
             // tool with a null parent group throws here.
-            get { return ParentGroup.ParentTitleID == 2131755322; }
+            get { return ParentGroup.ParentTitleID == Resource.String.Main_Board_Units; }
         }
     }
 }
