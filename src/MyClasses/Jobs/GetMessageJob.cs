@@ -34,8 +34,8 @@ namespace EvleTix.MyClasses.Jobs
 
                 // These are separate notification IDs, so the update and message notifications do
                 // not replace each other.
-                int id = 0;
-                int mID = 1;
+                int updateNotificationID = 0;
+                int messageNotificationID = 1;
 
                 var CurrentLocaleRes = Helper.GetCurrentLocaleResources();
 
@@ -61,7 +61,7 @@ namespace EvleTix.MyClasses.Jobs
                                 PendingIntent updatePendingIntent = PendingIntent.GetActivity(this, 0, intent, PendingIntentFlags.Immutable);
 
                                 MessageHelper.ShowNotification(CurrentLocaleRes.GetString(Resource.String.AppUpdateMessageTitle),
-                                    CurrentLocaleRes.GetString(Resource.String.AppUpdateMessage), major, id, updatePendingIntent);
+                                    CurrentLocaleRes.GetString(Resource.String.AppUpdateMessage), major, updateNotificationID, updatePendingIntent);
 
                                 Options.LatestDetectedVersionCodeShownDate = DateTime.Today;
 
@@ -89,21 +89,21 @@ namespace EvleTix.MyClasses.Jobs
                                 {
                                     bool major = true;
 
-                                    PendingIntent intent = null;
+                                    PendingIntent messagePendingIntent = null;
 
                                     // Without a URL the notification carries no tap action.
                                     if (Options.MessageURL != null)
                                     {
-                                        Intent i = new Intent("android.intent.action.VIEW");
-                                        i.SetData(Android.Net.Uri.Parse(Options.MessageURL));
+                                        Intent intent = new Intent("android.intent.action.VIEW");
+                                        intent.SetData(Android.Net.Uri.Parse(Options.MessageURL));
 
-                                        intent = PendingIntent.GetActivity(this, 0, i, PendingIntentFlags.Immutable);
+                                        messagePendingIntent = PendingIntent.GetActivity(this, 0, intent, PendingIntentFlags.Immutable);
                                     }
 
                                     String Message = Helper.IsArabicLanguage(CurrentLocaleRes) ? Options.MessageArabic : Options.MessageEnglish;
 
                                     MessageHelper.ShowNotification(CurrentLocaleRes.GetString(Resource.String.AppImportantMessage),
-                                        Message, major, mID, pendingIntent: intent);
+                                        Message, major, messageNotificationID, pendingIntent: messagePendingIntent);
 
                                     Options.MessageShownCount++;
                                     Options.MessageLastShownDate = DateTime.Today;
@@ -174,8 +174,7 @@ namespace EvleTix.MyClasses.Jobs
         {
             var javaClass = Java.Lang.Class.FromType(typeof(T));
             var componentName = new ComponentName(context, javaClass);
-            var jobBuilder = new JobInfo.Builder(jobId, componentName);
-            return jobBuilder;
+            return new JobInfo.Builder(jobId, componentName);
         }
     }
 }
