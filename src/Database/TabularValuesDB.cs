@@ -10,34 +10,34 @@ namespace EvleTix.Database
         /// Creating this constructs DBMaintenance, which copies the asset database if needed on
         /// first use of any member.
         /// </summary>
-        static DBMaintenance m = new DBMaintenance(DB_NAME);
+        static DBMaintenance db = new DBMaintenance(DB_NAME);
 
         public static Syria_SsS1[] GetSyriaSsS1()
         {
             // Each query opens and closes its own connection and returns the whole table as an
             // array.
-            using var conn = m.GetNewConnection();
+            using var conn = db.GetNewConnection();
 
             return conn.Table<Syria_SsS1>().ToArray();
         }
 
         public static VolumeWeights[] GetVolumeWeights()
         {
-            using var conn = m.GetNewConnection();
+            using var conn = db.GetNewConnection();
 
             return conn.Table<VolumeWeights>().ToArray();
         }
 
         public static HordyBlocks[] GetHordyBlocks()
         {
-            using var conn = m.GetNewConnection();
+            using var conn = db.GetNewConnection();
 
             return conn.Table<HordyBlocks>().ToArray();
         }
 
         public static Terms[] GetTerms()
         {
-            using var conn = m.GetNewConnection();
+            using var conn = db.GetNewConnection();
 
             return conn.Table<Terms>().ToArray();
         }
