@@ -56,7 +56,7 @@ namespace EvleTix.Controls
 
             float minLength = ConvertDpToPixels(50);
 
-            float effectiveScreenWidth;
+            float pixelsPerMeter;
 
             if (parent != null)
             {
@@ -68,20 +68,20 @@ namespace EvleTix.Controls
                 // The first scale fits the whole beam into the scroll view's width minus both
                 // margins. For example, with a 1000 px width, a 15 px margin and 10 m total, the
                 // scale is 97 px/m.
-                effectiveScreenWidth = (float)((parent.Width - 2 * beamMargin) / totalWidth_m);
+                pixelsPerMeter = (float)((parent.Width - 2 * beamMargin) / totalWidth_m);
 
-                float scaledMinWidth = (float)(minWidth_m * effectiveScreenWidth);
+                float scaledMinWidth = (float)(minWidth_m * pixelsPerMeter);
                 // If the shortest span would be narrower than 50 dp, the whole scale is enlarged
                 // so that span reaches 50 dp. The beam then overflows and scrolls.
                 if (scaledMinWidth < minLength)
                 {
                     var ratio = minLength / scaledMinWidth;
-                    effectiveScreenWidth *= ratio;
+                    pixelsPerMeter *= ratio;
                 }
             }
             else
             {
-                effectiveScreenWidth = ConvertDpToPixels(30);
+                pixelsPerMeter = ConvertDpToPixels(30);
             }
 
 
@@ -93,7 +93,7 @@ namespace EvleTix.Controls
             {
                 // Support positions are cumulative and truncated to whole pixels. supX has one
                 // more entry than spans.
-                supX[i + 1] = supX[i] + (int)(spans[i].Length / 1000 * effectiveScreenWidth);
+                supX[i + 1] = supX[i] + (int)(spans[i].Length / 1000 * pixelsPerMeter);
             }
 
             ViewGroup.LayoutParams lp = LayoutParameters;
