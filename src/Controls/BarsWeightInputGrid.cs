@@ -219,8 +219,7 @@ namespace EvleTix.Controls
                 if (FocusedView == null) return null;
                 // Expects the focused view to sit inside a direct child of the row; a focusable
                 // placed at any other depth makes this cast throw.
-                LinearLayout row = (LinearLayout)FocusedView.Parent.Parent;
-                return (BarsWeightInputRow)row;
+                return (BarsWeightInputRow)FocusedView.Parent.Parent;
             }
         }
 

@@ -66,8 +66,7 @@ namespace EvleTix.Controls
             LinearLayout.LayoutParams llp = new LayoutParams(ViewGroup.LayoutParams.WrapContent, ViewGroup.LayoutParams.WrapContent);
             et.SetMinWidth(Helper.dpToPx(30, context));
             et.LayoutParameters = llp;
-            InputTypes input = InputTypes.ClassNumber | InputTypes.NumberFlagDecimal | InputTypes.NumberFlagSigned;
-            et.InputType = input;
+            et.InputType = InputTypes.ClassNumber | InputTypes.NumberFlagDecimal | InputTypes.NumberFlagSigned;
             et.SetSelectAllOnFocus(true);
             et.TextChanged += (o, e) =>
             {
@@ -206,8 +205,7 @@ namespace EvleTix.Controls
         {
             // Hidden boxes are included, so their values survive a round trip. The constant comes
             // first.
-            string[] sa = editTexts.Select(ed => ed.Text).ToArray();
-            return string.Join(",", sa);
+            return string.Join(",", editTexts.Select(ed => ed.Text).ToArray());
         }
 
         internal void SetCoefficients(string v)

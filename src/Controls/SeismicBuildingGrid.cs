@@ -243,8 +243,7 @@ namespace EvleTix.Controls
                 if (currentFocus == null) { return null; }
 
                 // Relies on each focusable input sitting two levels below its SeismicBuildingRow.
-                SeismicBuildingRow parent = (SeismicBuildingRow)currentFocus.Parent.Parent;
-                return parent;
+                return (SeismicBuildingRow)currentFocus.Parent.Parent;
             }
         }
 

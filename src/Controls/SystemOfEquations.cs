@@ -55,8 +55,7 @@ namespace EvleTix.Controls
             et.LayoutParameters = editTextLayParams;
             // Numbers stay left-to-right even in right-to-left layouts.
             et.TextDirection = TextDirection.Ltr;
-            InputTypes inputType = InputTypes.ClassNumber | InputTypes.NumberFlagDecimal | InputTypes.NumberFlagSigned;
-            et.InputType = inputType;
+            et.InputType = InputTypes.ClassNumber | InputTypes.NumberFlagDecimal | InputTypes.NumberFlagSigned;
             et.SetSelectAllOnFocus(true);
             et.TextChanged += TextChanged;
             return et;
@@ -161,8 +160,7 @@ namespace EvleTix.Controls
         {
             // Raw text joined by commas, in the same row-major order that SetCoefficients(string)
             // reads.
-            string[] values = editTexts.Select(ed => ed.Text).ToArray();
-            return string.Join(",", values);
+            return string.Join(",", editTexts.Select(ed => ed.Text).ToArray());
         }
 
         internal void SetCoefficients(double[,] v)

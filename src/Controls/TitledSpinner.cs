@@ -82,10 +82,7 @@ namespace EvleTix.Controls
 
         protected override IParcelable OnSaveInstanceState()
         {
-            var superState = base.OnSaveInstanceState();
-
-
-            return superState;
+            return base.OnSaveInstanceState();
         }
 
         protected override void OnRestoreInstanceState(IParcelable state)
@@ -159,8 +156,7 @@ namespace EvleTix.Controls
 
         public void SetDataSource(int dataId)
         {
-            string[] data = Resources.GetStringArray(dataId);
-            SetDataSource(data);
+            SetDataSource(Resources.GetStringArray(dataId));
         }
         public void SetDataSource(string[] data)
         {
