@@ -172,10 +172,9 @@ namespace EvleTix
 			ab.SetDisplayHomeAsUpEnabled(true);
 
 			//hide badges of contetn
-			var vgNavigation = navView as View;
-			vgNavigation.FindViewById<View>(Resource.Id.vgProVersionWaringStore).Visibility = ViewStates.Gone;
-			vgNavigation.FindViewById<View>(Resource.Id.vgNewGiftBadge).Visibility = ViewStates.Gone;
-			vgNavigation.FindViewById<View>(Resource.Id.vgTrialVersionBadge).Visibility = ViewStates.Gone;
+			navView.FindViewById<View>(Resource.Id.vgProVersionWaringStore).Visibility = ViewStates.Gone;
+			navView.FindViewById<View>(Resource.Id.vgNewGiftBadge).Visibility = ViewStates.Gone;
+			navView.FindViewById<View>(Resource.Id.vgTrialVersionBadge).Visibility = ViewStates.Gone;
 		}
 
 		public override bool OnOptionsItemSelected(IMenuItem item)
