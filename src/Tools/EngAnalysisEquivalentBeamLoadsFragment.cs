@@ -39,17 +39,17 @@ namespace EvleTix.Tools
 
         protected override View CreateLayout(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
-            View view = inflater.Inflate(2131493043, container, false);
-            imgFigure = view.FindViewById<FigureCardView>(2131296581);
-            imgFigure.SetImageResource(2131231060);
-            numL1 = view.FindViewById<NumericWithUnit>(2131296831);
-            numL2 = view.FindViewById<NumericWithUnit>(2131296832);
-            numW = view.FindViewById<NumericWithUnit>(2131296891);
-            numW1M = view.FindViewById<NumericWithUnit>(2131296892);
-            numW2M = view.FindViewById<NumericWithUnit>(2131296894);
-            numW1V = view.FindViewById<NumericWithUnit>(2131296893);
-            numW2V = view.FindViewById<NumericWithUnit>(2131296895);
-            ctlStatus = view.FindViewById<ResultStatus>(2131296506);
+            View view = inflater.Inflate(Resource.Layout.fragment_eng_analysis_equivalent_beam_loads, container, false);
+            imgFigure = view.FindViewById<FigureCardView>(Resource.Id.imgFigure);
+            imgFigure.SetImageResource(Resource.Drawable.Engineering_EquivalentBeamLoads_Figure);
+            numL1 = view.FindViewById<NumericWithUnit>(Resource.Id.numL1);
+            numL2 = view.FindViewById<NumericWithUnit>(Resource.Id.numL2);
+            numW = view.FindViewById<NumericWithUnit>(Resource.Id.numW);
+            numW1M = view.FindViewById<NumericWithUnit>(Resource.Id.numW1M);
+            numW2M = view.FindViewById<NumericWithUnit>(Resource.Id.numW2M);
+            numW1V = view.FindViewById<NumericWithUnit>(Resource.Id.numW1V);
+            numW2V = view.FindViewById<NumericWithUnit>(Resource.Id.numW2V);
+            ctlStatus = view.FindViewById<ResultStatus>(Resource.Id.ctlStatus);
             AllInputControls = new List<NumericWithUnit> { numL1, numL2, numW };
             AllOutputControls = new List<NumericWithUnit> { numW1M, numW2M, numW1V, numW2V };
             foreach (NumericWithUnit control in AllInputControls)
@@ -157,14 +157,14 @@ namespace EvleTix.Tools
             numW2M.Value = result.W2M;
             numW1V.Value = result.W1V;
             numW2V.Value = result.W2V;
-            ctlStatus.SetTextAndStatus(2131755277, ResultStatus.StatusEnum.OK);
+            ctlStatus.SetTextAndStatus(Resource.String.Msg_ProblemSolved, ResultStatus.StatusEnum.OK);
         }
 
         private bool CheckMissingValues()
         {
             if (!AllInputControls.All(nc => nc.IsValidValue))
             {
-                ctlStatus.SetTextAndStatus(2131755257, ResultStatus.StatusEnum.Error);
+                ctlStatus.SetTextAndStatus(Resource.String.Msg_MissingValues, ResultStatus.StatusEnum.Error);
                 return false;
             }
             return true;

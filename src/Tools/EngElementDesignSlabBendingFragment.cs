@@ -43,27 +43,27 @@ namespace EvleTix.Tools
 
         protected override View CreateLayout(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
-            View view = inflater.Inflate(2131493054, container, false);
-            imgFigure = view.FindViewById<FigureCardView>(2131296581);
-            cmbSectionType = view.FindViewById<TitledSpinner>(2131296474);
-            numB = view.FindViewById<NumericWithUnit>(2131296784);
-            numH = view.FindViewById<NumericWithUnit>(2131296817);
-            numA = view.FindViewById<NumericWithUnit>(2131296755);
-            numD1 = view.FindViewById<NumericWithUnit>(2131296794);
-            ctlMaterials = view.FindViewById<ConcreteMaterials>(2131296504);
-            numM_in = view.FindViewById<NumericWithUnit>(2131296846);
-            numAsExist_in = view.FindViewById<NumericWithUnit>(2131296764);
-            numM_out = view.FindViewById<NumericWithUnit>(2131296847);
-            numAsAdditional_out = view.FindViewById<NumericWithUnit>(2131296763);
-            numAs1_out = view.FindViewById<NumericWithUnit>(2131296762);
-            numAsTotal_out = view.FindViewById<NumericWithUnit>(2131296768);
-            numAsmin_out = view.FindViewById<NumericWithUnit>(2131296772);
-            numAsmax_out = view.FindViewById<NumericWithUnit>(2131296771);
-            ctlStatus = view.FindViewById<ResultStatus>(2131296506);
+            View view = inflater.Inflate(Resource.Layout.fragment_eng_element_design_slab_bending, container, false);
+            imgFigure = view.FindViewById<FigureCardView>(Resource.Id.imgFigure);
+            cmbSectionType = view.FindViewById<TitledSpinner>(Resource.Id.cmbSectionType);
+            numB = view.FindViewById<NumericWithUnit>(Resource.Id.numB);
+            numH = view.FindViewById<NumericWithUnit>(Resource.Id.numH);
+            numA = view.FindViewById<NumericWithUnit>(Resource.Id.numA);
+            numD1 = view.FindViewById<NumericWithUnit>(Resource.Id.numD1);
+            ctlMaterials = view.FindViewById<ConcreteMaterials>(Resource.Id.ctlMaterials);
+            numM_in = view.FindViewById<NumericWithUnit>(Resource.Id.numM_in);
+            numAsExist_in = view.FindViewById<NumericWithUnit>(Resource.Id.numAsExist_in);
+            numM_out = view.FindViewById<NumericWithUnit>(Resource.Id.numM_out);
+            numAsAdditional_out = view.FindViewById<NumericWithUnit>(Resource.Id.numAsAdditional_out);
+            numAs1_out = view.FindViewById<NumericWithUnit>(Resource.Id.numAs1_out);
+            numAsTotal_out = view.FindViewById<NumericWithUnit>(Resource.Id.numAsTotal_out);
+            numAsmin_out = view.FindViewById<NumericWithUnit>(Resource.Id.numAsmin_out);
+            numAsmax_out = view.FindViewById<NumericWithUnit>(Resource.Id.numAsmax_out);
+            ctlStatus = view.FindViewById<ResultStatus>(Resource.Id.ctlStatus);
             AllInputControls = new List<NumericWithUnit> { numB, numH, numA, numD1, numM_in, numAsExist_in };
             AllOutputControls = new List<NumericWithUnit> { numM_out, numAs1_out, numAsAdditional_out, numAsTotal_out, numAsmin_out, numAsmax_out };
             // The first array entry is skipped so spinner position 0 maps to enum value 0.
-            string[] sectionTypes = Resources.GetStringArray(2130903056).Skip(1).ToArray();
+            string[] sectionTypes = Resources.GetStringArray(Resource.Array.Tool_Eng_SectionDesign_Bending_Types).Skip(1).ToArray();
             cmbSectionType.SetDataSource(sectionTypes);
             cmbSectionType.ItemSelected += (o, e) =>
             {
@@ -77,7 +77,7 @@ namespace EvleTix.Tools
                 control.TextChanged += (o, e) => DoCalculations();
             }
             ctlMaterials.ValueChanged += (o, e) => DoCalculations();
-            imgFigure.SetImageResource(2131231064);
+            imgFigure.SetImageResource(Resource.Drawable.Engineering_SlabBending_Figure);
             return view;
         }
 
@@ -222,7 +222,7 @@ namespace EvleTix.Tools
             // the calculation.
             if (!AllInputControls.All(nc => nc.IsValidValue) || !ctlMaterials.AllHasValidValues)
             {
-                ctlStatus.SetTextAndStatus(2131755257, ResultStatus.StatusEnum.Error);
+                ctlStatus.SetTextAndStatus(Resource.String.Msg_MissingValues, ResultStatus.StatusEnum.Error);
                 return false;
             }
             return true;
@@ -244,16 +244,16 @@ namespace EvleTix.Tools
             switch (resultState)
             {
                 case SlabBending.SlabBendingResultStates.ResultOK:
-                    ctlStatus.SetTextID(2131755277);
+                    ctlStatus.SetTextID(Resource.String.Msg_ProblemSolved);
                     break;
                 case SlabBending.SlabBendingResultStates.SmallSection:
-                    ctlStatus.SetTextID(2131755282);
+                    ctlStatus.SetTextID(Resource.String.Msg_SmallSectionBending);
                     break;
                 case SlabBending.SlabBendingResultStates.NotValidDimensions:
-                    ctlStatus.SetTextID(2131755266);
+                    ctlStatus.SetTextID(Resource.String.Msg_NotValidDim);
                     break;
                 case SlabBending.SlabBendingResultStates.SteelMoreThanMaximum:
-                    ctlStatus.SetTextID(2131755284);
+                    ctlStatus.SetTextID(Resource.String.Msg_SteelMoreThanMaximum);
                     break;
                 default:
                     ctlStatus.Text = "-";

@@ -22,22 +22,22 @@ namespace EvleTix.Tools
 
         protected override int FigureFixedTwoEndsResource
         {
-            get { return 2131231067; }
+            get { return Resource.Drawable.Engineering_ConcentratedLoad_FixedTwoEndsFigure; }
         }
 
         protected override int FigureFixedOneEndsResource
         {
-            get { return 2131231066; }
+            get { return Resource.Drawable.Engineering_ConcentratedLoad_FixedOneEndFigure; }
         }
 
         protected override int FigureSimplySupportedResource
         {
-            get { return 2131231068; }
+            get { return Resource.Drawable.Engineering_ConcentratedLoad_SimplySupportedFigure; }
         }
 
         protected override int FigureCantileverResource
         {
-            get { return 2131231065; }
+            get { return Resource.Drawable.Engineering_ConcentratedLoad_CantileverFigure; }
         }
 
         protected override void PrepareControls()

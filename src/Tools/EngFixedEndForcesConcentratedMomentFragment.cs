@@ -22,22 +22,22 @@ namespace EvleTix.Tools
 
         protected override int FigureFixedTwoEndsResource
         {
-            get { return 2131231071; }
+            get { return Resource.Drawable.Engineering_ConcentratedMoment_FixedTwoEndsFigure; }
         }
 
         protected override int FigureFixedOneEndsResource
         {
-            get { return 2131231070; }
+            get { return Resource.Drawable.Engineering_ConcentratedMoment_FixedOneEndFigure; }
         }
 
         protected override int FigureSimplySupportedResource
         {
-            get { return 2131231072; }
+            get { return Resource.Drawable.Engineering_ConcentratedMoment_SimplySupportedFigure; }
         }
 
         protected override int FigureCantileverResource
         {
-            get { return 2131231069; }
+            get { return Resource.Drawable.Engineering_ConcentratedMoment_CantileverFigure; }
         }
 
         protected override void PrepareControls()

@@ -24,22 +24,22 @@ namespace EvleTix.Tools
 
         protected override int FigureFixedTwoEndsResource
         {
-            get { return 2131231079; }
+            get { return Resource.Drawable.Engineering_TrapezoidalLoad_FixedTwoEndsFigure; }
         }
 
         protected override int FigureFixedOneEndsResource
         {
-            get { return 2131231078; }
+            get { return Resource.Drawable.Engineering_TrapezoidalLoad_FixedOneEndFigure; }
         }
 
         protected override int FigureSimplySupportedResource
         {
-            get { return 2131231080; }
+            get { return Resource.Drawable.Engineering_TrapezoidalLoad_SimplySupportedFigure; }
         }
 
         protected override int FigureCantileverResource
         {
-            get { return 2131231077; }
+            get { return Resource.Drawable.Engineering_TrapezoidalLoad_CantileverFigure; }
         }
 
         protected override void PrepareControls()
