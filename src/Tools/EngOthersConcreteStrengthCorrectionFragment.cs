@@ -5,7 +5,7 @@ using Android.Views;
 using Android.Widget;
 using EvleTix.Controls;
 using SmartAssembly.Attributes;
-using A = EvleTix.Library.Concrete.SyrianCode.ConcreteStrengthCorrection;
+using static EvleTix.Library.Concrete.SyrianCode.ConcreteStrengthCorrection;
 
 namespace EvleTix.Tools;
 
@@ -137,11 +137,11 @@ internal class EngOthersConcreteStrengthCorrectionFragment : _BaseToolFragment
     internal void DoCalculations()
     {
         int posSpecimenShape = cmbShape.SelectedPosition;
-        A.SpecimenAges selectedAge = (A.SpecimenAges)cmbAge.SelectedPosition;
-        A.CementTypes selectedCementType = (A.CementTypes)cmbCementType.SelectedPosition;
+        SpecimenAges selectedAge = (SpecimenAges)cmbAge.SelectedPosition;
+        CementTypes selectedCementType = (CementTypes)cmbCementType.SelectedPosition;
         double fc = numFc.Value;
 
-        double fc28 = A.CalculateStrength((A.SpecimenShapes)posSpecimenShape, selectedAge, selectedCementType, fc);
+        double fc28 = CalculateStrength((SpecimenShapes)posSpecimenShape, selectedAge, selectedCementType, fc);
 
         numFc28.Value = fc28;
     }
