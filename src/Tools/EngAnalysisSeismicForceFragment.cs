@@ -535,8 +535,8 @@ namespace EvleTix.Tools
             {
                 // UBC97 corner periods: Ts = Cv / (2.5·Ca) and T0 = 0.2·Ts. With Ca = 0.40 and Cv
                 // = 0.56, Ts = 0.56 s and T0 = 0.112 s.
-                var _T0 = (float)(numCv.Value / (2.5 * numCa.Value));
-                arrToDraw = new float[] { 0.2f * _T0, _T0 };
+                var Ts = (float)(numCv.Value / (2.5 * numCa.Value));
+                arrToDraw = new float[] { 0.2f * Ts, Ts };
             }
             else
             {

@@ -308,8 +308,8 @@ namespace EvleTix.Tools
             //Geometric Section Values
             var inputs = AllInputControls.Where(nc => nc.Visibility == ViewStates.Visible);
             bool missing = !inputs.All(nc => nc.IsValidValue);
-            bool missing2 = !ctlMaterials.AllHasValidValues;
-            if (missing || missing2)
+            bool materialsMissing = !ctlMaterials.AllHasValidValues;
+            if (missing || materialsMissing)
             {
                 ctlStatus.SetTextAndStatus(Resource.String.msg_full_input, ResultStatus.StatusEnum.Error);
                 return false;

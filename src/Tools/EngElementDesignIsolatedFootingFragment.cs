@@ -380,9 +380,9 @@ namespace EvleTix.Tools
 					var StressState = check.HasFlag(CheckResult.Stress) ? Yes_Msg : No_Msg;
 					var Stiffness = check.HasFlag(CheckResult.Stiffness) ? Yes_Msg : No_Msg;
 					var PunchingTwoWay = check.HasFlag(CheckResult.Punching) ? Yes_Msg : No_Msg;
-					var PunchingOneway = check.HasFlag(CheckResult.ShearOneWay) ? Yes_Msg : No_Msg;
+					var OneWayShear = check.HasFlag(CheckResult.ShearOneWay) ? Yes_Msg : No_Msg;
 					var Reinforcement = check.HasFlag(CheckResult.Reinforcement) ? Yes_Msg : No_Msg;
-					Msg_ResultText = string.Format(Msg_ResultText, Stress, StressState, Stiffness, PunchingTwoWay, PunchingOneway, Reinforcement);
+					Msg_ResultText = string.Format(Msg_ResultText, Stress, StressState, Stiffness, PunchingTwoWay, OneWayShear, Reinforcement);
 					ctlStatus.Text = Msg_ResultText;
 					break;
 				default:

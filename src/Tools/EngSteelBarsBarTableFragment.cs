@@ -91,10 +91,10 @@ namespace EvleTix.Tools
 
         private string GetContent()
         {
-            double steelMassPerCubicMeter = Options.SteelVolumeWeight;
+            double steelVolumeWeight = Options.SteelVolumeWeight;
 
             bool isArabic = Helper.IsArabicLanguage(Activity);
-            string cm = isArabic ? "ملم" : "mm";
+            string mm = isArabic ? "ملم" : "mm";
             string barsPerTon = isArabic ? "قضيب /طن" : "Bars /Ton";
             string barCount = isArabic ? "عدد القضبان" : "Bar Count";
             string area = isArabic ? "المساحة" : "Area";
@@ -121,10 +121,10 @@ namespace EvleTix.Tools
             List<int> barDiameters = BarCalculator.GetIntBarDiameters();
 
             sb.Append("<tr>");
-            sb.Append(string.Format(tableHeadeOrderedListTD, "C<br/>(" + cm + ")", " rowspan=3"));
+            sb.Append(string.Format(tableHeadeOrderedListTD, "C<br/>(" + mm + ")", " rowspan=3"));
             sb.Append(string.Format(tableHeadeOrderedListTD, "W<br/>" + weightUnit, " rowspan=3"));
             sb.Append(string.Format(tableHeadeOrderedListTD, barsPerTon + "<br/>", " rowspan=3"));
-            sb.Append(string.Format(tableHeadeOrderedListTD, "&Phi;<br/>(" + cm + ")", " rowspan=3"));
+            sb.Append(string.Format(tableHeadeOrderedListTD, "&Phi;<br/>(" + mm + ")", " rowspan=3"));
             // The column span covers 20 count columns plus the two diameter columns repeated after
             // counts 10 and 20. It must stay at barCountPerRow + 2, or the header misaligns with
             // the body rows.
@@ -138,7 +138,7 @@ namespace EvleTix.Tools
                 // The header inserts a diameter column after every tenth count. It must match the
                 // check in the body loop, or the header and body columns will drift apart.
                 if (c == 10 || c == 20)
-                    sb.Append(string.Format(tableHeadeOrderedListTD, "&Phi;<br/>(" + cm + ")", " rowspan=2"));
+                    sb.Append(string.Format(tableHeadeOrderedListTD, "&Phi;<br/>(" + mm + ")", " rowspan=2"));
             }
             sb.Append("</tr>");
 
@@ -156,11 +156,11 @@ namespace EvleTix.Tools
                 var area1 = (Math.PI * mmDiameter * mmDiameter) / 4;
 
                 var circumference = Math.Round(Math.PI * mmDiameter, 1);
-                // Assuming the diameter is in mm, area1 is in mm² and steelMassPerCubicMeter is a
+                // Assuming the diameter is in mm, area1 is in mm² and steelVolumeWeight is a
                 // volume weight, so area1 * value * 1000 yields a per-metre figure with unit
                 // scaling folded in. The result is rounded before the bars-per-ton step, so that
                 // step inherits the rounding.
-                var weight = Math.Round(area1 * steelMassPerCubicMeter * 1000, 2);
+                var weight = Math.Round(area1 * steelVolumeWeight * 1000, 2);
                 // This uses the weight before any kg adjustment and 10000 per ton, so the ratio
                 // assumes a force-based (N/m) weight. For example, a weight of 8.88 gives 10000 /
                 // (12 * 8.88) ≈ 93.8 bars of 12 m.
