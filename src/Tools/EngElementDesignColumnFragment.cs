@@ -263,9 +263,7 @@ namespace EvleTix.Tools
                 return;
             }
 
-            // The new instance is replaced at once by the DesignColumn result.
-            ColumnResult result = new ColumnResult();
-            result = DesignColumn(numN_in.Value, numBeta.Value, numB.Value, numH.Value, numA.Value, numL0.Value, Position, StoryNumber, ctlMaterials.Fc, ctlMaterials.FyReduced);
+            ColumnResult result = DesignColumn(numN_in.Value, numBeta.Value, numB.Value, numH.Value, numA.Value, numL0.Value, Position, StoryNumber, ctlMaterials.Fc, ctlMaterials.FyReduced);
 
             // The status message is set for every state, while result values are written only for
             // ResultOK.

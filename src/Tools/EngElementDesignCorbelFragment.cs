@@ -241,9 +241,7 @@ namespace EvleTix.Tools
 				return;
 			}
 
-			CorbelResult res = new CorbelResult();
-
-			res = Corbel.DesignCorbel(numV_in.Value, numN_in.Value, numL.Value, numH.Value, numB.Value, numA.Value, numAv.Value, ctlMaterials.Fc, ctlMaterials.FyReduced);
+			CorbelResult res = Corbel.DesignCorbel(numV_in.Value, numN_in.Value, numL.Value, numH.Value, numB.Value, numA.Value, numAv.Value, ctlMaterials.Fc, ctlMaterials.FyReduced);
 			ShowInformation(res.State);
 
 			if (res.State == CorbelResultStateEnum.ResultOK)

@@ -137,7 +137,7 @@ namespace EvleTix.Tools
             {
                 // Copies the tapped combination into the manual inputs with change events
                 // suppressed, then does one calculation.
-                BarsGroup bg = resultSearch[(int)e.Position];
+                BarsGroup bg = resultSearch[e.Position];
                 IgnoreTextChanged = true;
                 txtManualNo1.Text = bg.No1.ToString();
                 txtManualNo2.Text = bg.No2.ToString();

@@ -26,7 +26,6 @@ namespace EvleTix.Tools
 
         public EngSteelBarsBarsCountFragment() : base(ToolsEnum.Eng_SteelBars_BarsCount)
         {
-            return;
         }
 
         protected override View CreateLayout(Android.Views.LayoutInflater inflater, Android.Views.ViewGroup container, Android.OS.Bundle savedInstanceState)

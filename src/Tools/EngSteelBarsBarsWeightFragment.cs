@@ -18,7 +18,6 @@ namespace EvleTix.Tools
 
         public EngSteelBarsBarsWeightFragment() : base(ToolsEnum.Eng_SteelBars_BarsWeight)
         {
-            return;
         }
 
         protected override View CreateLayout(Android.Views.LayoutInflater inflater, Android.Views.ViewGroup container, Android.OS.Bundle savedInstanceState)
