@@ -147,14 +147,14 @@ namespace EvleTix.Tools
 				{
 					// Each name and category is worked out once per item and then reused for
 					// sorting. Rows are ordered by category, then by name, in the chosen language.
-					SearchedItems = Items.Select(r => new {r, n = r.GetName(useArabic)}).Select(a => new {a, c = a.r.GetCategory(useArabic)}).OrderBy(a => a.c).ThenBy(a => a.a.n).Select(a => a.a.r).ToArray();
+					SearchedItems = (from r in Items let n = r.GetName(useArabic) let c = r.GetCategory(useArabic) orderby c, n select r).ToArray();
 				}
 				else
 				{
 					var rx = Helper.CreateFilterRegex(search.Trim().ToLower().Replace("  ", " "));
 					// Filtering matches the name or the category in the chosen language only, so
 					// an English query finds nothing while Arabic is in use.
-					SearchedItems = Items.Select(r => new {r, n = r.GetName(useArabic)}).Select(a => new {a, c = a.r.GetCategory(useArabic)}).Where(a => rx.IsMatch(a.a.n) || rx.IsMatch(a.c)).OrderBy(a => a.c).ThenBy(a => a.a.n).Select(a => a.a.r).ToArray();
+					SearchedItems = (from r in Items let n = r.GetName(useArabic) let c = r.GetCategory(useArabic) where rx.IsMatch(n) || rx.IsMatch(c) orderby c, n select r).ToArray();
 				}
 				if (Refresh)
 					NotifyDataSetChanged();
