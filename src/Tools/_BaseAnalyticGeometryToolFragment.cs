@@ -163,12 +163,12 @@ namespace EvleTix.Tools
         }
 
         /// <summary>
-        /// The width -1 is MatchParent; the height is 5 dp.
+        /// The width is MatchParent; the height is 5 dp.
         /// </summary>
         protected View AddMargin(bool toInput)
         {
             View mgn = new View(Context);
-            LinearLayout.LayoutParams mgnParams = new LinearLayout.LayoutParams(-1, (int)(5 * dp));
+            LinearLayout.LayoutParams mgnParams = new LinearLayout.LayoutParams(ViewGroup.LayoutParams.MatchParent, (int)(5 * dp));
             mgn.LayoutParameters = mgnParams;
             if (toInput) inputLayout.AddView(mgn);
             else resultLayout.AddView(mgn);
