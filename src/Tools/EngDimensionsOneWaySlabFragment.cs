@@ -10,7 +10,7 @@ using SmartAssembly.Attributes;
 namespace EvleTix.Tools
 {
     /// <summary>
-    /// Settings screen for a one-way slab. It takes the four span cases and shows the minimum
+    /// Screen for a one-way slab. It takes the four span cases and shows the minimum
     /// thickness, recalculated on every text change.
     /// </summary>
     [DoNotObfuscate]

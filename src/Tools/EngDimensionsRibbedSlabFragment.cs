@@ -12,7 +12,7 @@ using SmartAssembly.Attributes;
 namespace EvleTix.Tools
 {
     /// <summary>
-    /// Settings screen for a ribbed slab. It takes span lengths for simply supported, one-end
+    /// Screen for a ribbed slab. It takes span lengths for simply supported, one-end
     /// continuous, two-ends continuous and cantilever cases, together with a support type.
     /// </summary>
     [DoNotObfuscate]

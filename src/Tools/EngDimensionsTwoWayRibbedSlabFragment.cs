@@ -13,7 +13,7 @@ using SmartAssembly.Attributes;
 namespace EvleTix.Tools
 {
     /// <summary>
-    /// Settings screen for a two-way ribbed slab. It recalculates the inner and outer minimum
+    /// Screen for a two-way ribbed slab. It recalculates the inner and outer minimum
     /// thickness whenever any input, spinner or checkbox changes.
     /// </summary>
     [DoNotObfuscate]

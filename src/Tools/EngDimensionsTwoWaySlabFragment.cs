@@ -11,7 +11,7 @@ using SmartAssembly.Attributes;
 namespace EvleTix.Tools
 {
     /// <summary>
-    /// Settings screen for a two-way slab. It recalculates a single minimum thickness from the two
+    /// Screen for a two-way slab. It recalculates a single minimum thickness from the two
     /// spans and the four edge-continuity checkboxes.
     /// </summary>
     [DoNotObfuscate]

@@ -73,8 +73,8 @@ namespace EvleTix.Tools
 			var result = MyTool.Calculate(a.ValueIfChecked, b.ValueIfChecked, c.ValueIfChecked, d.ValueIfChecked,
 				h.ValueIfChecked);
 
-			// Fields are filled only on success, so a failed solve leaves the previous outputs
-			// visible.
+			// Fields are filled only on success; after a failed solve the base class clears the
+			// unticked ones.
 			if (result.OK)
 			{
 				a.SetValueIfNotChecked(result.a);

@@ -66,7 +66,7 @@ namespace EvleTix.Tools
         protected override GeometryResultEnum DoCalculations()
         {
             Parabola.Result res = MyTool.Calculate(a.ValueIfChecked, h.ValueIfChecked);
-            // On failure the outputs keep their old values; the returned status drives the error
+            // On failure the base class clears the outputs; the returned status drives the error
             // display.
             if (res.OK)
             {
