@@ -492,7 +492,7 @@ namespace EvleTix.Tools
             var stInfo = grdStories.GetStoriesInfo();
             if (DesignMethod == MethodEnum.UBC97)
             {
-                var u = new UBC97Parameters
+                var ubcParams = new UBC97Parameters
                 {
                     I = numI.Value,
                     Na = numNa.Value,
@@ -503,11 +503,11 @@ namespace EvleTix.Tools
                     Ct = Seismic.CalcCtUBC((CtUBC97Enum)cmbCt.SelectedPosition),
                     Zone = (ZoneAreaEnum)cmbZone.SelectedPosition
                 };
-                result = Seismic.CalcUBC97(stInfo, u);
+                result = Seismic.CalcUBC97(stInfo, ubcParams);
             }
             else
             {
-                var i = new IBC2009Parameters
+                var ibcParams = new IBC2009Parameters
                 {
                     I = numI.Value,
                     Ct = numCt.Value,
@@ -518,7 +518,7 @@ namespace EvleTix.Tools
                     Fa = numFa.Value,
                     Fv = numFv.Value,
                 };
-                result = Seismic.CalcIBC2009(stInfo, i);
+                result = Seismic.CalcIBC2009(stInfo, ibcParams);
             }
 
             grdResult.LoadData(result.Stories);

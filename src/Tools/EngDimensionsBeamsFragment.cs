@@ -151,11 +151,11 @@ namespace EvleTix.Tools
         {
             // Label shows the 20 stress threshold in the current unit, so it is rebuilt on every
             // unit change.
-            string temp = Global.Units.ConvertUnit(Library.Units.UnitTypes.Stress, 20, false, false).ToString();
-            temp += " " + Global.Units.GetCurrentUnitName(Library.Units.UnitTypes.Stress, false);
+            string limitText = Global.Units.ConvertUnit(Library.Units.UnitTypes.Stress, 20, false, false).ToString();
+            limitText += " " + Global.Units.GetCurrentUnitName(Library.Units.UnitTypes.Stress, false);
             // Tag keeps the original format string from layout; overwriting Text alone would lose
             // the placeholder after the first change.
-            chkFcValue.Text = string.Format((string)chkFcValue.Tag, temp);
+            chkFcValue.Text = string.Format((string)chkFcValue.Tag, limitText);
         }
 
         protected override void LoadData(ISharedPreferences prefs)
