@@ -263,9 +263,7 @@ namespace EvleTix.Tools
                 return;
             }
 
-            // The new instance is replaced at once by the DesignColumn result.
-            ColumnResult result = new ColumnResult();
-            result = DesignColumn(numN_in.Value, numBeta.Value, numB.Value, numH.Value, numA.Value, numL0.Value, Position, StoryNumber, ctlMaterials.Fc, ctlMaterials.FyReduced);
+            ColumnResult result = DesignColumn(numN_in.Value, numBeta.Value, numB.Value, numH.Value, numA.Value, numL0.Value, Position, StoryNumber, ctlMaterials.Fc, ctlMaterials.FyReduced);
 
             // The status message is set for every state, while result values are written only for
             // ResultOK.
@@ -308,8 +306,8 @@ namespace EvleTix.Tools
             //Geometric Section Values
             var inputs = AllInputControls.Where(nc => nc.Visibility == ViewStates.Visible);
             bool missing = !inputs.All(nc => nc.IsValidValue);
-            bool missing2 = !ctlMaterials.AllHasValidValues;
-            if (missing || missing2)
+            bool materialsMissing = !ctlMaterials.AllHasValidValues;
+            if (missing || materialsMissing)
             {
                 ctlStatus.SetTextAndStatus(Resource.String.msg_full_input, ResultStatus.StatusEnum.Error);
                 return false;
