@@ -206,13 +206,13 @@ namespace EvleTix.Library.Mathematics.AnalyticGeometry
 				}
 				else
 				{
-					double geom = Math.Sqrt(Math.Pow(radius1, 2) - Math.Pow(a, 2));
+					double halfChord = Math.Sqrt(Math.Pow(radius1, 2) - Math.Pow(a, 2));
 					Point p4 = new Point(0, 0);
 					Point p5 = new Point(0, 0);
-					p4.X = p3.X + geom * (center2.Y - center1.Y) / d;
-					p4.Y = p3.Y - geom * (center2.X - center1.X) / d;
-					p5.X = p3.X - geom * (center2.Y - center1.Y) / d;
-					p5.Y = p3.Y + geom * (center2.X - center1.X) / d;
+					p4.X = p3.X + halfChord * (center2.Y - center1.Y) / d;
+					p4.Y = p3.Y - halfChord * (center2.X - center1.X) / d;
+					p5.X = p3.X - halfChord * (center2.Y - center1.Y) / d;
+					p5.Y = p3.Y + halfChord * (center2.X - center1.X) / d;
 					res = new Point[] { p4, p5 };
 				}
 			}

@@ -53,7 +53,7 @@ namespace EvleTix.Library.Mathematics.Equations
 				// this column; if none exists the system is singular.
 				if (Math.Abs(a[k, k]) <= EPS)
 				{
-					bool m = true;
+					bool noPivot = true;
 					for (int i = k + 1; i < n; i++)
 					{
 						if (Math.Abs(a[i, k]) > EPS)
@@ -64,11 +64,11 @@ namespace EvleTix.Library.Mathematics.Equations
 								a[k, j] = a[i, j];
 								a[i, j] = temp;
 							}
-							m = false;
+							noPivot = false;
 							break;
 						}
 					}
-					if (m)
+					if (noPivot)
 					{
 						throw new NoSolutionException();
 					}

@@ -37,8 +37,8 @@ namespace EvleTix.Library.Mathematics.Geometry
                 result.Status = GeometryResultEnum.MissingRequired;
                 return result;
             }
-            RegularPolygon obj = new RegularPolygon();
-            RegularPolygon.Result res = obj.Calculate(n, a, r_in, r_out);
+            RegularPolygon polygon = new RegularPolygon();
+            RegularPolygon.Result res = polygon.Calculate(n, a, r_in, r_out);
             result.Status = res.Status;
             if (result.Status == GeometryResultEnum.ResultOK)
             {

@@ -38,11 +38,11 @@ namespace EvleTix.Library.Mathematics.Geometry
                 result.Status = GeometryResultEnum.NegativeValueOrZero;
                 return result;
             }
-            RegularPolygon obj = new RegularPolygon();
+            RegularPolygon polygon = new RegularPolygon();
             // Both bases use the same n. A failure on the lower base takes precedence in the
             // reported status.
-            RegularPolygon.Result res1 = obj.Calculate(n, a1, null, r_out1);
-            RegularPolygon.Result res2 = obj.Calculate(n, a2, null, r_out2);
+            RegularPolygon.Result res1 = polygon.Calculate(n, a1, null, r_out1);
+            RegularPolygon.Result res2 = polygon.Calculate(n, a2, null, r_out2);
             if (res1.Status != GeometryResultEnum.ResultOK)
                 result.Status = res1.Status;
             else if (res2.Status != GeometryResultEnum.ResultOK)

@@ -260,15 +260,15 @@ namespace EvleTix.Library.Mathematics.Geometry
 		private void SolveSSA(double s1, double s2, double angle1, 
 			out double? s3, out double? angle2, out double? angle3)
 		{
-			double temp = s2 * Helper.SinDeg(angle1) / s1;
+			double sinAngle2 = s2 * Helper.SinDeg(angle1) / s1;
 			// Rounding can push the sine a hair above 1 in the right angle case; clamping keeps
 			// AsinDeg from giving NaN.
-			if (temp > 1 && temp < 1.0000001)
+			if (sinAngle2 > 1 && sinAngle2 < 1.0000001)
 			{
-				temp = 1;
+				sinAngle2 = 1;
 			}
 
-			angle2 = Helper.AsinDeg(temp);
+			angle2 = Helper.AsinDeg(sinAngle2);
 			angle3 = 180.0 - angle1 - angle2;
 			// An obtuse angle1 opposite the shorter side leaves no room for angle3: no triangle,
 			// reported as Overflow like the NaN of an impossible arcsine.
