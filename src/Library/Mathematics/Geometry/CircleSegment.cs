@@ -163,7 +163,7 @@ internal class CircleSegment
         if (Helper.ValueCount(r, alpha, a, b, h) != IndependentCount)
             return GeometryResultEnum.WrongParamCount;
 
-        // Every given value must be strictly positive; null inputs are presumably ignored by this
+        // Every given value must be strictly positive; null inputs are ignored by this
         // check.
         if (!Helper.AllPositive(r, alpha, a, b, h))
             return GeometryResultEnum.NegativeValueOrZero;

@@ -13,7 +13,7 @@ namespace EvleTix.Library.Mathematics.Geometry
         {
             Result result = new Result();
 
-            result.Status = result.Status = CheckIfAppropriate(a, d);            
+            result.Status = CheckIfAppropriate(a, d);            
 
             if (result.Status != GeometryResultEnum.ResultOK)
             {
