@@ -65,7 +65,6 @@ namespace EvleTix.Library.Engineering.FixedEndForces
         {
             FixedEndForcesResult res = new FixedEndForcesResult();
             double b = l - a;
-            double l2 = Math.Pow(l, 2);
 
             res.Ma = 0;
             res.Mb = 0;
@@ -79,7 +78,6 @@ namespace EvleTix.Library.Engineering.FixedEndForces
         private static FixedEndForcesResult CalculateCantilever(double l, double a, double p)
         {
             FixedEndForcesResult res = new FixedEndForcesResult();
-            double l2 = Math.Pow(l, 2);
 
             res.Ma = -p * a;
             res.Mb = 0;

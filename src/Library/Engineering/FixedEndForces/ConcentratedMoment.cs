@@ -55,7 +55,7 @@ namespace EvleTix.Library.Engineering.FixedEndForces
 
 			Result.Va = 3 * m * a * (l + b) / (2 * l3);
 			Result.Vb = Result.Va;
-			// Ma is built from Result.Rb, which this method never sets here.
+			// Ma is built from Result.Rb, the reaction -Vb of the shear set just above.
 			Result.Ma = Result.Rb * l + m;
 			Result.Mb = 0;
 

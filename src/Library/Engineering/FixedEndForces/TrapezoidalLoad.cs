@@ -101,7 +101,6 @@ namespace EvleTix.Library.Engineering.FixedEndForces
         {
             FixedEndForcesResult res = new FixedEndForcesResult();
             double b = l - a - d;
-            double l2 = Math.Pow(l, 2);
             res.Ma = 0;
             res.Mb = 0;
             // Left reaction from moments about the right support. Uniform part q1*d acts at b +
@@ -125,7 +124,6 @@ namespace EvleTix.Library.Engineering.FixedEndForces
         private static FixedEndForcesResult CalculateCantilever(double l, double a, double d, double q1, double q2)
         {
             FixedEndForcesResult res = new FixedEndForcesResult();
-            double l2 = Math.Pow(l, 2);
             res.Ma = - q1 * d * (a + d / 2) - (q2 - q1) * d / 2 * (a + 2.0 / 3 * d);
             res.Mb = 0;
             res.Va = (q1 + q2) * d / 2;

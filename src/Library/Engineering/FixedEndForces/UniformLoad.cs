@@ -55,8 +55,6 @@ namespace EvleTix.Library.Engineering.FixedEndForces
             FixedEndForcesResult res = new FixedEndForcesResult();
             double b = l - d - a;
             double l2 = Math.Pow(l, 2);
-            double l3 = Math.Pow(l, 3);
-            double a2 = Math.Pow(a, 2);
             double b2 = Math.Pow(b, 2);
             double d2 = Math.Pow(d, 2);
             res.Ma = -q * d * (d + 2 * b) * (2 * (l2 - b2 - d * b) - d2) / (8 * l2);
