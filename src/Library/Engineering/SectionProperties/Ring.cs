@@ -20,11 +20,11 @@ namespace EvleTix.Library.Engineering.SectionProperties
             Result.Xc = r1;
             Result.Yc = r1;
 
-            var RectA = Circle.Calculate(r1);
-            var RectB = Circle.Calculate(r2);
+            var outerCircle = Circle.Calculate(r1);
+            var innerCircle = Circle.Calculate(r2);
 
-            Result.Area = RectA.Area - RectB.Area;
-            Result.Ix1 = RectA.Ix1 - RectB.Ix1;
+            Result.Area = outerCircle.Area - innerCircle.Area;
+            Result.Ix1 = outerCircle.Ix1 - innerCircle.Ix1;
             Result.Iy1 = Result.Ix1;
             Result.Ix1y1 = 0;
 
