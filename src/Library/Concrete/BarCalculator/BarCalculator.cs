@@ -228,8 +228,7 @@ namespace EvleTix.Library.Concrete.BarCalculator
 
 		internal static List<BarDiameter> GetBarDiameters()
 		{
-			var result = GetIntBarDiameters().Select(d => new BarDiameter(d)).ToList();
-			return result;
+			return GetIntBarDiameters().Select(d => new BarDiameter(d)).ToList();
 		}
 
 		internal static List<int> GetIntBarDiameters()
@@ -284,8 +283,7 @@ namespace EvleTix.Library.Concrete.BarCalculator
 
 		internal static List<BarDiameter> GetStirrupDiameters()
 		{
-			var result = GetIntStirrupDiameters().Select(d => new BarDiameter(d)).ToList();
-			return result;
+			return GetIntStirrupDiameters().Select(d => new BarDiameter(d)).ToList();
 		}
 
 		internal static List<int> GetIntStirrupDiameters()
@@ -310,8 +308,8 @@ namespace EvleTix.Library.Concrete.BarCalculator
 		{
 			// Two bar directions per mesh; area/1e6 converts mm² to m² and overlap is a fraction
 			// added to the length.
-			var weight = Math.PI * Math.Pow(diameter, 2.0) / 4.0 * 1000 * numberPerMeter * 2 * meshCount * (area / 1000000) * (1 + overlap);
-			return SteelVolumeWeight * weight;
+			var volume = Math.PI * Math.Pow(diameter, 2.0) / 4.0 * 1000 * numberPerMeter * 2 * meshCount * (area / 1000000) * (1 + overlap);
+			return SteelVolumeWeight * volume;
 		}
 
 		#endregion
@@ -324,15 +322,15 @@ namespace EvleTix.Library.Concrete.BarCalculator
 		internal static double CalcBarsCount(int diameter, double barLength, double totalWeight)
 		{
 			// Weight of one bar; the result is fractional and not rounded.
-			var barSectionArea = barLength * (Math.PI * Math.Pow(diameter, 2.0) / 4.0) * SteelVolumeWeight;
-			var count = totalWeight / barSectionArea;
+			var barWeight = barLength * (Math.PI * Math.Pow(diameter, 2.0) / 4.0) * SteelVolumeWeight;
+			var count = totalWeight / barWeight;
 			return count;
 		}
 
 		internal static double CalcBarsWeight(int diameter, double barLength, int barCount)
 		{
-			var barSectionArea = barLength * (Math.PI * Math.Pow(diameter, 2.0) / 4.0) * SteelVolumeWeight;
-			var totalWeight = barCount * barSectionArea;
+			var barWeight = barLength * (Math.PI * Math.Pow(diameter, 2.0) / 4.0) * SteelVolumeWeight;
+			var totalWeight = barCount * barWeight;
 			return totalWeight;
 		}
 
