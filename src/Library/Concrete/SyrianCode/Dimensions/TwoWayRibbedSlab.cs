@@ -27,14 +27,14 @@ namespace EvleTix.Library.Concrete.SyrianCode.Dimensions
             TwoWayRibbedSlabResult result = new TwoWayRibbedSlabResult();
             if (supportType == SupportTypesEnum.Wall)
             {
-                double SEQUENCE = 0.24;
+                double continuousEdgeReduction = 0.24;
                 // Each continuous edge removes 24 % of its length. For example, 5000 × 6000 with
                 // all edges continuous gives 22000 - 5280 = 16720.
                 double fOuter = 2 * (lengthX + lengthY);
-                if (continousTop) { fOuter -= SEQUENCE * lengthX; }
-                if (continousBottom) { fOuter -= SEQUENCE * lengthX; }
-                if (continousLeft) { fOuter -= SEQUENCE * lengthY; }
-                if (continousRight) { fOuter -= SEQUENCE * lengthY; }
+                if (continousTop) { fOuter -= continuousEdgeReduction * lengthX; }
+                if (continousBottom) { fOuter -= continuousEdgeReduction * lengthX; }
+                if (continousLeft) { fOuter -= continuousEdgeReduction * lengthY; }
+                if (continousRight) { fOuter -= continuousEdgeReduction * lengthY; }
                 if (axesDistance == AxesDistanceEnum.OneMeterOrLess)
                 {
                     result.InnerThickness = fOuter / 120;

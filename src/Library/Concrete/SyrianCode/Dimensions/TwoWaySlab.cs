@@ -8,23 +8,23 @@ namespace EvleTix.Library.Concrete.SyrianCode.Dimensions
         /// </summary>
         internal static double CalcMinimumThickness(double lengthX, double lengthY, bool continousTop, bool continousLeft, bool continousBottom, bool continousRight)
         {
-            double SEQUENCE = 0.24;
+            double continuousEdgeReduction = 0.24;
             double fOuter = 2 * (lengthX + lengthY);
             if (continousTop) 
             { 
-                fOuter -= SEQUENCE * lengthX; 
+                fOuter -= continuousEdgeReduction * lengthX; 
             }
             if (continousBottom) 
             { 
-                fOuter -= SEQUENCE * lengthX; 
+                fOuter -= continuousEdgeReduction * lengthX; 
             }
             if (continousLeft) 
             { 
-                fOuter -= SEQUENCE * lengthY; 
+                fOuter -= continuousEdgeReduction * lengthY; 
             }
             if (continousRight) 
             { 
-                fOuter -= SEQUENCE * lengthY; 
+                fOuter -= continuousEdgeReduction * lengthY; 
             }
             return fOuter / 140;
         }

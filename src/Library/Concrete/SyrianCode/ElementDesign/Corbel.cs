@@ -62,10 +62,10 @@ namespace EvleTix.Library.Concrete.SyrianCode.ElementDesign
                 else
                 {
                     double Vu_min = Vu / (teta * fy * lamda);
-                    double minAh2 = 0.85 * d;
+                    double leverArm = 0.85 * d;
                     // The lever arm is taken as 0.85 * d, and Nu adds moment about the tension
                     // steel through h - d.
-                    double Mu_min = (Vu * av + Nu * (h - d)) / (teta * fy * minAh2);
+                    double Mu_min = (Vu * av + Nu * (h - d)) / (teta * fy * leverArm);
                     double Nu_min = Nu / (teta * fy);
                     double Asmin1 = (2.0 / 3.0) * Vu_min + Nu_min;
                     double Asmin2 = Mu_min + Nu_min;
