@@ -142,7 +142,7 @@ namespace EvleTix.Library.Concrete.SyrianCode.ElementDesign
             // 800.
             double L1 = (footingDim.Length - colDim.Length) / 2;
             double W1 = (footingDim.Width - colDim.Width) / 2;
-            double syncHeight = CalcHeightFromGeometry(Math.Max(L1, W1));
+            double stiffnessHeight = CalcHeightFromGeometry(Math.Max(L1, W1));
             double punchingHeight = CalcHeightFromTwoWayShear(Nu, Pru, footingDim, colDim, footingDim.D, fc);
             double oneWayHeight = CalcHeightFromOneWayShear(Pru, footingDim, colDim, footingDim.D, fc);
 
@@ -152,7 +152,7 @@ namespace EvleTix.Library.Concrete.SyrianCode.ElementDesign
             {
                 check |= CheckResult.Stress;
             }
-            if (footingDim.Height < syncHeight)
+            if (footingDim.Height < stiffnessHeight)
             {
                 check |= CheckResult.Stiffness;
             }
@@ -259,10 +259,10 @@ namespace EvleTix.Library.Concrete.SyrianCode.ElementDesign
 
             double minimumDimension = GetMinimumDimension(soil.BearingCapacity);
 
-            double penetrationPressure = soil.BearingCapacity - CalcPressureFromSoilPlainConcreteAndExtraLoads(Height, soil, true);
+            double netPressure = soil.BearingCapacity - CalcPressureFromSoilPlainConcreteAndExtraLoads(Height, soil, true);
             // Adds 1 % to the required area as a margin against the rounding that follows. A net
             // pressure of zero or less yields an infinite or negative area.
-            double requiredArea = Ns * 1.01 / penetrationPressure;
+            double requiredArea = Ns * 1.01 / netPressure;
 
             double projection = 0;
             if (requiredArea > colDim.Length * colDim.Width)
@@ -334,9 +334,8 @@ namespace EvleTix.Library.Concrete.SyrianCode.ElementDesign
         /// </summary>
         private static double CalcHeightFromShearAndGeometry(double Nu, double Pru, IsolatedFootingDimensions footing, ColumnDimensions col, double fc)
         {
-            double heightFromSync = CalcHeightFromGeometry(Math.Max((footing.Length - col.Length) / 2, (footing.Width - col.Width) / 2));
-            double height;
-            double h0 = heightFromSync - footing.Cover;
+            double heightFromGeometry = CalcHeightFromGeometry(Math.Max((footing.Length - col.Length) / 2, (footing.Width - col.Width) / 2));
+            double h0 = heightFromGeometry - footing.Cover;
             int i = 0;
             bool converge = false;
             while (i <= 20)
@@ -346,7 +345,7 @@ namespace EvleTix.Library.Concrete.SyrianCode.ElementDesign
                 double heightFromOneWayShear = CalcHeightFromOneWayShear(Pru, footing, col, h0, fc);
                 // The governing total height is the largest of the punching, one-way shear and
                 // stiffness requirements. The cover is removed to give the next effective depth.
-                h0 = Math.Max(Math.Max(heightFromShear, heightFromOneWayShear), heightFromSync) - footing.Cover;
+                h0 = Math.Max(Math.Max(heightFromShear, heightFromOneWayShear), heightFromGeometry) - footing.Cover;
                 if (converge)
                 {
                     break;
@@ -361,8 +360,7 @@ namespace EvleTix.Library.Concrete.SyrianCode.ElementDesign
                 }
                 i++;
             }
-            height = h0 + footing.Cover;
-            return height;
+            return h0 + footing.Cover;
         }
 
         private static double CalcHeightFromGeometry(double projection)
@@ -379,7 +377,7 @@ namespace EvleTix.Library.Concrete.SyrianCode.ElementDesign
         private static double CalcHeightFromTwoWayShear(double Nu, double Pru, IsolatedFootingDimensions footing, ColumnDimensions col, double D, double fc)
         {
             double h;
-            double ShearResidual = 0;
+            double PunchingPerimeter = 0;
             int nL = 2;
             int nW = 2;
             double L3 = CriticalPunchingDistanceFromColumn(D);
@@ -409,13 +407,13 @@ namespace EvleTix.Library.Concrete.SyrianCode.ElementDesign
 
             // The perimeter counts only the sides that cut through the footing. Each side spans
             // the full width of the critical rectangle.
-            ShearResidual = nL * d0 + nW * b0;
+            PunchingPerimeter = nL * d0 + nW * b0;
             // Punching force = column load minus the soil pressure inside the critical rectangle.
             // Zero or negative means no punching depth is required.
             double ShearActual = Nu - Pru * b0 * d0;
-            if (ShearActual > 0 && ShearResidual > 0)
+            if (ShearActual > 0 && PunchingPerimeter > 0)
             {
-                h = SuggestSlabOrFoundationDepthPunching(ShearActual, ShearResidual, footing.Cover, col, fc);
+                h = SuggestSlabOrFoundationDepthPunching(ShearActual, PunchingPerimeter, footing.Cover, col, fc);
             }
             else
             {
