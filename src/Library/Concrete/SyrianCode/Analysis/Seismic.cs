@@ -368,10 +368,10 @@ namespace EvleTix.Library.Concrete.SyrianCode.Analysis
 				result.Vmin = Math.Max(result.Vmin, 0.5 * para.S1 / R * result.Weight);
 			}
 			var V = Sd1 / (result.Period * R) * result.Weight;
-			// The 8.0 here matches TL; beyond it V is scaled by TL/T.
-			if (result.Period > 8.0)
+			// Beyond TL, V is scaled by TL/T.
+			if (result.Period > TL)
 			{
-				V = V * 8.0 / result.Period;
+				V = V * TL / result.Period;
 			}
 			V = Math.Min(V, result.Vmax);
 			V = Math.Max(V, result.Vmin);
