@@ -83,8 +83,8 @@ namespace EvleTix.Library.Concrete.SyrianCode.SectionDesign
                     Output.Dk = dk;
                     double As_dash = mu_max * area;
                                                    //8.1.2.2 and 8.1.2.3
-                    double As_dash2 = 0.52 * (85d / 100d * fc * area + fy * As_dash);
-                    if (Nu > 1.5d * As_dash2)
+                    double Nu_capacity = 0.52 * (85d / 100d * fc * area + fy * As_dash);
+                    if (Nu > 1.5d * Nu_capacity)
                         Output.State = AxialResultStateEnum.SmallSection;
                     else
                     {
