@@ -367,14 +367,14 @@ namespace EvleTix.Library.Concrete.SyrianCode.SectionDesign
             }
 
             double d = h - a;
-            double Mumax = Calc_mub_Rect(fc, fy) * b * d;
-            double Asmax = Calc_Asmax(Mumax);
+            double Asb = Calc_mub_Rect(fc, fy) * b * d;
+            double Asmax = Calc_Asmax(Asb);
             double Es = Formulas.E_Steel;
 
             double tensionMinDepth = (sectionType == SectionTypeEnum.Beam) ? d : h;
             double Asmin = Calc_mumin(sectionType, fy) * b * tensionMinDepth;
 
-            if ((tension - compression > Asmax) || (tension > 0.75 * Mumax))
+            if ((tension - compression > Asmax) || (tension > 0.75 * Asb))
             {
                 result.State = BendingResultStateEnum.SteelMoreThanMaximum;
                 return result;
@@ -399,34 +399,34 @@ namespace EvleTix.Library.Concrete.SyrianCode.SectionDesign
             {
                 double Yfactor = YFactor(fc);
                 double Qb = 0.85 * fc;
-                double xTemp;
+                double compressionStress;
                 // Solves force equilibrium for the neutral-axis depth with elastic compression
                 // steel; if it falls above d1 or the steel yields, the block depth is recomputed
-                // from simpler equilibrium. Here Mu holds the block depth, not a moment.
+                // from simpler equilibrium. Here y is the block depth.
                 double x = CalcCFromQuadricEquation(Qb * b * Yfactor,
                      0.003 * Es * compression - tension * fy, -0.003 * Es * compression * d1);
-                double Mu;
+                double y;
                 if (x < d1)
                 {
-                    xTemp = 0;
-                    Mu = tension * fy / (Qb * b);
-                    x = Mu / Yfactor;
+                    compressionStress = 0;
+                    y = tension * fy / (Qb * b);
+                    x = y / Yfactor;
                 }
                 else
                 {
-                    xTemp = (x - d1) / x * 0.003 * Es;
-                    if (xTemp > fy)
+                    compressionStress = (x - d1) / x * 0.003 * Es;
+                    if (compressionStress > fy)
                     {
-                        xTemp = fy;
-                        Mu = (tension - compression) * fy / (Qb * b);
-                        x = Mu / Yfactor;
+                        compressionStress = fy;
+                        y = (tension - compression) * fy / (Qb * b);
+                        x = y / Yfactor;
                     }
                     else
                     {
-                        Mu = Yfactor * x;
+                        y = Yfactor * x;
                     }
                 }
-                result.Moment = OMEGA_M * (Qb * b * Mu * (d - Mu / 2) + compression * xTemp * (d - d1));
+                result.Moment = OMEGA_M * (Qb * b * y * (d - y / 2) + compression * compressionStress * (d - d1));
             }
             else
             {
@@ -450,11 +450,11 @@ namespace EvleTix.Library.Concrete.SyrianCode.SectionDesign
 
             double d = h - a;
 
-            double Mumax = Calc_mub_Tee(b, d, Formulas.GetEffectiveFlangeWidthForStrength(b, bf, tf), tf, false, fc, fy) * b * d;
-            double Asmax = Calc_Asmax(Mumax);
+            double Asb = Calc_mub_Tee(b, d, Formulas.GetEffectiveFlangeWidthForStrength(b, bf, tf), tf, false, fc, fy) * b * d;
+            double Asmax = Calc_Asmax(Asb);
             double Asmin = Calc_mumin(SectionTypeEnum.Beam, fy) * b * d;
             double Es = Formulas.E_Steel;
-            if ((tension - compression > Asmax) || (tension > 0.75 * Mumax))
+            if ((tension - compression > Asmax) || (tension > 0.75 * Asb))
             {
                 result.State = BendingResultStateEnum.SteelMoreThanMaximum;
                 return result;
@@ -474,37 +474,37 @@ namespace EvleTix.Library.Concrete.SyrianCode.SectionDesign
             }
             double Yfactor = YFactor(fc);
             double Qb = 0.85 * fc;
-            double xTemp;
+            double compressionStress;
             double effectiveFlange = Formulas.GetEffectiveFlangeWidthForStrength(b, bf, tf);
             double x = CalcCFromQuadricEquation(Qb * b * Yfactor,
                 0.003 * Es * compression - tension * fy + Qb * tf * (effectiveFlange - b), -0.003 * Es * compression * d1);
-            double Mu;
+            double y;
             if (x < d1)
             {
-                xTemp = 0;
-                Mu = tension * fy / (Qb * effectiveFlange);
-                x = Mu / Yfactor;
+                compressionStress = 0;
+                y = tension * fy / (Qb * effectiveFlange);
+                x = y / Yfactor;
             }
             else
             {
-                xTemp = (x - d1) / x * 0.003 * Es;
-                if (xTemp > fy)
+                compressionStress = (x - d1) / x * 0.003 * Es;
+                if (compressionStress > fy)
                 {
-                    xTemp = fy;
-                    Mu = ((tension - compression) * fy - Qb * (effectiveFlange - b) * tf) / (Qb * b);
-                    x = Mu / Yfactor;
+                    compressionStress = fy;
+                    y = ((tension - compression) * fy - Qb * (effectiveFlange - b) * tf) / (Qb * b);
+                    x = y / Yfactor;
                 }
                 else
                 {
-                    Mu = Yfactor * x;
+                    y = Yfactor * x;
                 }
             }
             // If the block stays within tf, the capacity is recomputed as a rectangle of the
             // flange width with the minimum check off, replacing the whole result; the tee Asmin
             // and Asmax are then restored.
-            if (Mu >= tf)
+            if (y >= tf)
             {
-                result.Moment = OMEGA_M * (Qb * ((effectiveFlange - b) * tf * (d - tf / 2) + b * Mu * (d - Mu / 2)) + compression * xTemp * (d - d1));
+                result.Moment = OMEGA_M * (Qb * ((effectiveFlange - b) * tf * (d - tf / 2) + b * y * (d - y / 2)) + compression * compressionStress * (d - d1));
             }
             else
             {
@@ -523,10 +523,8 @@ namespace EvleTix.Library.Concrete.SyrianCode.SectionDesign
         /// </summary>
         private static double CalcCFromQuadricEquation(double aq, double bq, double cq)
         {
-                double quadraticRoot2;
                 double delta = bq * bq - 4 * aq * cq;
-            quadraticRoot2 = (-bq + Math.Sqrt(delta)) / (2 * aq);
-            return quadraticRoot2;
+            return (-bq + Math.Sqrt(delta)) / (2 * aq);
         }
 
     }
