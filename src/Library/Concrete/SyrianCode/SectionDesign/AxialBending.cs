@@ -178,7 +178,6 @@ namespace EvleTix.Library.Concrete.SyrianCode.SectionDesign
             double alpha_c = 0.85 * fc;
             double fs, fssh, es, esh;
             double E = Formulas.E_Steel;
-            double epsilonsh = 0.65;//8.2.4
             double increment = h / 100;
             int iter = 0;
             double N0 = alpha_c * (h * b);
@@ -397,7 +396,6 @@ namespace EvleTix.Library.Concrete.SyrianCode.SectionDesign
             double Ac = System.Math.PI * System.Math.Pow(radius, 2);
             double alpha_c = 85d / 100 * fc;
             double Es = Formulas.E_Steel;
-            double epsilonsh = 0.65;//8.2.4
             double increment = diameter / 100;
             // totalAs = 0 gives barAs = 0 and a diagram made of concrete only; a zero barCount
             // would divide by zero.
@@ -418,24 +416,22 @@ namespace EvleTix.Library.Concrete.SyrianCode.SectionDesign
             if (totalAs == 0)
                 diagram.AddPoints(new PointF(0, 0), new PointF(0, 0), false);
 
-            for (double xi = increment; xi <= (diameter + increment + increment / 2) / 0.85; xi += increment)
+            for (double c = increment; c <= (diameter + increment + increment / 2) / 0.85; c += increment)
             {
-                if (xi > (diameter + increment) / 0.85)
-                    xi = diameter * 100;
-                double x = 0.85 * xi;
-                if (x > diameter)
-                    x = diameter;
+                if (c > (diameter + increment) / 0.85)
+                    c = diameter * 100;
+                double xi = 0.85 * c;
+                if (xi > diameter)
+                    xi = diameter;
 
                 //See: reinforcedconcretefundamentals_compress.pdf - Page 36
-                double theta = 2 * System.Math.Acos((radius - x) / radius);
+                double theta = 2 * System.Math.Acos((radius - xi) / radius);
                 double Ac_x = System.Math.Pow(radius, 2) / 2 * (theta - System.Math.Sin(theta));
                 double Mc_x = 4 * radius * System.Math.Pow(System.Math.Sin(theta / 2), 3) / (3 * (theta - System.Math.Sin(theta)));
                 double M, N = alpha_c * Ac_x;
                 for (int i = 1; i <= barCount; i++)
                 {
-                    // Here xi is the neutral-axis depth and x is the block depth, which is the
-                    // reverse of the rectangular method's naming.
-                    strains[i] = 0.003 * (xi - (radius - ys[i])) / xi;
+                    strains[i] = 0.003 * (c - (radius - ys[i])) / c;
                     fsi[i] = strains[i] * Es;
                     if (fsi[i] > fy || double.IsPositiveInfinity(fsi[i]))
                         fsi[i] = fy;
