@@ -279,16 +279,14 @@ namespace EvleTix.Library
             // NaN is returned unchanged before any factor or rounding is applied.
             if (double.IsNaN(Value))
             {
-                {
-                    return Value;
-                }
+                return Value;
             }
 
             // The exponent picks the direction: +1 multiplies by the unit factor to reach standard
             // units (mm, N), and -1 divides to turn a standard value back into the user's chosen
             // unit. For example, with Length = Meter, 2.5 m to standard is 2500 mm and 2500 back
             // is 2.5.
-            var itemp = (ToStandards ? 1 : -1);
+            var exponent = (ToStandards ? 1 : -1);
             double result = 0;
             int DecimalPoints = 4;
 
@@ -302,92 +300,92 @@ namespace EvleTix.Library
                     }
                 case UnitTypes.Length:
                     {
-                        result = Value * Math.Pow(FactorLiner[(int)Length], itemp);
+                        result = Value * Math.Pow(FactorLiner[(int)Length], exponent);
                         break;
                     }
                 case UnitTypes.SectionDimensions:
                     {
-                        result = Value * Math.Pow(FactorLiner[(int)Sectional], itemp);
+                        result = Value * Math.Pow(FactorLiner[(int)Sectional], exponent);
                         break;
                     }
                 case UnitTypes.Deflections:
                     {
-                        result = Value * Math.Pow(FactorLiner[(int)Deflection], itemp);
+                        result = Value * Math.Pow(FactorLiner[(int)Deflection], exponent);
                         break;
                     }
                 case UnitTypes.Force:
                     {
-                        result = Value * Math.Pow(FactorForce[(int)Force], itemp);
+                        result = Value * Math.Pow(FactorForce[(int)Force], exponent);
                         break;
                     }
                 case UnitTypes.UniformForceLiner:
                     {
-                        result = Value * Math.Pow(FactorForce[(int)Force] / FactorLiner[(int)Length], itemp);
+                        result = Value * Math.Pow(FactorForce[(int)Force] / FactorLiner[(int)Length], exponent);
                         break;
                     }
                 case UnitTypes.UniformForceArea:
                     {
-                        result = Value * Math.Pow(FactorForce[(int)Force] / Math.Pow(FactorLiner[(int)Length], 2), itemp);
+                        result = Value * Math.Pow(FactorForce[(int)Force] / Math.Pow(FactorLiner[(int)Length], 2), exponent);
                         break;
                     }
                 case UnitTypes.Stiffness:
                     {
-                        result = Value * Math.Pow(FactorForce[(int)Force] / FactorLiner[(int)Deflection], itemp);
+                        result = Value * Math.Pow(FactorForce[(int)Force] / FactorLiner[(int)Deflection], exponent);
                         break;
                     }
                 case UnitTypes.Moment:
                     {
-                        result = Value * Math.Pow(FactorForce[(int)Force] * FactorLiner[(int)Length], itemp);
+                        result = Value * Math.Pow(FactorForce[(int)Force] * FactorLiner[(int)Length], exponent);
                         break;
                     }
                 case UnitTypes.Stress:
                     {
-                        result = Value * Math.Pow(FactorStress[(int)Stress], itemp);
+                        result = Value * Math.Pow(FactorStress[(int)Stress], exponent);
                         break;
                     }
                 case UnitTypes.Percent:
                     {
-                        result = Value * Math.Pow(0.01d, itemp);
+                        result = Value * Math.Pow(0.01d, exponent);
                         break;
                     }
                 case UnitTypes.MomentOfInertia:
                     {
-                        result = Value * Math.Pow(Math.Pow(FactorLiner[(int)Length], 4), itemp);
+                        result = Value * Math.Pow(Math.Pow(FactorLiner[(int)Length], 4), exponent);
                         break;
                     }
                 case UnitTypes.SectionMomentOfInertia:
                     {
-                        result = Value * Math.Pow(Math.Pow(FactorLiner[(int)Sectional], 4), itemp);
+                        result = Value * Math.Pow(Math.Pow(FactorLiner[(int)Sectional], 4), exponent);
                         break;
                     }
                 case UnitTypes.SectionStaticalMoment:
                     {
-                        result = Value * Math.Pow(Math.Pow(FactorLiner[(int)Sectional], 3), itemp);
+                        result = Value * Math.Pow(Math.Pow(FactorLiner[(int)Sectional], 3), exponent);
                         break;
                     }
                 case UnitTypes.Area:
                     {
-                        result = Value * Math.Pow(Math.Pow(FactorLiner[(int)Length], 2), itemp);
+                        result = Value * Math.Pow(Math.Pow(FactorLiner[(int)Length], 2), exponent);
                         break;
                     }
                 case UnitTypes.SectionArea:
                     {
-                        result = Value * Math.Pow(Math.Pow(FactorLiner[(int)Sectional], 2), itemp);
+                        result = Value * Math.Pow(Math.Pow(FactorLiner[(int)Sectional], 2), exponent);
                         break;
                     }
                 case UnitTypes.SectionVolume:
                     {
-                        result = Value * Math.Pow(Math.Pow(FactorLiner[(int)Sectional], 3), itemp);
+                        result = Value * Math.Pow(Math.Pow(FactorLiner[(int)Sectional], 3), exponent);
                         break;
                     }
                 case UnitTypes.VolumeWeight:
                     {
-                        result = Value * Math.Pow(FactorVolumeWeight[(int)VolumeWeight], itemp);
+                        result = Value * Math.Pow(FactorVolumeWeight[(int)VolumeWeight], exponent);
                         break;
                     }
                 case UnitTypes.Reinforcement:
                     {
-                        result = Value * Math.Pow(FactorReinforcement[(int)Reinforcement], itemp);
+                        result = Value * Math.Pow(FactorReinforcement[(int)Reinforcement], exponent);
                         // Reinforcement areas stored in standard mm² are rounded to whole numbers,
                         // so any sub-mm² fraction from the input is lost.
                         if (ToStandards)
@@ -400,19 +398,19 @@ namespace EvleTix.Library
                     }
                 case UnitTypes.Weight:
                     {
-                        result = Value * Math.Pow(FactorForce[(int)Weight], itemp);
+                        result = Value * Math.Pow(FactorForce[(int)Weight], exponent);
                         DecimalPoints = 3;
                         break;
                     }
                 case UnitTypes.Angle:
                     {
-                        result = Value * Math.Pow(FactorAngle[(int)Angle], itemp);
+                        result = Value * Math.Pow(FactorAngle[(int)Angle], exponent);
                         DecimalPoints = 3;
                         break;
                     }
                 case UnitTypes.QuantityVolume:
                     {
-                        result = Value * Math.Pow(FactorQuantity[(int)QuantityVolume], itemp);
+                        result = Value * Math.Pow(FactorQuantity[(int)QuantityVolume], exponent);
                         break;
                     }
             }
@@ -441,9 +439,7 @@ namespace EvleTix.Library
                 }
             }
 
-            {
-                return result;
-            }
+            return result;
         }
 
         public double ConvertUnit(UnitTypes UnitType, double Value, bool roundValue = true) => ConvertUnit(UnitType, Value, false, roundValue);
@@ -773,7 +769,7 @@ namespace EvleTix.Library
             var temp = new string[Length];
             for (int i = 0; i < Length; i++)
             {
-                temp[i] = ((int)i).ToString();
+                temp[i] = i.ToString();
             }
 
             return temp;
