@@ -180,8 +180,8 @@ namespace EvleTix.Library.Concrete.SyrianCode.ElementDesign
         {
             // This is the radius of gyration about the weak axis, so lambda = L0 / (0.289 * min
             // side); for example L0 = 3000 with a 300 side gives 34.6, which is slender.
-            double Imin = Math.Min(b, h) / Math.Sqrt(12);
-            return L0 / Imin;
+            double rMin = Math.Min(b, h) / Math.Sqrt(12);
+            return L0 / rMin;
         }
 
         private static bool IsSlender(double Lamda)
